@@ -1,0 +1,42 @@
+using System.IO;
+using System.Text;
+
+namespace DordaVik.Common
+{
+    /// <summary>
+    /// 日志与交换文件：写入 目录\文件名，目录不存在时创建
+    /// </summary>
+    public class Log
+    {
+        private string path;
+        private string fileName;
+
+        public Log(string path, string fileName)
+        {
+            this.path = path;
+            this.fileName = fileName;
+        }
+
+        //追加写入一段文本
+        public void Write(string content)
+        {
+            Directory.CreateDirectory(path);
+            File.AppendAllText(Path.Combine(path, fileName), content + "\r\n", new UTF8Encoding(false));
+        }
+
+        //追加写入一行（导出文件用，dir为文件所在目录）
+        public void WriteLargeText(string dir, string content)
+        {
+            Directory.CreateDirectory(dir);
+            using (StreamWriter sw = new StreamWriter(Path.Combine(dir, fileName), true, new UTF8Encoding(false)))
+            {
+                sw.WriteLine(content);
+            }
+        }
+
+        public void DeleteFile(string fullPath)
+        {
+            if (File.Exists(fullPath)) File.Delete(fullPath);
+        }
+    }
+}
