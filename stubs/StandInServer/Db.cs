@@ -1,0 +1,96 @@
+// Stand-in server storage: one SQLite file holding the HIS, platform and centre tables.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Mono.Data.Sqlite;
+using Newtonsoft.Json.Linq;
+
+namespace StandInServer
+{
+    public class Db
+    {
+        private readonly SqliteConnection conn;
+
+        public Db(string file, bool seed)
+        {
+            bool fresh = !File.Exists(file);
+            conn = new SqliteConnection("Data Source=" + file);
+            conn.Open();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string part in new[] { "platform", "his", "center" })
+            {
+                Script(File.ReadAllText(Path.Combine(dir, part + ".sql")));
+                if (fresh && seed) Script(File.ReadAllText(Path.Combine(dir, "seed-" + part + ".sql")));
+            }
+        }
+
+        // Runs a script of several statements (schema, seed).
+        public void Script(string sql)
+        {
+            using (var cmd = new SqliteCommand(sql, conn)) cmd.ExecuteNonQuery();
+        }
+
+        private SqliteCommand Command(string sql, object[] values)
+        {
+            var cmd = new SqliteCommand(sql, conn);
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i] is JValue ? ((JValue)values[i]).Value : values[i]);
+            return cmd;
+        }
+
+        // Rows of a query; values bind to @p0, @p1, ...
+        public DataTable Query(string sql, params object[] values)
+        {
+            var dt = new DataTable();
+            using (var cmd = Command(sql, values))
+            using (var rd = cmd.ExecuteReader()) dt.Load(rd);
+            return dt;
+        }
+
+        public int Exec(string sql, params object[] values)
+        {
+            using (var cmd = Command(sql, values)) return cmd.ExecuteNonQuery();
+        }
+
+        // Runs an INSERT and gives the new row's id.
+        public long Insert(string sql, params object[] values)
+        {
+            Exec(sql, values);
+            using (var cmd = new SqliteCommand("select last_insert_rowid()", conn)) return (long)cmd.ExecuteScalar();
+        }
+
+        // Inserts the keys of a JSON object that are columns of the table; gives the new row's id.
+        public long InsertObject(string table, JObject row)
+        {
+            var cols = new List<string>();
+            var vals = new List<object>();
+            foreach (DataRow c in Query("pragma table_info(" + table + ")").Rows)
+            {
+                JToken t = row.GetValue(c["name"].ToString(), StringComparison.OrdinalIgnoreCase);
+                if (t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
+                cols.Add(c["name"].ToString());
+                vals.Add(((JValue)t).Value);
+            }
+            var names = new List<string>();
+            for (int i = 0; i < cols.Count; i++) names.Add("@p" + i);
+            return Insert("insert into " + table + " (" + string.Join(",", cols) + ") values (" + string.Join(",", names) + ")", vals.ToArray());
+        }
+
+        public static JArray Rows(DataTable dt)
+        {
+            return JArray.FromObject(dt);
+        }
+
+        // The HIS and platform reply shapes: errorCode 0 with a result, or -1 with a message.
+        public static JObject Ok(JToken result)
+        {
+            return new JObject { ["errorCode"] = 0, ["errorMessage"] = "", ["result"] = result };
+        }
+
+        public static JObject Error(string message)
+        {
+            return new JObject { ["errorCode"] = -1, ["errorMessage"] = message };
+        }
+    }
+}
