@@ -69,12 +69,45 @@ namespace StandInServer
             {
                 JToken t = row.GetValue(c["name"].ToString(), StringComparison.OrdinalIgnoreCase);
                 if (t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
-                cols.Add(c["name"].ToString());
+                cols.Add("\"" + c["name"] + "\"");
                 vals.Add(((JValue)t).Value);
             }
             var names = new List<string>();
             for (int i = 0; i < cols.Count; i++) names.Add("@p" + i);
             return Insert("insert into " + table + " (" + string.Join(",", cols) + ") values (" + string.Join(",", names) + ")", vals.ToArray());
+        }
+
+        // Rows of a query as JSON objects, each value as SQLite gives it; values bind to @p0, @p1, ...
+        public JArray Select(string sql, params object[] values)
+        {
+            var rows = new JArray();
+            using (var cmd = Command(sql, values))
+            using (var rd = cmd.ExecuteReader())
+                while (rd.Read())
+                {
+                    var row = new JObject();
+                    for (int i = 0; i < rd.FieldCount; i++)
+                        row[rd.GetName(i)] = rd.IsDBNull(i) ? JValue.CreateNull() : new JValue(rd.GetValue(i));
+                    rows.Add(row);
+                }
+            return rows;
+        }
+
+        // Sets the columns of row ID from the keys of a JSON object that are columns of the table (ID aside).
+        public int UpdateObject(string table, JObject row, long id)
+        {
+            var sets = new List<string>();
+            var vals = new List<object>();
+            foreach (DataRow c in Query("pragma table_info(" + table + ")").Rows)
+            {
+                string name = c["name"].ToString();
+                JToken t = row.GetValue(name, StringComparison.OrdinalIgnoreCase);
+                if (name == "ID" || t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
+                sets.Add("\"" + name + "\"=@p" + vals.Count);
+                vals.Add(((JValue)t).Value);
+            }
+            vals.Add(id);
+            return sets.Count == 0 ? 0 : Exec("update " + table + " set " + string.Join(",", sets) + " where ID=@p" + (vals.Count - 1), vals.ToArray());
         }
 
         public static JArray Rows(DataTable dt)
