@@ -18,7 +18,7 @@ namespace DordaVik
             return JObject.Parse(jsonText);
         }
 
-        public string FormatXMLElement(XmlDocument xmldoc, XmlNode xmlnode, string element, int Type)
+        public string FormatXMLElement(XmlDocument xmldoc, XmlNode xmlnode, string element, int Type = 0)
         {
             if (Type != 0 && Type != 1)
             {

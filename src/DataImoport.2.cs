@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using MedicareComLib;
 using Newtonsoft.Json.Linq;
-using DordaVik.Extension;
 using DordaVik.Helper;
-using DordaVik.Interface;
 using Sunny.UI;
 
 namespace DordaVik

@@ -11,10 +11,9 @@ using System.Windows.Forms;
 
 namespace DordaVik
 {
-    class DataImoport
+    partial class DataImoport
     {
-        MIIrisServices mis;
-        InvokeHelper invoker;
+        MIIrisServices mis = new MIIrisServices();
 
         public JObject ImportToMapRelationFromTxt(string filePath, int directoryType, DataTable dtHis, UIProcessBar ProcessBar)
         {

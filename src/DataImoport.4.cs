@@ -7,9 +7,9 @@ using System.Windows.Forms;
 
 namespace DordaVik
 {
-    class DataImoport
+    partial class DataImoport
     {
-        private InvokeHelper invoker = new InvokeHelper(0);
+        private InvokeHelper invoker = new InvokeHelper();
         public JObject ImportToMapRelationFromDT(int HisType, DataTable dtHis, DataGridView dgv, Sunny.UI.UIProcessBar ProcessBar)
         {
             int faildNumber = 0;
@@ -73,7 +73,7 @@ namespace DordaVik
                     b++;
                 }
 
-                return JsonHelper.setExceptionJson(0 - faildNumber, result_msg);
+                return JsonHelper.setExceptionJson(0 - faildNumber, result_msg, null);
             }
             catch (Exception ex)
             {

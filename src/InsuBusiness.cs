@@ -21,9 +21,9 @@ namespace DordaVik
         private InvokeHelper invoker = new InvokeHelper();
 
        
-        private Patients patient = null;//患者数据解析
-        private Fees fee = null;//费用数据解析
-        private Settlements settlement = null;//结算数据解析
+        private Patients patient;//患者数据解析
+        private Fees fee;//费用数据解析
+        private Settlements settlement;//结算数据解析
 
         private JObject joInParam = null;   //HIS传来的完整入参
         private JArray jaSession = null, jaParams = null;
@@ -544,7 +544,7 @@ namespace DordaVik
                 switch (businessType)
                 {
                     case "M4"://普通门诊
-                        OutpatientRegistration frmOutpatientRegistration = new OutpatientRegistration();
+                        OutpatientRegistrationRegisterOP frmOutpatientRegistration = new OutpatientRegistrationRegisterOP();
                         if (frmOutpatientRegistration.ShowDialog() == DialogResult.OK)
                         {
                             errMsg = "调用结束";

@@ -12,12 +12,13 @@ namespace DordaVik
         {
             const string ComName = "EachCommunicationCom.Outpatient";
 
-            Type type = Type.GetTypeFromProgID(ComName);
+            Object obj = null;
+            try { obj = Microsoft.VisualBasic.Interaction.CreateObject(ComName); } catch (Exception) { }
+            Type type = obj == null ? null : obj.GetType();
 
 
             if (type != null)
             {
-                Object obj = Activator.CreateInstance(type);
                 OutComType = type;
                 OutComInstance = obj;
                 return 0;

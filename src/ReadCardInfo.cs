@@ -11,7 +11,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using Sunny.UI;
 
 using DordaVik.Helper;
 using DordaVik.Variables;

@@ -6,9 +6,7 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Constant;
 using DordaVik.Helper;
-using DordaVik.Server;
 using DordaVik.Variables;
 
 namespace DordaVik.Business

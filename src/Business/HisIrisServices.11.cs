@@ -1,17 +1,6 @@
-using FastReport;
-using FastReport.Export.Pdf;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.AlgorithmHelper;
-using DordaVik.Data;
-using DordaVik.Data.BillingInterface;
-using DordaVik.Data.InterfaceParameter;
-using DordaVik.Data.YiBaoInterface;
-using DordaVik.Generated;
 using DordaVik.Helper;
-using DordaVik.Logger;
-using DordaVik.Model;
-using DordaVik.PrintHelp;
 using DordaVik.Variables;
 using System;
 

@@ -1,14 +1,6 @@
-using FastReport;
-using FastReport.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PTControl;
-using DordaVik.Control;
-using DordaVik.Control.Control;
-using DordaVik.MedicalService;
-using DordaVik.Service;
 using DordaVik.Variables;
-using SunnyUI;
 using System;
 using System.IO.Compression;
 using System.Management;

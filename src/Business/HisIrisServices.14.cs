@@ -5,7 +5,6 @@
  */
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.DAL;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System;

@@ -1,15 +1,13 @@
 using System;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using DordaVik.Business.Entity.HisIrisEntity;
 using DordaVik.Helper;
 using DordaVik.Variables;
 
 namespace DordaVik.Business
 {
-    class HisIrisServices
+    partial class HisIrisServices
     {
-        private InvokeHelper invoker;
         /// <summary>
         /// 取消医保结算信息
         /// </summary>

@@ -1,13 +1,10 @@
 using System;
-using Interop.MedicareComLib;
 using System.Windows.Forms;
-using HealthCardDriver;
 using System.Security.Cryptography;
 using System.Management;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
-using PTControl;
 
 namespace DordaVik.Business
 {

@@ -5,21 +5,14 @@
  */
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PTControl;
-using DordaVik.Entity;
 using DordaVik.Helper;
-using DordaVik.Interface;
-using DordaVik.Models;
 using DordaVik.Variables;
 using System;
-using Group = DordaVik.Entity.Group;
-using Type = DordaVik.Entity.Type;
 
 namespace DordaVik.Business
 {
     internal partial class HisIrisServices
     {
-        InvokeHelper invoker;
         public int returnInpatSettlementInfo(JObject joParam, JObject joSetlinfo, out string outParam)
         {
             try

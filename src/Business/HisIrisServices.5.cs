@@ -1,7 +1,6 @@
 using DordaVik.Helper;
 using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
-using DordaVik.BasicBusiness;
 using System;
 using System.Windows.Forms;
 

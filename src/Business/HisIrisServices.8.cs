@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using DordaVik.SqlHelper;
-using DordaVik.SqlHelper.DAL;
 using DordaVik.Variables;
 using System;
 

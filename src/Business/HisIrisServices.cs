@@ -3,10 +3,6 @@ using DordaVik.Common;
 using DordaVik.Helper;
 using System;
 using DordaVik.Variables;
-using DordaVik.Entity.ReqEntity;
-using DordaVik.Entity.RtnEntity;
-using DordaVik.Business.Dao;
-using DordaVik.Entity;
 
 namespace DordaVik.Business
 {

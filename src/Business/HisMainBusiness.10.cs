@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DordaVik.Model;
-using DordaVik.BLL;
-using DordaVik.AccessLog;
 using System.Xml;
 using DordaVik.Helper;
 /// <summary>

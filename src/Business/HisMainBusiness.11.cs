@@ -1,12 +1,10 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using DordaVik.Model;
 using System;
 using DordaVik.Variables;
 using Newtonsoft.Json;
 using System.Xml;
 using System.Windows.Forms;
-using DordaVik.ReportForm;
 
 namespace DordaVik.Business
 {

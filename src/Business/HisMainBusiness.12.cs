@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
 using DordaVik.Forms;
-using DordaVik.General;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System;

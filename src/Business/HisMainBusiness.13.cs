@@ -1,8 +1,6 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
-using DordaVik.Entity;
 using DordaVik.Helper;
-using DordaVik.Views;
 using System;
 using System.Linq;
 using DordaVik.Variables;

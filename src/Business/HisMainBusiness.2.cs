@@ -311,7 +311,7 @@ namespace DordaVik.Business
                 }
 
                 //业务数组转换
-                OutpatientRegistration jo = new DordaVik.Forms.OutpatientRegistration();
+                OutpatientRegistrationRegisterOP jo = new DordaVik.Forms.OutpatientRegistrationRegisterOP();
                 DataTable dt = (DataTable)jo.dblkcbxInsuranceType.DataSource;
                 int rn = 0;
                 for (int i = 0; i < dt.Rows.Count; i++)

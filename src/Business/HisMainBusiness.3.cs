@@ -1,30 +1,13 @@
 using Newtonsoft.Json.Linq;
-using DordaVik.Business.Payment.JcjbPayment;
-using DordaVik.Entitys;
 using DordaVik.Helper;
-using DordaVik.Helper.Common;
 using DordaVik.Variables;
 using DordaVik.Forms;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using PTCommon;
-using HISPT.DbHelper.Helper;
-using DordaVik.BLL;
-using DordaVik.Entitys.FormParams;
-using DordaVik.DAL;
-using Interop.MedicareComLib;
-using HISPT.DbHelper.Helper.Common;
 using Newtonsoft.Json;
-using DordaVik.Forms.InstallationForms;
-using DordaVik.Helper.PrintTools;
-using DordaVik.Business.Payment.NCYLBPayment;
-using DordaVik.Business.Payment;
-using DordaVik.Business.PayPatientPrintTools;
 using System.Drawing.Printing;
-using DordaVik.Forms.Register;
 using Newtonsoft.Json.Converters;
-using DordaVik.IrisServices;
 
 namespace DordaVik.Business
 {
@@ -123,7 +106,7 @@ namespace DordaVik.Business
                     }
                 }
 
-                OutpatientRegistration outpatientRegistration = new OutpatientRegistration();
+                OutpatientRegistrationRegisterOP outpatientRegistration = new OutpatientRegistrationRegisterOP();
                 DataTable dtInsu = (DataTable)outpatientRegistration.dblkcbxInsuranceType.DataSource;
                 int k1 = 0;
 
@@ -271,7 +254,7 @@ namespace DordaVik.Business
             {
                 //住院诊断接口入参比较特殊，原接口返回数据处理，拼接入参
                 JArray jaList = JArray.Parse(JsonHelper.getDestValue(joHisRtnInfo, "diseinfo"));
-                OutpatientRegistration outpatientRegistration = new OutpatientRegistration();
+                OutpatientRegistrationRegisterOP outpatientRegistration = new OutpatientRegistrationRegisterOP();
                 outpatientRegistration.dblkcbxInsuranceType.Enabled = true;
 
                 DataTable dtInsu = (DataTable)outpatientRegistration.dblkcbxInsuranceType.DataSource;

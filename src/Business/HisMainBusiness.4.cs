@@ -6,7 +6,6 @@ using DordaVik.Forms;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System.Data;
-using static PTControl.PTBaseInfo;
 
 namespace DordaVik.Business
 {
@@ -38,7 +37,7 @@ namespace DordaVik.Business
                 JArray diseinfoArray = JArray.Parse(JsonHelper.getDestValue(jresinfo, "diseinfo"));
                 JArray substituteInfo = JArray.Parse(JsonHelper.getDestValue(jresinfo, "substituteInfo"));
 
-                OutpatientRegistration frmOutPatReg = new OutpatientRegistration();
+                OutpatientRegistrationRegisterOP frmOutPatReg = new OutpatientRegistrationRegisterOP();
 
                 DataTable dt = (DataTable)frmOutPatReg.dblkcbxInsuranceType.DataSource;
                 for (int i = 0; i < dt.Rows.Count; i++)

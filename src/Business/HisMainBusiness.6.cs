@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using SunnyUI;
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using Interop.MedicareComLib;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;

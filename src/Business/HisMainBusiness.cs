@@ -5,9 +5,7 @@ using DordaVik.Variables;
 using DordaVik.Business;
 using DordaVik.Forms;
 using DordaVik.Helper;
-using SunnyUI;
 using System.Windows.Forms;
-using DordaVik.Common.Middle;
 
 namespace DordaVik.Business
 {

@@ -1,12 +1,10 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PTControl;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DordaVik.UI.InsuranceCard;
 
 
 namespace DordaVik.Business

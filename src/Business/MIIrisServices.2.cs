@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using DordaVik.Variables;
-using DordaVik.Util;
 using DordaVik.Helper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using System.Security.Policy;
-using DordaVik.Control;
-using DordaVik.View;
 
 namespace DordaVik.Business
 {

@@ -12,13 +12,8 @@ using System;
 
 namespace DordaVik.Business
 {
-    class MIIrisServices
+    partial class MIIrisServices
     {
-        /// <summary>
-        /// All three methods send their requests through this field.
-        /// </summary>
-        InvokeHelper invoker;
-
         /// <summary>
         /// 取消医保登记<para />
         /// type -1取消登记 1取消登记且取消审核

@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using DordaVik.Variables;
 using DordaVik.Helper;
 using Newtonsoft.Json.Linq;
-using SunnyUI;
 using System.Management;
 namespace DordaVik.Business
 {

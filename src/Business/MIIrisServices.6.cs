@@ -1,5 +1,4 @@
 using DordaVik.Helper;
-using DordaVik.BasicInfo;
 using DordaVik.Variables;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

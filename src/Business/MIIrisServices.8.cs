@@ -4,36 +4,12 @@
  * service labelled "查询医保目录分页". The service's reply is returned unchanged. Any exception while
  * reading, building or calling becomes an error reply with code -1.
  */
-using DordaVik.Dao;
-using DordaVik.Dao.DirectoryDetailDao.DirectoryDetailDaoImpl;
-using DirectoryInterface = DordaVik.Dao.DirectoryDao.DirectoryDaoImpl.DirectoryInterface;
-using DordaVik.Dao.DirectoryUpDao.DirectoryUpDaoImpl;
-using DordaVik.Dao.ParameterUpDao.ParameterUpDaoImpl;
-using DordaVik.Dao.InterfaceReadDao.InterfaceReadDaoImpl;
-using DordaVik.Dao.InterfaceUpDao.InterfaceUpDaoImpl;
-using DordaVik.Dao.MasterList;
-using DordaVik.Dao.MiSetDao.MiSetDaoImpl;
-using DordaVik.Dao.MiSetRelationshipDao.MiSetRelationshipDaoImpl;
-using DordaVik.Dao.OutpatientDao.OutpatientDaoImpl;
-using DordaVik.Dao.OutpatientDrugsInfoDao.OutpatientDrugsInfoDaoImpl;
-using DordaVik.Dao.OutpatientProjectInfoDao.OutpatientProjectInfoDaoImpl;
-using DordaVik.Dao.OutpatientRegistrationDao.OutpatientRegistrationDaoImpl;
-using DordaVik.Dao.OutpatientRuleMatchDao.OutpatientRuleMatchDaoImpl;
-using DordaVik.Dao.ParameterDao;
-using DordaVik.Dao.ParameterDao.ParameterDaoImpl;
-using DordaVik.Dao.RuleBLDao.RuleBLDaoImpl;
-using DordaVik.Dao.RuleBusinessDao.RuleBusinessDaoImpl;
-using DordaVik.Dao.RuleMatchDao.RuleMatchDaoImpl;
 using System;
 using DordaVik.Business;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using DordaVik.Dao.VO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.ViewModel;
-using DordaVik.View;
-using DordaVik.Dao.DataChangeInterfaceDao.DataChangeInterfaceDaoImpl;
 
 namespace DordaVik.Business
 {

@@ -17,13 +17,6 @@ namespace DordaVik.Business
     partial class MIIrisServices
     {
         /// <summary>
-        /// Shared invoker used by isSigned, saveSignRecord and saveInpatRegisterInfo, so it must
-        /// hold an instance before those methods run; the getInterface variants create their own
-        /// local InvokeHelper instead.
-        /// </summary>
-        InvokeHelper invoker;
-
-        /// <summary>
         /// 获取接口信息
         /// </summary>
         /// <returns></returns>

@@ -1,4 +1,3 @@
-using MedicareComLib;
 using System;
 using System.Reflection;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@
  * instead of an exception, and appending quotes or delimiter characters to build parameter
  * strings. None of the types hold state, so the methods can be called in any order.
  */
-using FastReport;
 using System;
 using System.IO;
 using System.IO.Compression;

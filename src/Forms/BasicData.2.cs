@@ -2,7 +2,7 @@
  * Loads one page of the hospital item directory into the grid. Which of three radio buttons is
  * checked decides the query, and the item type picked in rbgDirecType_C and the alias text in
  * tbHISDirectoryFilter narrow it. Each branch builds a business-argument array and a paging array,
- * calls HisDirectoryService.getHISDir, and ends with a JObject whose result holds Data and
+ * calls hIS.getHISDir, and ends with a JObject whose result holds Data and
  * TotalCount. The matched branch first fetches mapped records and sends them back as compareArr.
  * The Data table then feeds the grid and is shared as dtImport and dtExport, and any failing call
  * returns -1 with errMsg set by that call.
@@ -13,16 +13,11 @@ using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SunnyUI;
 using Microsoft.CSharp;
 
-using DordaVik.Class;
-using DordaVik.DAL;
-using DordaVik.Model;
 using DordaVik.Helper;
 using DordaVik.Forms;
 using DordaVik.Variables;
-using static DordaVik.Class.IRIS;
 using static DordaVik.Helper.JsonHelper;
 using static DordaVik.Variables.Global;
 
@@ -78,7 +73,7 @@ namespace DordaVik.Forms
                 dtFind.Add(pageBody);
 
                 // A nonzero result means the request failed, and errMsg then holds the reason.
-                int ppResult = HisDirectoryService.getHISDir(dtFind,bizArgs, out rtnObj, out errMsg);
+                int ppResult = hIS.getHISDir(dtFind,bizArgs, out rtnObj, out errMsg);
                 if (ppResult != 0)
                 {
                     return -1;
@@ -86,7 +81,7 @@ namespace DordaVik.Forms
 
                 // ConvertHISDir reshapes the raw reply, and parseIrisRtnValue checks its status
                 // before the result is read.
-                bizRtn = HisDataMapper.ConvertHISDir(rtnObj);
+                bizRtn = mIS.ConvertHISDir(rtnObj);
                 if (parseIrisRtnValue(bizRtn, out errMsg) != 0)
                 {
                     return -1;
@@ -119,7 +114,7 @@ namespace DordaVik.Forms
                 // The mapped records for this alias, hospital, interface and type come first,
                 // because their result.Data and result.TotalCount are forwarded in the second
                 // request.
-                JObject arrList = HisDataMapper.GetMappedHISDir(dtFind1, bizArgs);
+                JObject arrList = mIS.GetMappedHISDir(dtFind1, bizArgs);
                 if (parseIrisRtnValue(arrList, out errMsg) != 0)
                 {
                     return -1;
@@ -145,7 +140,7 @@ namespace DordaVik.Forms
 
                 // The reply goes straight into bizRtn without passing through parseIrisRtnValue as
                 // the other branches do.
-                int ppResult = HisDirectoryService.getHISDir(dtFind1, bizArgs,out bizRtn, out errMsg);
+                int ppResult = hIS.getHISDir(dtFind1, bizArgs,out bizRtn, out errMsg);
                 if (ppResult != 0)
                 {
                     return -1;
@@ -182,13 +177,13 @@ namespace DordaVik.Forms
                     ["sortOrder"] = "asc"        //排序方向
                 };
                 dtFind2.Add(pageBody);
-                int ppResult = HisDirectoryService.getHISDir(dtFind2, bizArgs, out rtnObj, out errMsg);
+                int ppResult = hIS.getHISDir(dtFind2, bizArgs, out rtnObj, out errMsg);
                 if (ppResult != 0)
                 {
                     return -1;
                 }
 
-                bizRtn = HisDataMapper.GetNoMappHISDirTooLarge(rtnObj);
+                bizRtn = mIS.GetNoMappHISDirTooLarge(rtnObj);
                 if (parseIrisRtnValue(bizRtn, out errMsg) != 0)
                 {
                     return -1;

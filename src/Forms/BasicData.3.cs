@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using DordaVik.Cls.BeiJingdll;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System.Data;

@@ -7,7 +7,6 @@
 using System.Windows.Forms;
 using System.Data;
 using DordaVik.Helper;
-using PTFormCore;
 using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Forms

@@ -1,11 +1,8 @@
 using Microsoft.CSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PTControl.View;
-using DordaVik.Entity;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using Sunny.UI;
 using System;
 using System.Data;
 using System.Runtime.CompilerServices;

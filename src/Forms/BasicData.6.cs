@@ -174,8 +174,6 @@ namespace DordaVik.Forms
         {
             //窗口最大化
             this.WindowState = FormWindowState.Maximized;
-            //单选按钮选择事件
-            this.rbgDirecType.ValueChanged += new UIRadioButtonGroup.OnValueChanged(rbgDirecType_ValueChanged);
             //隐藏中心目录说明标签
             LabExplain.Visible = false;
             //医保目录维护
@@ -345,7 +343,7 @@ namespace DordaVik.Forms
         /// <param name="e"></param>
         private void btAddDir_Click(object sender, EventArgs e)
         {
-            AddSingleDirectory addSingleDirectory = new AddSingleDirectory(this.rbgDirecType.SelectedIndex);
+            AddMedInsuDirectory addSingleDirectory = new AddMedInsuDirectory(this.rbgDirecType.SelectedIndex);
             if (addSingleDirectory.ShowDialog() == DialogResult.OK)
             {
                 JObject joRtn = mIS.UpdateDirectoryBySelf(addSingleDirectory.joPamam);
@@ -373,7 +371,7 @@ namespace DordaVik.Forms
                 return;
             }
             DataRow drDir=daTbale.Rows[dgvDirectoy.CurrentRow.Index];
-            AddSingleDirectory addSingleDirectory = new AddSingleDirectory(this.rbgDirecType.SelectedIndex,drDir);
+            AddMedInsuDirectory addSingleDirectory = new AddMedInsuDirectory(this.rbgDirecType.SelectedIndex,drDir);
             if (addSingleDirectory.ShowDialog() == DialogResult.OK)
             {
                 JObject joRtn = mIS.UpdateDirectoryBySelf(addSingleDirectory.joPamam);

@@ -4,17 +4,10 @@
  * called, so those boxes must already hold the wanted filter and paging values. Nothing is kept
  * between calls: each call fills a fresh object.
  */
-using MedicareComLib;
 using Newtonsoft.Json.Linq;
-using DordaVik.Extensions;
 using DordaVik.Helper;
-using DordaVik.Helpers;
-using DordaVik.Models;
-using Sunny.UI;
 using System;
 using System.Windows.Forms;
-using DordaVik.LIS;
-using DordaVik.LIS.FixMedicinsStore;
 
 using DordaVik.Common;
 

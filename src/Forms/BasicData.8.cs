@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using PTControl;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.Common;

@@ -1,12 +1,8 @@
-using Interop.MedicareComLib;
 using Newtonsoft.Json.Linq;
-using PTClient.Entity;
-using PTControl;
 using DordaVik;
 using DordaVik.Business;
 using DordaVik.Common;
 using DordaVik.FormSetter;
-using DordaVik.FormsLoader;
 using DordaVik.Helper;
 using Sunny.UI;
 using System;

@@ -1,4 +1,3 @@
-using FastReport.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;

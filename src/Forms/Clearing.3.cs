@@ -1,11 +1,7 @@
-using MilaRex.Service;
-using FastReport;
-using FastReport.Design.StandardDesigner;
 using Newtonsoft.Json.Linq;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using Sunny.UI;
 using System;
 using System.Collections.Generic;
 using System.Data;

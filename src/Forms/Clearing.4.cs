@@ -1,9 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Compent;
-using DordaVik.Entity;
 using DordaVik.Helper;
-using DordaVik.Report;
 using DordaVik.Variables;
 using System;
 using System.Collections;

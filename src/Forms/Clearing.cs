@@ -12,6 +12,16 @@ namespace DordaVik.Forms
     /// </summary>
 	public partial class Clearing : Form
 	{
+        private string txtName;       //导出的TXT文件名（不含后缀）
+        private string txtPath;       //导出目录
+        private string finalAchPath;  //压缩后的ZIP文件
+        private JObject jo9102Rtn;    //9102文件下载返回值
+
+        public Clearing()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// 调用接口执行清算，支持省内、异地试点地区清算
         /// </summary>

@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.Helper;
-using DordaVik.Helper.His;
-using DordaVik.Models;
 using DordaVik.Variables;
 using System;
 using System.Windows.Forms;

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Functions;
-using Sunny.UI;
 using System;
 using System.Data;
 using System.Windows.Forms;

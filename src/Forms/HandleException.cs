@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using MedicareComLib;
 using System.Xml.Xsl;
 using DordaVik.Variables;
 using DordaVik.Helper;

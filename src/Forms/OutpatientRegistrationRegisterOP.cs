@@ -63,6 +63,30 @@ namespace DordaVik.Forms
         public DataTable DtDiagnose { get; set; }
 
         /// <summary>
+        /// 不带参保人员信息：只按下面构造函数的方式填险种类型和医疗类别两个下拉框，不改动Global.pat
+        /// </summary>
+        public OutpatientRegistrationRegisterOP()
+        {
+            InitializeComponent();
+            this.StartPosition = FormStartPosition.CenterParent;
+            string whereStrHB = " and A.Interface_Dr = '" + Global.inf.interfaceDr.ToString() + "'";//公共条件
+            string sqlStrDic = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr WHERE ";
+            if (Global.pat.RYorCY == "2")
+            {
+                SetDBLKCombox(ref dblkcbxInsuranceType, sqlStrDic + "B.Code='" + EscapeSqlValue(Global.pat.insuType) + "' and A.InsuCode = 'BAE059'" + whereStrHB);
+                SetDBLKCombox(ref dblkcbxMedicalType, sqlStrDic + "B.Code='" + EscapeSqlValue(Global.pat.medType) + "' and A.InsuCode = 'AKA130'" + whereStrHB);
+            }
+            else
+            {
+                SetDBLKCombox(ref dblkcbxInsuranceType, sqlStrDic + "A.InsuCode = 'BAE059'" + whereStrHB);//险种类型
+                SetDBLKCombox(ref dblkcbxMedicalType, sqlStrDic + "A.InsuCode = 'AKA130'" + whereStrHB);//医疗类别
+            }
+            //个人账户
+            cbxAccountPay.Checked = true;
+            personAccountUsedFlag = "1";
+        }
+
+        /// <summary>
         /// joPatInfo is the centre's reply with root.output.ic and root.output.net objects. An
         /// iOtherProvLocal of 0 selects the local paths, and any other value selects the
         /// out-of-region paths. Text boxes that get no value keep their designer text.

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using Sunny.UI;
 
 using DordaVik.Forms;
 using DordaVik.Helper;

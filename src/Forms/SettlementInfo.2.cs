@@ -10,10 +10,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
 using DordaVik.Helper;
-using DordaVik.Scheme;
-using DordaVik.Services;
 using DordaVik.Variables;
-using Sunny.UI;
 using System;
 using System.Windows.Forms;
 

@@ -15,11 +15,11 @@ using Org.BouncyCastle.Crypto.Modes;
 
 namespace DordaVik.Helper
 {
-    class JsonHelper
+    static class JsonHelper
     {
         private static readonly int BlockSize = 16;
 
-        public static string getDestValue(JObject jo, string destPath)
+        public static string getDestValue(this JObject jo, string destPath)
         {
             //SelectToken(“$.[Arr Name][0].[Object Name]“)'s value
             JToken t = jo.SelectToken("$." + destPath);

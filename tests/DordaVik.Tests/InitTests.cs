@@ -1,0 +1,23 @@
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DordaVik.Tests
+{
+    public class InitTests
+    {
+        [Fact]
+        public void InitRecordsTheDailySignInOnce()
+        {
+            using (var s = new StandIns())
+            {
+                JObject input = s.Input("", null);
+                JObject first = s.Call("Init", input);
+                Assert.True(0 == (int)first["errorCode"], first.ToString());
+                Assert.Equal(1, s.Server.Db.Query("select * from BS_MedInsuSignIn").Rows.Count);
+                JObject second = s.Call("Init", input);
+                Assert.Equal("初始化成功！", (string)second["errorMessage"]);
+                Assert.Equal(1, s.Server.Db.Query("select * from BS_MedInsuSignIn").Rows.Count);
+            }
+        }
+    }
+}
