@@ -979,7 +979,7 @@ namespace DordaVik
                 switch (businessType)
                 {
                     case "DirectoryDownload":
-                        string cpm = JsonHelper.setCenterInpar(funNO, pms.ToString());
+                        string cpm = JsonHelper.getDestValue(joParam, "data.ver");
                         errMsg = hBus.DownloadDirectory(funNO, cpm).ToString();
                         break;
                     case "DictionayDownload"://字典交互不处理数据解析

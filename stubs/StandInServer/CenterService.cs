@@ -131,7 +131,6 @@ namespace StandInServer
         // in GB2312 as the plug-in's import reads them, zipped as <filename minus .zip>
         private static JObject DirectoryFile(string infno, string ver, string hosp, Db db)
         {
-            if (ver.StartsWith("{")) ver = Text(JObject.Parse(ver).SelectToken("input.data.ver")); // Download wraps the whole request as ver
             List<JObject> rows = Catalog(db, infno).Where(r => string.CompareOrdinal(Text(r["ver"]), ver) > 0).OrderBy(r => Text(r["ver"]), StringComparer.Ordinal).ToList();
             var text = new StringBuilder();
             foreach (JObject r in rows) text.Append(string.Join("|", r.Properties().Select(p => Text(p.Value)))).Append("\r\n");
