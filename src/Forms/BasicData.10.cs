@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
@@ -63,27 +64,27 @@ namespace DordaVik.Forms
         }
 
         /// <summary>
-        /// 按版本号下载中心目录文件(每行以Tab分隔，首列医保编码、次列名称)，每50条写入医保目录表(09010035)
+        /// 按版本号下载中心目录文件(同导入文件，每行以'|'分隔：首列医保编码、次列名称、末列版本号)，每50条写入医保目录表(09010035)
         /// </summary>
         private int SingleDownload(string ver, int directoryType, UIProcessBar bar, out string Errinfo)
         {
             JObject joRtn = hBus.DownloadDirectory(downFunNO[directoryType], ver);
             if (JsonHelper.parseIrisRtnValue(joRtn, out Errinfo) != 0)
                 return -1;
-            string[] lines = File.ReadAllLines(joRtn["filePath"].ToString());
+            string[] lines = File.ReadAllLines(joRtn["filePath"].ToString(), Encoding.GetEncoding("gb2312"));
             JArray rows = new JArray();
             bar.Maximum = lines.Length;
             for (int i = 0; i < lines.Length; i++)
             {
                 bar.Value = i + 1;
                 Application.DoEvents();
-                string[] arr = lines[i].Split('\t');
+                string[] arr = lines[i].Split('|');
                 dynamic jo = new JObject();
                 jo.Code = arr[0];
                 jo.Name = arr.Length > 1 ? arr[1] : "";
                 jo.HisType = directoryType + 1;
                 jo.HisTypeName = rbgDirecType.Items[directoryType].ToString();
-                jo.VersionNO = ver;
+                jo.VersionNO = arr[arr.Length - 1];
                 jo.ValidFlag = 1;
                 jo.UseFlag = 1;
                 jo.UpdateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

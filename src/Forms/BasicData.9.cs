@@ -162,7 +162,7 @@ namespace DordaVik.Forms
             int res = queryRelationShipDr(HisType, tbYYMC.Text, out msg);
             if (res != 0)
             {
-                dgv_RelationShipDr.DataSource = "";
+                dgv_RelationShipDr.DataSource = null;
                 MessageBox.Show("查询医保字典对照关系" + msg);
                 return;
             }

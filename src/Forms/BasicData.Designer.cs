@@ -124,6 +124,7 @@ namespace DordaVik.Forms
             this.btnCancelMap = new Sunny.UI.UIButton();
             this.btnImportDC = new Sunny.UI.UIButton();
             this.uiButton2 = new Sunny.UI.UIButton();
+            this.tabPage2.SuspendLayout();
             this.SuspendLayout();
             // cmsMapping
             this.cmsMapping.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -215,7 +216,7 @@ namespace DordaVik.Forms
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(1300, 225);
-            this.rbgDirecType.ItemSize = new System.Drawing.Size(110, 26);
+            this.rbgDirecType.ItemSize = new System.Drawing.Size(114, 26);
             this.rbgDirecType.Items.AddRange(new object[] {
             "药品",
             "诊疗",
@@ -240,7 +241,7 @@ namespace DordaVik.Forms
             "医疗机构"});
             this.rbgDirecType.Location = new System.Drawing.Point(5, 3);
             this.rbgDirecType.Name = "rbgDirecType";
-            this.rbgDirecType.Size = new System.Drawing.Size(470, 218);
+            this.rbgDirecType.Size = new System.Drawing.Size(480, 218);
             this.rbgDirecType.Text = "目录类型";
             // uiGroupBox1
             this.uiGroupBox1.Controls.Add(this.rbSingleDown);
@@ -327,27 +328,27 @@ namespace DordaVik.Forms
             this.uiProcessBar1.Location = new System.Drawing.Point(480, 130);
             this.uiProcessBar1.Name = "uiProcessBar1";
             this.uiProcessBar1.Size = new System.Drawing.Size(550, 20);
-            this.btnDownload.Location = new System.Drawing.Point(480, 165);
+            this.btnDownload.Location = new System.Drawing.Point(490, 165);
             this.btnDownload.Name = "btnDownload";
             this.btnDownload.Size = new System.Drawing.Size(100, 40);
             this.btnDownload.Text = "下  载";
             this.btnDownload.Click += new System.EventHandler(this.btnDownload_Click);
-            this.btnQuery.Location = new System.Drawing.Point(590, 165);
+            this.btnQuery.Location = new System.Drawing.Point(600, 165);
             this.btnQuery.Name = "btnQuery";
             this.btnQuery.Size = new System.Drawing.Size(100, 40);
             this.btnQuery.Text = "查  询";
             this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
-            this.btAddDir.Location = new System.Drawing.Point(700, 165);
+            this.btAddDir.Location = new System.Drawing.Point(710, 165);
             this.btAddDir.Name = "btAddDir";
             this.btAddDir.Size = new System.Drawing.Size(100, 40);
             this.btAddDir.Text = "新  增";
             this.btAddDir.Click += new System.EventHandler(this.btAddDir_Click);
-            this.btEditDir.Location = new System.Drawing.Point(810, 165);
+            this.btEditDir.Location = new System.Drawing.Point(820, 165);
             this.btEditDir.Name = "btEditDir";
             this.btEditDir.Size = new System.Drawing.Size(100, 40);
             this.btEditDir.Text = "修  改";
             this.btEditDir.Click += new System.EventHandler(this.btEditDir_Click);
-            this.btnExit.Location = new System.Drawing.Point(920, 165);
+            this.btnExit.Location = new System.Drawing.Point(930, 165);
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new System.Drawing.Size(100, 40);
             this.btnExit.Text = "退  出";
@@ -666,6 +667,7 @@ namespace DordaVik.Forms
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "医保基础数据维护";
             this.Load += new System.EventHandler(this.BasicData_Load);
+            this.tabPage2.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 

@@ -90,6 +90,7 @@ namespace DordaVik.Forms
             this.Chk_DealNo = new Sunny.UI.UICheckBox();
             this.btnDo = new Sunny.UI.UIButton();
             this.btnExit = new Sunny.UI.UIButton();
+            this.uiPanel5.SuspendLayout();
             this.SuspendLayout();
             // tcReverse
             this.tcReverse.Controls.Add(this.tpLogReverse);
@@ -555,6 +556,7 @@ namespace DordaVik.Forms
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "医保异常处理";
             this.Load += new System.EventHandler(this.HandleException_Load);
+            this.uiPanel5.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
