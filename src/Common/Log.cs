@@ -13,7 +13,7 @@ namespace DordaVik.Common
 
         public Log(string path, string fileName)
         {
-            this.path = path;
+            this.path = Local(path);
             this.fileName = fileName;
         }
 
@@ -27,6 +27,7 @@ namespace DordaVik.Common
         //追加写入一行（导出文件用，dir为文件所在目录）
         public void WriteLargeText(string dir, string content)
         {
+            dir = Local(dir);
             Directory.CreateDirectory(dir);
             using (StreamWriter sw = new StreamWriter(Path.Combine(dir, fileName), true, new UTF8Encoding(false)))
             {
@@ -36,7 +37,14 @@ namespace DordaVik.Common
 
         public void DeleteFile(string fullPath)
         {
+            fullPath = Local(fullPath);
             if (File.Exists(fullPath)) File.Delete(fullPath);
+        }
+
+        //路径中的\按本机目录分隔符（Mono下建目录、判断文件存在时不映射反斜杠）
+        private static string Local(string p)
+        {
+            return p.Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 }
