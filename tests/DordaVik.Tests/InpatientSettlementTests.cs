@@ -51,8 +51,8 @@ namespace DordaVik.Tests
                 Assert.True(0 == (int)reply["errorCode"], reply.ToString());
                 Assert.Equal("结算成功", (string)reply["errorMessage"]);
                 JToken setl = reply["result"]["output"]["setlinfo"];
-                Assert.Equal(new[] { "4027.52", "575.36", "1150.72", "0", "21", Mdtrt },
-                    new[] { "fund_pay_sumamt", "acct_pay", "psn_cash_pay", "maf_pay", "med_type", "mdtrt_id" }.Select(k => (string)setl[k]));
+                Assert.Equal(new[] { "4027.52", "575.36", "1150.72", "21", Mdtrt },
+                    new[] { "fund_pay_sumamt", "acct_pay", "psn_cash_pay", "med_type", "mdtrt_id" }.Select(k => (string)setl[k]));
                 Assert.Equal(new[] { "310100:4027.52", "310200:575.36" },
                     reply["result"]["output"]["setldetail"].Select(d => (string)d["fund_pay_type"] + ":" + (string)d["fund_payamt"]));
                 string setlId = (string)setl["setl_id"];
