@@ -357,7 +357,7 @@ namespace DordaVik.Business
                 joMain.Add("output", jo);
                 JObject joOldSerivce = JObject.Parse(JsonHelper.getDestValue(joHisServieRtn, "result"));
                
-                joOldSerivce.Add("setl_id", JsonHelper.getDestValue(joMain, "output.setlinfo.setl_id"));
+                joOldSerivce.Add("setl_id", JsonHelper.getDestValue(joMain, "output.setl_id"));
                 JObject joReturn = (JObject)joMain.DeepClone();
                 joReturn.Add("hisInsuInfo", joOldSerivce);
                 outParam = joReturn.ToString();

@@ -121,7 +121,7 @@ namespace PTControl
         private void Filter()
         {
             if (view == null) return;
-            string[] keys = Fields(sKeyWords);
+            string[] keys = Fields(sKeyWords).Where(k => view.Table.Columns.Contains(k)).ToArray();   //表里没有的字段不参与过滤
             if (!RowFilterVisible || textBox.Text == "" || keys.Length == 0) { view.RowFilter = ""; return; }
             StringBuilder pattern = new StringBuilder();
             foreach (char c in textBox.Text)
