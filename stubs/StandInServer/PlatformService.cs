@@ -34,6 +34,9 @@ namespace StandInServer
                     foreach (JObject row in ps)
                         Upsert(db, "HB_MedInsuDirectory", row, "InterfaceDr=@p0 and HisType=@p1 and Code=@p2", S(row, "InterfaceDr"), S(row, "HisType"), S(row, "Code"));
                     return Count(ps.Count);
+                case "09010037": // 该接口该类目录的最大版本号: result.VersionNO ("" when none)
+                    return Db.Ok(db.Select("select ifnull(max(VersionNO),'') as VersionNO from HB_MedInsuDirectory where InterfaceDr=@p0 and HisType=@p1",
+                        S(p, "InterfaceDr"), S(p, "HisType"))[0]);
                 case "09010040": // 对照: by ID when it names a row, else by hospital, interface, type and HIS code
                     foreach (JObject row in ps)
                     {

@@ -62,7 +62,7 @@ CREATE TABLE IF NOT EXISTS BS_MedOrderShareInfo (ID INTEGER PRIMARY KEY, Hospita
   AdmDr TEXT, PatientName TEXT, PersonalNO TEXT, CertNo TEXT, Infotype TEXT, MiCode TEXT, ServerDateTime TEXT,
   AllowQueryFlag TEXT, SignInfo TEXT, UpdateTime TEXT, UpdateUserID TEXT, ExTend TEXT, PatientPhoto TEXT);
 
--- 09010035/09010042 insurance catalogue (医保目录); HisType 1 drugs, 2 services, 3 materials, 4.. diagnoses etc.
+-- 09010035/09010037/09010042 insurance catalogue (医保目录); HisType 1 drugs, 2 services, 3 materials, 4.. diagnoses etc.
 CREATE TABLE IF NOT EXISTS HB_MedInsuDirectory (ID INTEGER PRIMARY KEY, HospitalDr TEXT, InterfaceDr TEXT,
   HisType TEXT, HisTypeName TEXT, Code TEXT, Name TEXT, LocateCode TEXT, LocateName TEXT,
   DrugSafetyStandardCode TEXT, DosageFormCode TEXT, DosageFormName TEXT, CategoryCode TEXT, CategoryName TEXT,
