@@ -54,7 +54,7 @@ namespace DordaVik.Forms
                 inserData.Add("ClrType", dt.Rows[index]["clr_type"].ToString());
                 inserData.Add("ClearYearMonth", JsonHelper.getDestValue(output, "output.result.data_ym"));
                 inserData.Add("PersonTime", dt.Rows[index]["psntime"].ToString());
-                inserData.Add("Sumamt", dt.Rows[index]["med_sumfee"].ToString());
+                inserData.Add("Sumamt", dt.Rows[index]["medfee_sumamt"].ToString());
                 inserData.Add("MedAcceptSumamt", dt.Rows[index]["med_sumfee"].ToString());
                 inserData.Add("FundPay", dt.Rows[index]["fund_appy_sum"].ToString());
                 inserData.Add("CashPay", dt.Rows[index]["cash_payamt"].ToString());
@@ -253,7 +253,7 @@ namespace DordaVik.Forms
                 }
                 if (Global.inf.interfaceDr == 1)
                 {
-                    sqlString += " and (InsuranceAreaCode='539900' or InsuranceAreaCode='530100')";
+                    sqlString += " and (left(InsuranceAreaCode,4)='4101' or left(InsuranceAreaCode,4)='4199')"; //与汇总查询同一口径
                 }
                 sqlString += orderString;
                 JObject dbQueryWhere = new JObject();

@@ -223,9 +223,9 @@ namespace DordaVik.Forms
             middle.Add("fsDownloadIn", json1);
 
             InvokeHelper invokeHelper = new InvokeHelper();
-            jo9102Rtn = invokeHelper.invokeCenterService("9102", JsonHelper.setCenterInpar("9102", middle).ToString());
+            jo9102Rtn = invokeHelper.DownloadCenterFile(JsonHelper.setCenterInpar("9102", middle).ToString()); //中心返回文件本身，存入Download，返回filePath
 
-            if (JsonHelper.parseCenterRtnValue(jo9102Rtn, out errMsg) != 0)
+            if (JsonHelper.parseIrisRtnValue(jo9102Rtn, out errMsg) != 0)
             {
                 errMsg = JsonHelper.setExceptionJson(-1, "【9102】文件下载失败", errMsg).ToString();
                 MessageBox.Show(errMsg);

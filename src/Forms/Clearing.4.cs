@@ -276,9 +276,31 @@ namespace DordaVik.Forms
             }
         }
 
-        private void btnQueryClrSum_Click_1(object sender, EventArgs e)
+        private void btnQueryClrSum_Click_1(object sender, EventArgs e) //清算汇总及本月清算记录
         {
+            string sql = "SELECT ClearingOrgan AS clr_optins,ClearingType AS clr_type,ClearingWay AS clr_way,SUM(BillType) AS psntime,SUM(BillType*Sumamt) AS medfee_sumamt,";
+            sql += " SUM(BillType*InPolicyRangeAmount) AS med_sumfee,SUM(BillType*FundPaySumamt) AS fund_appy_sum,SUM(BillType*PersonCashPay) AS cash_payamt,SUM(BillType*AccountPaySumamt) AS acct_pay";
+            sql += " FROM BS_MedInsuSettlement WHERE Hospital_Dr=" + Global.inf.hospitalDr + " and Interface_Dr=" + Global.inf.interfaceDr;
+            sql += " and OccurTime>'" + dpST_2.Value.ToString("yyyy-MM-dd 00:00:00") + "' and OccurTime<'" + dpED_2.Value.ToString("yyyy-MM-dd 23:59:59") + "'";
+            if (tbInsuPlc.Text != "")
+            {
+                sql += " and InsuranceAreaCode='" + SqlQuote(tbInsuPlc.Text) + "'";
+            }
+            sql += " Group By ClearingOrgan,ClearingType,ClearingWay";
 
+            JArray parArr = new JArray();
+            parArr.Add(new JObject { { "sqlStr", sql } });
+            JObject obj = new JObject { { "params", parArr }, { "code", "09010061" } };
+            InvokeHelper callHelper = new InvokeHelper();
+            JObject ret = callHelper.invokeInsuService(obj.ToString(), "查询清算汇总信息");
+            dgvClearingSum.DataSource = (DataTable)ret["result"]["data"].ToObject(typeof(DataTable));
+
+            sql = "SELECT * FROM BS_MedInsuClearing WHERE HospitalDr=" + Global.inf.hospitalDr + " and InterfaceDr=" + Global.inf.interfaceDr;
+            sql += " and ClearYearMonth='" + dpST_2.Value.ToString("yyyyMM") + "' ORDER BY ID";
+            parArr[0]["sqlStr"] = sql;
+            obj["code"] = "09010059";
+            ret = callHelper.invokeInsuService(obj.ToString(), "查询清算记录");
+            dgvClearingData.DataSource = (DataTable)ret["result"]["data"].ToObject(typeof(DataTable));
         }
 
         protected override void Dispose(bool disposing)

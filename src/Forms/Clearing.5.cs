@@ -22,6 +22,8 @@ namespace DordaVik.Forms
             dpED_2.Value = dpST_2.Value.AddMonths(1).AddMinutes(-1);
             cbxValid.SelectedIndex = 0;
             cbxValid_O.SelectedIndex = 0;
+            cbgGroupSet.SetItemCheckState(2, true); //明细对账按清算类别、清算机构汇总
+            cbgGroupSet.SetItemCheckState(3, true);
 
             GridViewSetter gs = new GridViewSetter();
             gs.SetHeaderTextOfCheck(dgvSettlSummary);

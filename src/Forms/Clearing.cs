@@ -70,7 +70,7 @@ namespace DordaVik.Forms
             outtmp.Add("ClrType", dt.Rows[iCurRow]["clr_type"].ToString());
             outtmp.Add("ClearYearMonth", dpST_2.Value.ToString("yyyyMM"));
             outtmp.Add("PersonTime", dt.Rows[iCurRow]["psntime"].ToString());
-            outtmp.Add("Sumamt", dt.Rows[iCurRow]["med_sumfee"].ToString());
+            outtmp.Add("Sumamt", dt.Rows[iCurRow]["medfee_sumamt"].ToString());
             outtmp.Add("MedAcceptSumamt", dt.Rows[iCurRow]["med_sumfee"].ToString());
             outtmp.Add("FundPay", dt.Rows[iCurRow]["fund_appy_sum"].ToString());
             outtmp.Add("CashPay", dt.Rows[iCurRow]["cash_payamt"].ToString());

@@ -112,6 +112,12 @@ namespace Sunny.UI
             return Buttons[index].Checked;
         }
 
+        /// <summary>勾选或取消第 index 项</summary>
+        public void SetItemCheckState(int index, bool isChecked)
+        {
+            Buttons[index].Checked = isChecked;
+        }
+
         protected override void Hook(CheckBox button, int index)
         {
             button.CheckedChanged += (s, e) => ValueChanged?.Invoke(this, index, button.Text);
