@@ -464,7 +464,7 @@ namespace DordaVik.Forms
                     break;
             }
 
-            if (!File.Exists(path))
+            if (!File.Exists(path.Replace('\\', Path.DirectorySeparatorChar)))//Mono下File.Exists不映射反斜杠
             {
                 MessageBox.Show("路径【" + path + "】文件不存在！");
                 return;
@@ -513,7 +513,7 @@ namespace DordaVik.Forms
             path = Global.curEvt.path + "\\MLDR\\" + "zddc" + ".out";
             path = @"D:\MLDR\" + "zddc" + ".out";
 
-            if (!File.Exists(path))
+            if (!File.Exists(path.Replace('\\', Path.DirectorySeparatorChar)))//同上
             {
                 MessageBox.Show("路径【" + path + "】,文件不存在！");
                 return;

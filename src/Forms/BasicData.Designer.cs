@@ -373,6 +373,7 @@ namespace DordaVik.Forms
             this.panel3.Name = "panel3";
             // dgvHISDirectory
             this.dgvHISDirectory.ContextMenuStrip = this.cmsMapping;
+            this.dgvHISDirectory.AllowUserToAddRows = false;
             this.dgvHISDirectory.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvHISDirectory.Name = "dgvHISDirectory";
             this.dgvHISDirectory.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvHISDirectory_CellClick);
@@ -409,6 +410,7 @@ namespace DordaVik.Forms
             this.panel4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel4.Name = "panel4";
             // dgvCenterDirectory
+            this.dgvCenterDirectory.AllowUserToAddRows = false;
             this.dgvCenterDirectory.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvCenterDirectory.Name = "dgvCenterDirectory";
             // LabExplain
@@ -555,6 +557,7 @@ namespace DordaVik.Forms
             this.uiTitlePanel1.Name = "uiTitlePanel1";
             this.uiTitlePanel1.Text = "医保字典";
             // dgv_InsuDr
+            this.dgv_InsuDr.AllowUserToAddRows = false;
             this.dgv_InsuDr.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgv_InsuDr.Name = "dgv_InsuDr";
             // uiPanel4
@@ -589,6 +592,7 @@ namespace DordaVik.Forms
             this.uiTitlePanel2.Size = new System.Drawing.Size(640, 500);
             this.uiTitlePanel2.Text = "HIS字典对照";
             // dgv_RelationShipDr
+            this.dgv_RelationShipDr.AllowUserToAddRows = false;
             this.dgv_RelationShipDr.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgv_RelationShipDr.Name = "dgv_RelationShipDr";
             this.dgv_RelationShipDr.DoubleClick += new System.EventHandler(this.dgv_RelationShipDr_DoubleClick);

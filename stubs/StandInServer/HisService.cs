@@ -151,7 +151,7 @@ namespace StandInServer
         }
 
         private const string ItemCols = "ID, Code itemCode, Descripts itemDesc, Alias alias, Type type, Spec spec, Unit itemUnitDesc, Price itemPrice,"
-            + " ApprovalNo pprovalNo, Manufacturer ManfDesc, StandardCode standardCode";
+            + " ApprovalNo pprovalNo, Manufacturer ManfDesc, StandardCode standardCode, '0' MapID, '' insuCode, '' NationCode";
 
         // 05111002: a page of the catalogue ("All", filtered by type and alias) or, for "Maped", the HIS rows of
         // the mapped page the platform gave (compareArr) with its insurance codes; result.Data and result.TotalCount.
