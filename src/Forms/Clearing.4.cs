@@ -282,10 +282,6 @@ namespace DordaVik.Forms
             sql += " SUM(BillType*InPolicyRangeAmount) AS med_sumfee,SUM(BillType*FundPaySumamt) AS fund_appy_sum,SUM(BillType*PersonCashPay) AS cash_payamt,SUM(BillType*AccountPaySumamt) AS acct_pay";
             sql += " FROM BS_MedInsuSettlement WHERE Hospital_Dr=" + Global.inf.hospitalDr + " and Interface_Dr=" + Global.inf.interfaceDr;
             sql += " and OccurTime>'" + dpST_2.Value.ToString("yyyy-MM-dd 00:00:00") + "' and OccurTime<'" + dpED_2.Value.ToString("yyyy-MM-dd 23:59:59") + "'";
-            if (tbInsuPlc.Text != "")
-            {
-                sql += " and InsuranceAreaCode='" + SqlQuote(tbInsuPlc.Text) + "'";
-            }
             sql += " Group By ClearingOrgan,ClearingType,ClearingWay";
 
             JArray parArr = new JArray();

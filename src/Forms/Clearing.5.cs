@@ -113,6 +113,18 @@ namespace DordaVik.Forms
         }
 
         /// <summary>
+        /// 清算、异地清算（当前清算汇总行），取消清算、取消异地清算（当前清算记录）
+        /// </summary>
+        private void tsmClearing_Click(object sender, EventArgs e)
+        {
+            string msg;
+            int ret = sender == tsmClearing ? Clearing_Single(out msg) : sender == tsmOthPlcClearing ? OthPlcClearing_Single(out msg)
+                : sender == tsmCancleClearing ? CancleClearing_Single(out msg) : CancleOthPlcClearing_Single(out msg);
+            MessageBox.Show(((ToolStripMenuItem)sender).Text + (ret != 0 ? "失败：" + msg : "成功"));
+            btnQueryClrSum_Click_1(sender, e);
+        }
+
+        /// <summary>
         /// 异地对账：当前异地结算记录按其参保地、结算时间对总账（3201）
         /// </summary>
         private int OthPlcCheck_Single(out string error)

@@ -35,6 +35,10 @@ namespace DordaVik.Forms
             this.tsmUnCompress = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmImport = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmOthPlcCheck = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmClearing = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmOthPlcClearing = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmCancleClearing = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmCancleOthPlcClearing = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlCheckQuery = new Sunny.UI.UIPanel();
             this.uiLabel1 = new Sunny.UI.UILabel();
             this.dpST = new Sunny.UI.UIDatetimePicker();
@@ -173,7 +177,11 @@ namespace DordaVik.Forms
             this.tsmDownload,
             this.tsmUnCompress,
             this.tsmImport,
-            this.tsmOthPlcCheck});
+            this.tsmOthPlcCheck,
+            this.tsmClearing,
+            this.tsmOthPlcClearing,
+            this.tsmCancleClearing,
+            this.tsmCancleOthPlcClearing});
             this.cmsClearing.Name = "cmsClearing";
             this.cmsClearing.Opening += new System.ComponentModel.CancelEventHandler(this.cmsClearing_Opening);
             this.tsmHisRecord.Name = "tsmHisRecord";
@@ -212,6 +220,18 @@ namespace DordaVik.Forms
             this.tsmOthPlcCheck.Name = "tsmOthPlcCheck";
             this.tsmOthPlcCheck.Text = "异地对账";
             this.tsmOthPlcCheck.Click += new System.EventHandler(this.tsmOthPlcCheck_Click);
+            this.tsmClearing.Name = "tsmClearing";
+            this.tsmClearing.Text = "【3203】清算";
+            this.tsmClearing.Click += new System.EventHandler(this.tsmClearing_Click);
+            this.tsmOthPlcClearing.Name = "tsmOthPlcClearing";
+            this.tsmOthPlcClearing.Text = "【S3203】异地清算";
+            this.tsmOthPlcClearing.Click += new System.EventHandler(this.tsmClearing_Click);
+            this.tsmCancleClearing.Name = "tsmCancleClearing";
+            this.tsmCancleClearing.Text = "【3204】取消清算";
+            this.tsmCancleClearing.Click += new System.EventHandler(this.tsmClearing_Click);
+            this.tsmCancleOthPlcClearing.Name = "tsmCancleOthPlcClearing";
+            this.tsmCancleOthPlcClearing.Text = "【S3204】取消异地清算";
+            this.tsmCancleOthPlcClearing.Click += new System.EventHandler(this.tsmClearing_Click);
             // 
             // pnlCheckQuery
             // 
@@ -403,6 +423,7 @@ namespace DordaVik.Forms
             // dgvClearingSum
             // 
             this.dgvClearingSum.AllowUserToAddRows = false;
+            this.dgvClearingSum.ContextMenuStrip = this.cmsClearing;
             this.dgvClearingSum.Dock = System.Windows.Forms.DockStyle.Top;
             this.dgvClearingSum.Name = "dgvClearingSum";
             this.dgvClearingSum.ReadOnly = true;
@@ -412,6 +433,7 @@ namespace DordaVik.Forms
             // dgvClearingData
             // 
             this.dgvClearingData.AllowUserToAddRows = false;
+            this.dgvClearingData.ContextMenuStrip = this.cmsClearing;
             this.dgvClearingData.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvClearingData.Name = "dgvClearingData";
             this.dgvClearingData.ReadOnly = true;
@@ -555,6 +577,10 @@ namespace DordaVik.Forms
         private System.Windows.Forms.ToolStripMenuItem tsmUnCompress;
         private System.Windows.Forms.ToolStripMenuItem tsmImport;
         private System.Windows.Forms.ToolStripMenuItem tsmOthPlcCheck;
+        private System.Windows.Forms.ToolStripMenuItem tsmClearing;
+        private System.Windows.Forms.ToolStripMenuItem tsmOthPlcClearing;
+        private System.Windows.Forms.ToolStripMenuItem tsmCancleClearing;
+        private System.Windows.Forms.ToolStripMenuItem tsmCancleOthPlcClearing;
         private Sunny.UI.UIPanel pnlCheckQuery;
         private Sunny.UI.UILabel uiLabel1;
         private Sunny.UI.UIDatetimePicker dpST;
