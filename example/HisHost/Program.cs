@@ -20,7 +20,7 @@ namespace HisHost
             Assembly plugin = Assembly.LoadFrom(Path.Combine(dir, "DordaVik.dll"));
             object insu = Activator.CreateInstance(plugin.GetType("DordaVik.InsuBusiness"));
             object reply = insu.GetType().GetMethod(args[0]).Invoke(insu, new object[] { File.ReadAllText(args[1], Encoding.UTF8) });
-            Console.OutputEncoding = Encoding.UTF8;
+            Console.OutputEncoding = new UTF8Encoding(false);
             Console.WriteLine(reply);
             return 0;
         }
