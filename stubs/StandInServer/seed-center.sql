@@ -1,4 +1,4 @@
--- Seed rows of the centre tables for a first start (tests start without them). Hospital H41010200001.
+-- Seed rows of the centre tables for a first start. Hospital H41010200001.
 
 -- 1201 medical institutions
 INSERT INTO center_catalog (list_no, row) VALUES

@@ -1,4 +1,4 @@
--- Seed rows of the HIS tables for a first start (tests start without them):
+-- Seed rows of the HIS tables for a first start:
 -- 张三 (PatNo 0000833734): outpatient visit 1001 (registration bill G1001, bill B1001), inpatient visit 2001 (bill B2001, with an operation);
 -- 李四 (PatNo 0000833735): outpatient visit 1002 (registration bill G1002, bill B1002).
 INSERT INTO HIS_Patient (PatID, PatNo, Name, Gend, Birthday, CertNo, Tel) VALUES

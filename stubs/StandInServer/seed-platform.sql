@@ -1,4 +1,4 @@
--- Seed rows of the platform tables for a first start (tests start without them): the interface row,
+-- Seed rows of the platform tables for a first start: the interface row,
 -- a few entries of each dictionary the dialogs use, and a few catalogue rows.
 INSERT INTO BS_MedInsuInterface (ID, HospitalDr, InterfaceID, InterfaceNO, InterfaceName, HospitalNO, HospitalName,
   HospitalLevel, CenterURL, CenterURL2, DLLName, AreaCode, UseFlag, InsuCurrencyCataLogue, InterfaceName_TY, HospitalDr_TY)
