@@ -36,8 +36,8 @@ namespace MedicareComLib
                 catch (Exception ex) { err = ex.Message; }
                 XElement state = new XElement("state", new XAttribute("success", err == null ? "true" : "false"),
                     err == null ? null : new XElement("error", new XAttribute("no", "-1"), new XAttribute("info", err)));
-                io = @"<?xml version=""1.0"" encoding=""UTF-16"" standalone=""yes"" ?>" + new XElement("root", new XAttribute("version", "2.003"),
-                    new XAttribute("sender", "capinfo"), state, new XElement("output", output)).ToString(SaveOptions.DisableFormatting);
+                io = @"<?xml version=""1.0"" encoding=""UTF-16"" standalone=""yes"" ?>" + new XElement("root", state,
+                    new XElement("output", output)).ToString(SaveOptions.DisableFormatting);
                 return err == null ? 0 : -1;
             }
         }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
 using Newtonsoft.Json.Linq;
 
@@ -60,21 +61,27 @@ namespace StandInServer
             using (var cmd = new SqliteCommand("select last_insert_rowid()", conn)) return (long)cmd.ExecuteScalar();
         }
 
+        // The columns of the table (ID only if asked) that the JSON object has a plain value for: quoted names; their values go to vals.
+        private List<string> Columns(string table, JObject row, List<object> vals, bool withId)
+        {
+            var cols = new List<string>();
+            foreach (DataRow c in Query("pragma table_info(" + table + ")").Rows)
+            {
+                string name = c["name"].ToString();
+                JToken t = row.GetValue(name, StringComparison.OrdinalIgnoreCase);
+                if ((name == "ID" && !withId) || t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
+                cols.Add("\"" + name + "\"");
+                vals.Add(((JValue)t).Value);
+            }
+            return cols;
+        }
+
         // Inserts the keys of a JSON object that are columns of the table; gives the new row's id.
         public long InsertObject(string table, JObject row)
         {
-            var cols = new List<string>();
             var vals = new List<object>();
-            foreach (DataRow c in Query("pragma table_info(" + table + ")").Rows)
-            {
-                JToken t = row.GetValue(c["name"].ToString(), StringComparison.OrdinalIgnoreCase);
-                if (t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
-                cols.Add("\"" + c["name"] + "\"");
-                vals.Add(((JValue)t).Value);
-            }
-            var names = new List<string>();
-            for (int i = 0; i < cols.Count; i++) names.Add("@p" + i);
-            return Insert("insert into " + table + " (" + string.Join(",", cols) + ") values (" + string.Join(",", names) + ")", vals.ToArray());
+            List<string> cols = Columns(table, row, vals, true);
+            return Insert("insert into " + table + " (" + string.Join(",", cols) + ") values (" + string.Join(",", cols.Select((c, i) => "@p" + i)) + ")", vals.ToArray());
         }
 
         // Rows of a query as JSON objects, each value as SQLite gives it; values bind to @p0, @p1, ...
@@ -96,16 +103,8 @@ namespace StandInServer
         // Sets the columns of row ID from the keys of a JSON object that are columns of the table (ID aside).
         public int UpdateObject(string table, JObject row, long id)
         {
-            var sets = new List<string>();
             var vals = new List<object>();
-            foreach (DataRow c in Query("pragma table_info(" + table + ")").Rows)
-            {
-                string name = c["name"].ToString();
-                JToken t = row.GetValue(name, StringComparison.OrdinalIgnoreCase);
-                if (name == "ID" || t == null || t.Type == JTokenType.Object || t.Type == JTokenType.Array) continue;
-                sets.Add("\"" + name + "\"=@p" + vals.Count);
-                vals.Add(((JValue)t).Value);
-            }
+            List<string> sets = Columns(table, row, vals, false).Select((c, i) => c + "=@p" + i).ToList();
             vals.Add(id);
             return sets.Count == 0 ? 0 : Exec("update " + table + " set " + string.Join(",", sets) + " where ID=@p" + (vals.Count - 1), vals.ToArray());
         }

@@ -75,7 +75,7 @@ namespace StandInServer
                         S(p, "HospitalDr"), S(p, "InterfaceDr"), S(p, "admID"), S(p, "mdtrt_id"), S(p, "type"));
                     return rows.Count == 0 ? Db.Error("未查询到患者云平台登记信息") : Top("data", rows[0]);
                 case "09010051":
-                    return Inserted(SaveSettlement(SettlementRow(p), db));
+                    return Inserted(db.InsertObject("BS_MedInsuSettlement", SettlementRow(p)));
                 case "09010052":
                     return CancelSettlement(p, db);
                 case "09010057":
@@ -230,16 +230,6 @@ namespace StandInServer
             return row;
         }
 
-        // Inserts a settlement row; the column whose name starts with a digit is set by a quoted update.
-        static long SaveSettlement(JObject row, Db db)
-        {
-            JToken over = row["0verLimitAmount"];
-            row.Remove("0verLimitAmount");
-            long id = db.InsertObject("BS_MedInsuSettlement", row);
-            db.Exec("update BS_MedInsuSettlement set \"0verLimitAmount\"=@p0 where ID=@p1", over is JValue && ((JValue)over).Value != null ? ((JValue)over).Value : DBNull.Value, id);
-            return id;
-        }
-
         // 09010052: the valid settlement is marked reversed and its negative bill (BillType -1) is added.
         static JObject CancelSettlement(JObject p, Db db)
         {
@@ -259,7 +249,7 @@ namespace StandInServer
             bill["msgid"] = S(p, "msgid");
             bill["updateUserID"] = S(p, "updateUserID");
             bill["ExpContent"] = S(p, "ExpContent");
-            return Inserted(SaveSettlement(bill, db));
+            return Inserted(db.InsertObject("BS_MedInsuSettlement", bill));
         }
 
         // 09010057 marks each HIS catalogue row with its mapping; 09010088 keeps only the rows without one.

@@ -53,10 +53,9 @@ namespace Sunny.UI
         public Rectangle ZoomScaleRect { get; set; }
     }
 
-    /// <summary>带图标的按钮，Symbol 为图标字符编号</summary>
+    /// <summary>带图标的按钮</summary>
     public class UISymbolButton : UIButton
     {
-        public int Symbol { get; set; }
     }
 
     public class UITextBox : TextBox

@@ -1,5 +1,5 @@
 // Stands in for the Sunny.UI control library: UIRadioButtonGroup and UICheckBoxGroup, group boxes
-// that show their Items as radio buttons / check boxes and raise ValueChanged(sender, index, text).
+// that show their Items as radio buttons / check boxes; the radio group raises ValueChanged(sender, index, text).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Sunny.UI
 {
-    /// <summary>选项列表，增删后通知所属分组重排按钮</summary>
+    /// <summary>选项列表，AddRange 后通知所属分组重排按钮</summary>
     public class UIGroupItems : Collection<object>
     {
         private readonly Action changed;
@@ -23,11 +23,6 @@ namespace Sunny.UI
             foreach (object item in items) Items.Add(item);
             changed();
         }
-
-        protected override void InsertItem(int index, object item) { base.InsertItem(index, item); changed(); }
-        protected override void SetItem(int index, object item) { base.SetItem(index, item); changed(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); changed(); }
-        protected override void ClearItems() { base.ClearItems(); changed(); }
     }
 
     /// <summary>把 Items 排成一组按钮的分组框</summary>
@@ -53,7 +48,7 @@ namespace Sunny.UI
             set { itemSize = value; foreach (T b in Buttons) b.Size = value; }
         }
 
-        protected abstract void Hook(T button, int index);
+        protected virtual void Hook(T button, int index) { }
 
         private void CreateButtons()
         {
@@ -102,10 +97,6 @@ namespace Sunny.UI
     /// <summary>复选框组</summary>
     public class UICheckBoxGroup : UIButtonGroup<CheckBox>
     {
-        public delegate void OnValueChanged(object sender, int index, string text);
-        /// <summary>某项勾选状态改变</summary>
-        public event OnValueChanged ValueChanged;
-
         /// <summary>第 index 项是否勾选</summary>
         public bool GetItemCheckState(int index)
         {
@@ -116,11 +107,6 @@ namespace Sunny.UI
         public void SetItemCheckState(int index, bool isChecked)
         {
             Buttons[index].Checked = isChecked;
-        }
-
-        protected override void Hook(CheckBox button, int index)
-        {
-            button.CheckedChanged += (s, e) => ValueChanged?.Invoke(this, index, button.Text);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DordaVik.Tests
                 JObject r = s.Call("AgentFun", s.Input("HospitalRegister", null), new Answer("ToRecordChoose", f =>
                 {
                     grid = Shown(f, "dgvRecords");
-                    ((IButtonControl)Answer.Find(f, "btnOK")).PerformClick();
+                    Answer.Press(f, "btnOK");
                 }));
                 Assert.Equal("", (string)r["text"]);
                 Assert.Equal(new[] { "0", "HIS住院号", "HIS就诊号", "医保住院号", "姓名" }, grid.Take(5));
@@ -39,9 +39,9 @@ namespace DordaVik.Tests
                     dgv.CurrentCell = dgv.Rows[1].Cells[0];                       // 处方 CF1001-1
                     lines = Rows(f, "dgvPrescFee", "medDesc");
                     Answer.Find(f, "tbPatNo").Text = "0000833735";                 // 另一位患者：李四
-                    ((IButtonControl)Answer.Find(f, "btnQuery")).PerformClick();
+                    Answer.Press(f, "btnQuery");
                     other = Rows(f, "dgvRegister", "prescNo").Concat(Rows(f, "dgvPrescFee", "medDesc")).ToArray();
-                    ((IButtonControl)Answer.Find(f, "btnOK")).PerformClick();
+                    Answer.Press(f, "btnOK");
                 }));
                 Assert.Equal("", (string)r["text"]);
                 Assert.Empty(s.Messages);
@@ -61,7 +61,7 @@ namespace DordaVik.Tests
                 JObject r = s.Call("AgentFun", s.Input("ElectronicSettlementCertificate", null), new Answer("frmEcSettlCertUpload", f =>
                 {
                     grid = Shown(f, "dgvEcSettlCert");
-                    ((IButtonControl)Answer.Find(f, "btnOK")).PerformClick();
+                    Answer.Press(f, "btnOK");
                 }));
                 Assert.Equal("", (string)r["text"]);
                 Assert.Equal(new[] { "0", "姓名", "HIS账单记录ID", "发票号码" }, grid.Take(4));

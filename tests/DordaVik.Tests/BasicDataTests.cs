@@ -19,13 +19,13 @@ namespace DordaVik.Tests
             {
                 JObject r = s.Call("AgentFun", s.Input("BasicData", null), new Answer("BasicData", f =>
                 {
-                    Click(f, "btnQueryHISDirectory");                                  // 全部药品
+                    Answer.Press(f, "btnQueryHISDirectory");                           // 全部药品
                     Select(f, "dgvHISDirectory", 1);                                   // Y0002 注射用头孢呋辛钠
                     Answer.Find(f, "tbCenterDirectoryFilter").Text = "阿莫";
-                    Click(f, "btnQueryCenterDirectory");
+                    Answer.Press(f, "btnQueryCenterDirectory");
                     Menu(f, "tsmiMapping");
                     ((RadioButton)Answer.Find(f, "rbMaped")).Checked = true;
-                    Click(f, "btnQueryHISDirectory");
+                    Answer.Press(f, "btnQueryHISDirectory");
                     Menu(f, "ToolStripMenuItem_Upload");                               // 3301
                     f.Close();
                 }));
@@ -52,15 +52,15 @@ namespace DordaVik.Tests
                 s.Call("AgentFun", s.Input("BasicData", null), new Answer("BasicData", f =>
                 {
                     ((RadioButton)Answer.Find(f, "rbMaped")).Checked = true;
-                    Click(f, "btnQueryHISDirectory");
+                    Answer.Press(f, "btnQueryHISDirectory");
                     Menu(f, "ToolStripMenuItem_CancelUpload");                         // 3302
                     Menu(f, "toolStripMenuItem2");                                     // 取消对照
                     ((RadioButton)Answer.Find(f, "rbAll")).Checked = true;
-                    Click(f, "btnQueryHISDirectory");
+                    Answer.Press(f, "btnQueryHISDirectory");
                     Select(f, "dgvHISDirectory", 1);                                   // Y0002, never mapped
                     Menu(f, "toolStripMenuItem2");
                     unmapped = Convert.ToString(((DataGridView)Answer.Find(f, "dgvHISDirectory")).Rows[1].Cells["flag"].Value);
-                    Click(f, "btnQueryCenterDirectory");                               // every filter empty
+                    Answer.Press(f, "btnQueryCenterDirectory");                        // every filter empty
                     centreQueried = ((DataGridView)Answer.Find(f, "dgvCenterDirectory")).DataSource != null || Answer.Find(f, "LabExplain").Visible;
                     f.Close();
                 }));
@@ -79,24 +79,19 @@ namespace DordaVik.Tests
             using (var s = new StandIns())
             {
                 // D:\MLDR is D:/MLDR under the working directory with MONO_IOMAP; the centre client's .out files are GB2312
-                string cwd = Environment.CurrentDirectory, dir = Path.Combine(s.Dir, "D:", "MLDR");
+                string dir = Path.Combine(s.Dir, "D:", "MLDR");
                 Directory.CreateDirectory(dir);
                 Encoding gb = Encoding.GetEncoding("gb2312");
                 File.WriteAllText(Path.Combine(dir, "yp.out"), "Y0003|玻璃酸钠滴眼液|XS01XAB001A001010100001|玻璃酸钠滴眼液|0.1%*5ml|支|36.00\r\n", gb);
                 File.WriteAllText(Path.Combine(dir, "zddc.out"), "AKA070|剂型|05|颗粒剂\r\n", gb);
-                Environment.CurrentDirectory = s.Dir;
-                try
+                s.InDir(() => s.Call("AgentFun", s.Input("BasicData", null), new Answer("BasicData", f =>
                 {
-                    s.Call("AgentFun", s.Input("BasicData", null), new Answer("BasicData", f =>
-                    {
-                        Click(f, "btnExport");
-                        Click(f, "btnImport");
-                        ((TabControl)Answer.Find(f, "tabControl1")).SelectedIndex = 2;
-                        Click(f, "btnImportDC");
-                        f.Close();
-                    }));
-                }
-                finally { Environment.CurrentDirectory = cwd; }
+                    Answer.Press(f, "btnExport");
+                    Answer.Press(f, "btnImport");
+                    ((TabControl)Answer.Find(f, "tabControl1")).SelectedIndex = 2;
+                    Answer.Press(f, "btnImportDC");
+                    f.Close();
+                })));
                 Assert.Equal(new[] { "【药品】医保目录【全部】信息导出成功", @"导入【药品】D:\MLDR\yp.out文件成功！", "导入医保字典out文件成功！" }, s.Messages);
                 Assert.Equal("Y0001|左氧氟沙星滴眼液||5ml:24.4mg|支|18.50", File.ReadLines(Path.Combine(dir, "yp.in")).First());
                 DataRow dirRow = s.Server.Db.Query("select * from HB_MedInsuDirectory where Code='XS01XAB001A001010100001'").Rows.Cast<DataRow>().Single();
@@ -117,14 +112,14 @@ namespace DordaVik.Tests
                 s.Call("AgentFun", s.Input("BasicData", null), new Answer("BasicData", f =>
                 {
                     ((TabControl)Answer.Find(f, "tabControl1")).SelectedIndex = 2;     // 收费类别
-                    Click(f, "btn_InsertDr");                                          // 06010114 → 09010040, unmapped
+                    Answer.Press(f, "btn_InsertDr");                                   // 06010114 → 09010040, unmapped
                     hisRows = ((DataGridView)Answer.Find(f, "dgv_RelationShipDr")).RowCount;
-                    Click(f, "btnMedInsuDr");                                          // 09010014: AKA063
+                    Answer.Press(f, "btnMedInsuDr");                                   // 09010014: AKA063
                     Select(f, "dgv_RelationShipDr", 1);                                // 02 中成药费
                     Select(f, "dgv_InsuDr", 2);                                        // 03 检查费
-                    Click(f, "btnMap");
+                    Answer.Press(f, "btnMap");
                     mapped = string.Join(",", s.Server.Db.Query("select InsuCode, State from HB_DirectoryMapping where HisType='63' and HISCode='02'").Rows[0].ItemArray);
-                    Click(f, "btnCancelMap");
+                    Answer.Press(f, "btnCancelMap");
                     f.Close();
                 }));
                 Assert.Empty(s.Messages);
@@ -132,12 +127,6 @@ namespace DordaVik.Tests
                 Assert.Equal("03,1", mapped);
                 Assert.Equal(new object[] { "", "0" }, s.Server.Db.Query("select InsuCode, State from HB_DirectoryMapping where HisType='63' and HISCode='02'").Rows[0].ItemArray);
             }
-        }
-
-        static void Click(Form f, string button)
-        {
-            Application.DoEvents();
-            ((IButtonControl)Answer.Find(f, button)).PerformClick();
         }
 
         // 右键菜单项

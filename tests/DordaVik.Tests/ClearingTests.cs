@@ -49,7 +49,7 @@ namespace DordaVik.Tests
                 Answer.Find(f, "dpST").Text = day + " 00:00:00";
                 Answer.Find(f, "dpED").Text = day + " 23:59:59";
                 Answer.Find(f, "cbgGroupSet").Controls[0].Controls.OfType<CheckBox>().Single(c => c.Text == "险种").Checked = true;
-                ((IButtonControl)Answer.Find(f, "Btn_Query")).PerformClick();
+                Answer.Press(f, "Btn_Query");
                 Answer.Find(f, "dgvSettlSummary").ContextMenuStrip.Items["tsmCheckDetail_Single"].PerformClick();
                 after(f);
                 f.Close();
@@ -59,13 +59,13 @@ namespace DordaVik.Tests
         // 平台结算表的一行（09010051 所存的列），本地职工门诊
         static void Settlement(StandIns s, string setlID, string mdtrtID, string psnNO, string time)
         {
-            s.Server.Db.InsertObject("BS_MedInsuSettlement", JObject.FromObject(new
+            s.Settlement(new
             {
                 Hospital_Dr = "1", Interface_Dr = "1", SettlementID = setlID, MdtrtID = mdtrtID, PersonnelNO = psnNO, PatientName = "张三",
                 InsuranceType = "310", ClearingType = "11", ClearingOrgan = "419900", InsuranceAreaCode = "419900", ClearingWay = "0",
                 Sumamt = "120.50", InPolicyRangeAmount = "110.00", FundPaySumamt = "60.00", AccountPaySumamt = "40.50", PersonCashPay = "20.00",
                 BillType = "1", ValidFlag = "1", OccurTime = time, SettlementTime = time
-            }));
+            });
         }
     }
 }

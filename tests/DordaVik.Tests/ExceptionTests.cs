@@ -21,9 +21,9 @@ namespace DordaVik.Tests
                 JObject r = s.Call("AgentFun", s.Input("Exception", null), new Answer("HandleException", f =>
                 {
                     Answer.Find(f, "tbTransNO").Text = "3301";
-                    Click(f, "btnQueryLog");
+                    Answer.Press(f, "btnQueryLog");
                     rows = ((DataGridView)Answer.Find(f, "dgvLog")).Rows.Cast<DataGridViewRow>().Count(x => !x.IsNewRow);
-                    Click(f, "btnReverseByLog");
+                    Answer.Press(f, "btnReverseByLog");
                     f.Close();
                 }));
                 Assert.Equal("提示：已退出异常处理界面", (string)r["errorMessage"]);
@@ -44,18 +44,13 @@ namespace DordaVik.Tests
                 s.Call("AgentFun", s.Input("Exception", null), new Answer("HandleException", f =>
                 {
                     ((TabControl)Answer.Find(f, "tcReverse")).SelectedIndex = 1;   // 结算记录退费
-                    Click(f, "btnQuerySettleRec");
+                    Answer.Press(f, "btnQuerySettleRec");
                     Answer.Find(f, "tbName").Text = "李四";
-                    Click(f, "btnQuerySettleRec");
+                    Answer.Press(f, "btnQuerySettleRec");
                     f.Close();
                 }));
                 Assert.Equal(new[] { "请输入患者姓名！", "查询结果为空！" }, s.Messages);
             }
-        }
-
-        static void Click(Form f, string button)
-        {
-            ((IButtonControl)Answer.Find(f, button)).PerformClick();
         }
     }
 }

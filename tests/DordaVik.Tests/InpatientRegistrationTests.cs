@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -24,22 +23,19 @@ namespace DordaVik.Tests
         }
 
         // FeeUpload Z3 of visit 2001. It writes D:\MLDR\zyjd2001.in and zyfy2001.in, which MONO_IOMAP maps to D:/MLDR under the
-        // working directory (here the test's own folder); their lines are read (null when not written) and the folder removed.
+        // working directory (here the test's own folder); their lines are read (null when not written).
         static JObject Z3(StandIns s, string mdtrt, out string[] zyjd, out string[] zyfy)
         {
-            string cwd = Environment.CurrentDirectory, dir = Path.Combine(s.Dir, "D:", "MLDR");
-            Environment.CurrentDirectory = s.Dir;
+            string dir = Path.Combine(s.Dir, "D:", "MLDR");
             try
             {
-                return s.Call("FeeUpload", s.Input("Z3", new { billID = "B2001" }, new { admID = "2001", psn_no = "108000000001", mdtrt_id = mdtrt,
-                    insuplc_admdvs = "110100", psn_name = "张三", idNo = "410105197005120011" }));
+                return s.InDir(() => s.Call("FeeUpload", s.Input("Z3", new { billID = "B2001" }, new { admID = "2001", psn_no = "108000000001", mdtrt_id = mdtrt,
+                    insuplc_admdvs = "110100", psn_name = "张三", idNo = "410105197005120011" })));
             }
             finally
             {
-                Environment.CurrentDirectory = cwd;
                 zyjd = File.Exists(Path.Combine(dir, "zyjd2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyjd2001.in")) : null;
                 zyfy = File.Exists(Path.Combine(dir, "zyfy2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyfy2001.in")) : null;
-                if (Directory.Exists(dir)) Directory.Delete(Path.GetDirectoryName(dir), true);
             }
         }
 

@@ -32,13 +32,13 @@ namespace DordaVik.Tests
                 new { admID = "2001", psn_no = "108000000001", mdtrt_id = Mdtrt, insuplc_admdvs = "110100", psn_name = "张三", setl_id = setlId });
         }
 
-        // Settles the bill with the fund and account amounts typed into SettlementInfoIP; the setl_id of the reply.
-        static string Settle(StandIns s, string fund, string acct)
+        // Settles the bill with the fund and account amounts typed into SettlementInfoIP; the reply.
+        static JObject Settle(StandIns s, string fund, string acct)
         {
             JObject reply = s.Call("Settlement", Z5(s, "5753.60"), Answer.Click("SettlementInfoIP", "btnOK", "tbInsuAmt", fund, "tbAcctPayAmt", acct));
             Assert.True(0 == (int)reply["errorCode"], reply.ToString());
             Assert.Equal("结算成功", (string)reply["errorMessage"]);
-            return (string)reply["result"]["hisInsuInfo"]["setl_id"];
+            return reply;
         }
 
         [Fact]
@@ -47,9 +47,7 @@ namespace DordaVik.Tests
             using (var s = new StandIns())
             {
                 Register(s);
-                JObject reply = s.Call("Settlement", Z5(s, "5753.60"), Answer.Click("SettlementInfoIP", "btnOK", "tbInsuAmt", "4027.52", "tbAcctPayAmt", "575.36"));
-                Assert.True(0 == (int)reply["errorCode"], reply.ToString());
-                Assert.Equal("结算成功", (string)reply["errorMessage"]);
+                JObject reply = Settle(s, "4027.52", "575.36");
                 JToken setl = reply["result"]["output"]["setlinfo"];
                 Assert.Equal(new[] { "4027.52", "575.36", "1150.72", "21", Mdtrt },
                     new[] { "fund_pay_sumamt", "acct_pay", "psn_cash_pay", "med_type", "mdtrt_id" }.Select(k => (string)setl[k]));
@@ -72,7 +70,7 @@ namespace DordaVik.Tests
             using (var s = new StandIns())
             {
                 Register(s);
-                string setlId = Settle(s, "3800", "200.50");
+                string setlId = (string)Settle(s, "3800", "200.50")["result"]["hisInsuInfo"]["setl_id"];
                 JObject reply = s.Call("Settlement", Z5C(s, setlId));
                 Assert.True(0 == (int)reply["errorCode"], reply.ToString());
                 Assert.Equal("取消结算成功", (string)reply["errorMessage"]);

@@ -13,7 +13,8 @@ namespace DordaVik.Tests
             Assert.Equal(0, JsonHelper.parseIrisRtnValue(JObject.Parse("{\"errorCode\":0,\"errorMessage\":\"\",\"result\":{}}"), out msg));
             Assert.Equal(-1, JsonHelper.parseIrisRtnValue(JObject.Parse("{\"errorCode\":-1,\"errorMessage\":\"未找到\"}"), out msg));
             Assert.Equal("未找到", msg);
-            Assert.NotEqual(0, JsonHelper.parseIrisRtnValue(JObject.Parse("{\"errorMessage\":\"无返回码\"}"), out msg));
+            Assert.Equal(-1, JsonHelper.parseIrisRtnValue(JObject.Parse("{\"errorMessage\":\"无返回码\"}"), out msg));
+            Assert.StartsWith("解析Iris返参发生异常", msg);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace DordaVik.Tests
                 box.Text = insuType;
                 Raise(box, "OnClick", EventArgs.Empty);
                 Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-                ((IButtonControl)Answer.Find(f, "btnOK")).PerformClick();
+                Answer.Press(f, "btnOK");
             }) };
         }
 
@@ -108,8 +108,8 @@ namespace DordaVik.Tests
             using (var s = new StandIns())
             {
                 // 当日的挂号结算（门诊结算按它关联挂号交易）
-                s.Server.Db.Exec("insert into BS_MedInsuSettlement (Hospital_Dr, Interface_Dr, SettlementID, PersonnelNO, CertificateNO, MedicalType,"
-                    + " SettlementDateTime, BillType, ValidFlag) values ('1', '1', 'GH0001', '108000000001', '410105197005120011', '17', datetime('now', 'localtime'), '1', '1')");
+                s.Settlement(new { Hospital_Dr = "1", Interface_Dr = "1", SettlementID = "GH0001", PersonnelNO = "108000000001", CertificateNO = "410105197005120011", MedicalType = "17",
+                    SettlementDateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), BillType = "1", ValidFlag = "1" });
                 JObject reply = s.Call("Settlement", M5(s, "1001", "R1001", "B1001"),
                     ReadCardAndRegister("310").Concat(new[] { Answer.Click("SettlementInfo", "uiButton2") }).ToArray());
                 Assert.Equal(-1, (int)reply["errorCode"]);

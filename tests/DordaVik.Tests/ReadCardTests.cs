@@ -62,7 +62,7 @@ namespace DordaVik.Tests
                     Select(Answer.Find(f, "cbxBusinessType"), businessType);
                 }
                 Select(Answer.Find(f, "cbxMedType"), medType);
-                ((IButtonControl)Answer.Find(f, "btnOK")).PerformClick();
+                Answer.Press(f, "btnOK");
             });
         }
 

@@ -25,9 +25,9 @@ namespace DordaVik.Tests
                 {
                     interfaces = ((ComboBox)Answer.Find(f, "cbxInterface")).Items.Count;
                     Answer.Find(f, "tbName").Text = "张三";
-                    ((IButtonControl)Answer.Find(f, "btnQuery")).PerformClick();
+                    Answer.Press(f, "btnQuery");
                     rows = ((DataGridView)Answer.Find(f, "dgvSettlRecord")).RowCount;
-                    ((IButtonControl)Answer.Find(f, "btnPrint")).PerformClick();
+                    Answer.Press(f, "btnPrint");
                     f.Close();
                 }));
                 Assert.Equal("提示：已退出打印界面界面", (string)r["errorMessage"]);
@@ -65,7 +65,7 @@ namespace DordaVik.Tests
                 input.Remove("insuAdmObj");
                 s.Call("AgentFun", input, new Answer("SettlementBillPrint", f =>
                 {
-                    ((IButtonControl)Answer.Find(f, "btnPrint")).PerformClick();
+                    Answer.Press(f, "btnPrint");
                     f.Close();
                 }));
                 Assert.Equal(new[] { "请先查询结算数据!" }, s.Messages);
@@ -96,12 +96,12 @@ namespace DordaVik.Tests
         // 平台结算表的一行（09010051 所存的列）
         static void Row(StandIns s, string admID, string name, string setlID, string recordID, string clearingWay, string admType)
         {
-            s.Server.Db.InsertObject("BS_MedInsuSettlement", JObject.FromObject(new
+            s.Settlement(new
             {
                 Hospital_Dr = "1", Interface_Dr = "1", Adm_Dr = admID, AdmID = admID, RecordID = recordID, SettlementID = setlID, OrganSettlementID = recordID,
                 MdtrtID = "HIS05155009" + recordID, PersonnelNO = "108000000001", PatientName = name, ClearingWay = clearingWay, admType,
                 BillType = "1", ValidFlag = "1", OccurTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
-            }));
+            });
         }
     }
 }

@@ -21,11 +21,11 @@ namespace DordaVik.Tests
         public readonly string Dir;
         public readonly List<string> Messages = new List<string>();   // texts of the message boxes the plug-in showed
 
-        public StandIns(bool seed = true)
+        public StandIns()
         {
             Dir = Path.Combine(Path.GetTempPath(), "dordavik-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
-            Server = Server.Start(0, Path.Combine(Dir, "standin.db"), seed);
+            Server = Server.Start(0, Path.Combine(Dir, "standin.db"), true);
             string ini = "ip=" + Url + "\r\nauthorization=test\r\n";
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(InsuBusiness).Assembly.Location), "INSUConfigure.ini"),
                 "[HIS]\r\nurl=his\r\n" + ini + "[INSU]\r\nurl=insu\r\n" + ini);
@@ -40,6 +40,22 @@ namespace DordaVik.Tests
         public void Dispose()
         {
             Server.Stop();
+            Directory.Delete(Dir, true);
+        }
+
+        // Runs call with Dir as the working directory (MONO_IOMAP maps the plug-in's D:\MLDR to Dir/D:/MLDR).
+        public JObject InDir(Func<JObject> call)
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Dir;
+            try { return call(); }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        // Adds one row of the platform's settlement table (the columns 09010051 stores) with exactly the given columns.
+        public long Settlement(object columns)
+        {
+            return Server.Db.InsertObject("BS_MedInsuSettlement", JObject.FromObject(columns));
         }
 
         // Sets one field of the card stand-in's card file.
@@ -124,8 +140,15 @@ namespace DordaVik.Tests
             return new Answer(form, f =>
             {
                 for (int i = 0; i + 1 < fields.Length; i += 2) Find(f, fields[i]).Text = fields[i + 1];
-                ((IButtonControl)Find(f, button)).PerformClick();
+                Press(f, button);
             });
+        }
+
+        // Clicks the named button of the form, after the form has handled its pending messages.
+        public static void Press(Form f, string button)
+        {
+            Application.DoEvents();
+            ((IButtonControl)Find(f, button)).PerformClick();
         }
 
         public static Control Find(Form f, string name)
