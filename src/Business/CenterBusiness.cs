@@ -195,7 +195,7 @@ namespace DordaVik.Business
                 JObject joIn = new JObject();
                 joIn.Add("data", fucInput);
                 //构造funNO的输入参数
-                JObject t = JObject.Parse(JsonHelper.setCenterInpar(funNO, joIn));
+                string t = JsonHelper.setCenterInpar(funNO, joIn);
                 //开始调用
                 JObject td = invoker.invokeCenterService(funNO, t.ToString());
                 if (JsonHelper.parseCenterRtnValue(td, out strOutMsg) != 0)
@@ -285,7 +285,7 @@ namespace DordaVik.Business
                 JObject joIn = new JObject();
                 joIn.Add("data", fucInput);
                 //构造funNO的输入参数
-                JObject t = JObject.Parse(JsonHelper.setCenterInpar(funNO, joIn));
+                string t = JsonHelper.setCenterInpar(funNO, joIn);
                 //开始调用
                 JObject td = invoker.invokeCenterService(funNO, t.ToString());
                 if (JsonHelper.parseCenterRtnValue(td, out strOutMsg) != 0)

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
@@ -21,6 +22,25 @@ namespace DordaVik.FormSetter
             cbx.DisplayMember = "InterfaceName";
             cbx.ValueMember = "ID";
             cbx.DataSource = dt;
+        }
+
+        /// <summary>
+        /// 医保字典（09010014）填充下拉框，值为字典编码，默认不选（不过滤）
+        /// </summary>
+        public void setCbxDictionary(UIComboBox cbx, string insuCode)
+        {
+            string outParam;
+            HisIrisServices hIS = new HisIrisServices();
+            if (hIS.GetMedInsuDir(insuCode, "", out outParam) != 0)
+                throw new Exception(outParam);
+            JObject joRtn = JObject.Parse(outParam);
+            if (joRtn["result"] == null)
+                throw new Exception(joRtn["errorMessage"]?.ToString());
+            DataTable dt = (DataTable)joRtn["result"].ToObject(typeof(DataTable));
+            cbx.DisplayMember = "Name";
+            cbx.ValueMember = "Code";
+            cbx.DataSource = dt;
+            cbx.SelectedIndex = -1;
         }
     }
 }

@@ -94,7 +94,7 @@ namespace DordaVik.Forms
                 rows.Add(jo);
                 if (rows.Count == 50 || i == lines.Length - 1)
                 {
-                    JObject res = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010035", rows).ToString(), "下载医保目录入库");
+                    JObject res = bus.applyDataToIris("09010035", rows);
                     if (JsonHelper.parseIrisRtnValue(res, out Errinfo) != 0)
                         return -1;
                     rows = new JArray();

@@ -174,6 +174,8 @@ namespace DordaVik.Forms
         {
             //窗口最大化
             this.WindowState = FormWindowState.Maximized;
+            //单选按钮选择事件
+            this.rbgDirecType.ValueChanged += new UIRadioButtonGroup.OnValueChanged(rbgDirecType_ValueChanged);
             //隐藏中心目录说明标签
             LabExplain.Visible = false;
             //医保目录维护

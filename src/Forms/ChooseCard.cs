@@ -2,10 +2,8 @@
  * 读卡前由收款员选择读卡方式：实体医保卡（sL_CardType 0）或医保电子凭证二维码（1，带二维码和
  * 电子凭证业务类型），以及医疗类别（平台字典AKA130，经09010014读取）。确定时电子凭证不能没有二维码。
  */
-using Newtonsoft.Json.Linq;
-using DordaVik.Business;
+using DordaVik.FormSetter;
 using System;
-using System.Data;
 using System.Windows.Forms;
 
 namespace DordaVik.Forms
@@ -36,17 +34,7 @@ namespace DordaVik.Forms
             try
             {
                 //医疗类别
-                string outParam;
-                HisIrisServices hIS = new HisIrisServices();
-                if (hIS.GetMedInsuDir("AKA130", "", out outParam) != 0)
-                    throw new Exception(outParam);
-                JObject joRtn = JObject.Parse(outParam);
-                if (joRtn["result"] == null)
-                    throw new Exception(joRtn["errorMessage"]?.ToString());
-                cbxMedType.DisplayMember = "Name";
-                cbxMedType.ValueMember = "Code";
-                cbxMedType.DataSource = (DataTable)joRtn["result"].ToObject(typeof(DataTable));
-                cbxMedType.SelectedIndex = -1;
+                new ComboxSetter().setCbxDictionary(cbxMedType, "AKA130");
             }
             catch (Exception ex)
             {

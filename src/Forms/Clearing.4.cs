@@ -276,7 +276,8 @@ namespace DordaVik.Forms
             }
         }
 
-        private void btnQueryClrSum_Click_1(object sender, EventArgs e) //清算汇总及本月清算记录
+        //清算汇总及本月清算记录
+        private void btnQueryClrSum_Click_1(object sender, EventArgs e)
         {
             string sql = "SELECT ClearingOrgan AS clr_optins,ClearingType AS clr_type,ClearingWay AS clr_way,SUM(BillType) AS psntime,SUM(BillType*Sumamt) AS medfee_sumamt,";
             sql += " SUM(BillType*InPolicyRangeAmount) AS med_sumfee,SUM(BillType*FundPaySumamt) AS fund_appy_sum,SUM(BillType*PersonCashPay) AS cash_payamt,SUM(BillType*AccountPaySumamt) AS acct_pay";

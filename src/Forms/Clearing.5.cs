@@ -34,30 +34,14 @@ namespace DordaVik.Forms
             {
                 ComboxSetter cbxSetter = new ComboxSetter();
                 cbxSetter.setCbxInterfaceDataSource(cbxInterface);
-                setCbxDictionary(cbxInsuType, "insutype");
-                setCbxDictionary(cbxClrType, "clr_type");
-                setCbxDictionary(cbxClrType_O, "clr_type");
+                cbxSetter.setCbxDictionary(cbxInsuType, "insutype");
+                cbxSetter.setCbxDictionary(cbxClrType, "clr_type");
+                cbxSetter.setCbxDictionary(cbxClrType_O, "clr_type");
             }
             catch (Exception ex)
             {
                 MessageBox.Show("加载下拉框数据失败：" + ex.Message);
             }
-        }
-
-        /// <summary>
-        /// 医保字典（09010014）填充下拉框，值为字典编码，默认不选（不过滤）
-        /// </summary>
-        private void setCbxDictionary(Sunny.UI.UIComboBox cbx, string insuCode)
-        {
-            string outParam;
-            HisIrisServices hIS = new HisIrisServices();
-            if (hIS.GetMedInsuDir(insuCode, "", out outParam) != 0)
-                throw new Exception(outParam);
-            DataTable dt = (DataTable)JObject.Parse(outParam)["result"].ToObject(typeof(DataTable));
-            cbx.DisplayMember = "Name";
-            cbx.ValueMember = "Code";
-            cbx.DataSource = dt;
-            cbx.SelectedIndex = -1;
         }
 
         /// <summary>
