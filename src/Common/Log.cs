@@ -17,19 +17,19 @@ namespace DordaVik.Common
             this.fileName = fileName;
         }
 
-        //追加写入一段文本
+        //追加写入一段文本（日志为UTF-8；.in交换文件按医保客户端的GB2312）
         public void Write(string content)
         {
             Directory.CreateDirectory(path);
-            File.AppendAllText(Path.Combine(path, fileName), content + "\r\n", new UTF8Encoding(false));
+            File.AppendAllText(Path.Combine(path, fileName), content + "\r\n", fileName.EndsWith(".in") ? Encoding.GetEncoding("gb2312") : new UTF8Encoding(false));
         }
 
-        //追加写入一行（导出文件用，dir为文件所在目录）
+        //追加写入一行（导出文件用，dir为文件所在目录，按医保客户端的GB2312）
         public void WriteLargeText(string dir, string content)
         {
             dir = Local(dir);
             Directory.CreateDirectory(dir);
-            using (StreamWriter sw = new StreamWriter(Path.Combine(dir, fileName), true, new UTF8Encoding(false)))
+            using (StreamWriter sw = new StreamWriter(Path.Combine(dir, fileName), true, Encoding.GetEncoding("gb2312")))
             {
                 sw.WriteLine(content);
             }

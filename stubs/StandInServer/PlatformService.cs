@@ -1,6 +1,7 @@
 // Stand-in for the insurance platform web service ([INSU] of INSUConfigure.ini): the 0901xxxx codes the
 // plug-in sends, answered from the platform tables of platform.sql, in the reply shape each caller reads.
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -181,7 +182,7 @@ namespace StandInServer
         static JObject MapFees(JObject req, JArray lines, Db db)
         {
             string hosp = S(req, "HospitalDr"), intf = S(req, "InterfaceDr");
-            db.Exec("delete from BS_MedInsuFeeDetail where HospitalDr=@p0 and mdtrt_id=@p1", hosp, S(req, "mdtrt_id"));
+            var cleared = new HashSet<string>();
             var data = new JArray();
             foreach (JObject src in lines)
             {
@@ -190,6 +191,8 @@ namespace StandInServer
                     if (line[k] == null) line[k] = "";
                 foreach (string k in new[] { "mdtrt_id", "psn_no", "med_type" })
                     if (S(line, k) == "") line[k] = S(req, k);
+                if (cleared.Add(S(line, "mdtrt_id"))) // the earlier rows of the mdtrt_id the lines carry go (the request's may be empty)
+                    db.Exec("delete from BS_MedInsuFeeDetail where HospitalDr=@p0 and mdtrt_id=@p1", hosp, S(line, "mdtrt_id"));
                 JArray map = db.Select("select InsuCode, InsuName, NationCode from HB_DirectoryMapping where HospitalDr=@p0 and InterfaceDr=@p1 and HISCode=@p2 and State='1' and InsuCode<>'' order by ID desc limit 1",
                     hosp, intf, S(line, "medins_list_codg"));
                 if (map.Count > 0)

@@ -93,7 +93,7 @@ namespace DordaVik.Tests
                     f.Close();
                 })));
                 Assert.Equal(new[] { "【药品】医保目录【全部】信息导出成功", @"导入【药品】D:\MLDR\yp.out文件成功！", "导入医保字典out文件成功！" }, s.Messages);
-                Assert.Equal("Y0001|左氧氟沙星滴眼液||5ml:24.4mg|支|18.50", File.ReadLines(Path.Combine(dir, "yp.in")).First());
+                Assert.Equal("Y0001|左氧氟沙星滴眼液||5ml:24.4mg|支|18.50", File.ReadLines(Path.Combine(dir, "yp.in"), gb).First());
                 DataRow dirRow = s.Server.Db.Query("select * from HB_MedInsuDirectory where Code='XS01XAB001A001010100001'").Rows.Cast<DataRow>().Single();
                 Assert.Equal(new[] { "1", "玻璃酸钠滴眼液" }, new[] { "HisType", "Name" }.Select(c => dirRow[c].ToString()));
                 DataRow map = s.Server.Db.Query("select * from HB_DirectoryMapping").Rows.Cast<DataRow>().Single();

@@ -1,6 +1,7 @@
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -23,7 +24,7 @@ namespace DordaVik.Tests
         }
 
         // FeeUpload Z3 of visit 2001. It writes D:\MLDR\zyjd2001.in and zyfy2001.in, which MONO_IOMAP maps to D:/MLDR under the
-        // working directory (here the test's own folder); their lines are read (null when not written).
+        // working directory (here the test's own folder); their lines are read as GB2312, as the insurance client does (null when not written).
         static JObject Z3(StandIns s, string mdtrt, out string[] zyjd, out string[] zyfy)
         {
             string dir = Path.Combine(s.Dir, "D:", "MLDR");
@@ -34,8 +35,8 @@ namespace DordaVik.Tests
             }
             finally
             {
-                zyjd = File.Exists(Path.Combine(dir, "zyjd2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyjd2001.in")) : null;
-                zyfy = File.Exists(Path.Combine(dir, "zyfy2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyfy2001.in")) : null;
+                zyjd = File.Exists(Path.Combine(dir, "zyjd2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyjd2001.in"), Encoding.GetEncoding("gb2312")) : null;
+                zyfy = File.Exists(Path.Combine(dir, "zyfy2001.in")) ? File.ReadAllLines(Path.Combine(dir, "zyfy2001.in"), Encoding.GetEncoding("gb2312")) : null;
             }
         }
 
@@ -84,6 +85,11 @@ namespace DordaVik.Tests
                 Assert.Equal("2001||7|Y0002||注射用头孢呋辛钠|0|0|0.75g|0.75g|支|12.8|6|76.8|20261208100000|0|0|H20033234|0|||0", zyfy[1]);
                 Assert.Equal("2001||14|Y0003||玻璃酸钠滴眼液|0|0|1滴|0.1%*5ml|支|36|2|72|20261216090000|1|0|H20133073|0|||0", zyfy[8]);
                 Assert.Equal(8, s.Server.Db.Query("select * from BS_MedInsuFeeDetail where mdtrt_id = @p0", mdtrt).Rows.Count);
+                // a second upload, without the mdtrt_id as example/FeeUpload_Z3.json gives it, replaces the fee rows
+                reply = Z3(s, "", out zyjd, out zyfy);
+                Assert.True(0 == (int)reply["errorCode"], reply.ToString());
+                Assert.Equal("2001|张三|1|410105197005120011", zyfy[0]);
+                Assert.Equal(8, s.Server.Db.Query("select * from BS_MedInsuFeeDetail").Rows.Count);
             }
         }
 
