@@ -96,7 +96,7 @@ namespace MedicareComLib
                 new XElement("feeitemarray", outItems));
             return new XElement("trade", new XAttribute("tradeno", no), new XAttribute("kind", kind), new XAttribute("state", "divided"),
                 new XAttribute("psn", V(c, "ic_no")), new XAttribute("name", V(c, "personname")), new XAttribute("histradeno", V(x, "Histradeno")),
-                new XAttribute("feeno", V(x, "feeno")), new XAttribute("date", date), new XAttribute("curetype", V(x, "curetype")), new XAttribute("fundtype", V(c, "fundtype")),
+                new XAttribute("feeno", V(x, "feeno")), new XAttribute("date", date), new XAttribute("curetype", V(x, "curetype")), new XAttribute("fundtype", V(c, "fundtype")), new XAttribute("area", V(c, "AreaCode")),
                 new XAttribute("acct", M(acct)), new XAttribute("acctflag", acctFlag), new XAttribute("orig", ""),
                 x.Descendants("recipearray").FirstOrDefault(), x.Descendants("feeitemarray").FirstOrDefault(), output);
         }
@@ -166,7 +166,7 @@ namespace MedicareComLib
             XElement info = new XElement("tradeinfo", new XElement("tradeno", no), new XElement("feeno", feeno), new XElement("tradedate", date));
             XElement sum = new XElement("sumpay", o.Element("output").Element("sumpay").Elements().Select(s => new XElement(s.Name, M(-D(s.Value)))));
             XElement rec = new XElement("trade", new XAttribute("tradeno", no), new XAttribute("kind", "refund"), new XAttribute("state", state),
-                o.Attributes().Where(a => a.Name == "psn" || a.Name == "name" || a.Name == "curetype" || a.Name == "fundtype"),
+                o.Attributes().Where(a => a.Name == "psn" || a.Name == "name" || a.Name == "curetype" || a.Name == "fundtype" || a.Name == "area"),
                 new XAttribute("histradeno", histradeno), new XAttribute("feeno", feeno), new XAttribute("date", date),
                 new XAttribute("acct", M(-D((string)o.Attribute("acct")))), new XAttribute("orig", o.Attribute("tradeno").Value),
                 new XElement("output", (string)o.Attribute("kind") == "local" ? new XElement("fulltrade", info, sum) : (object)new[] { info, sum }));

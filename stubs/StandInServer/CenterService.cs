@@ -10,6 +10,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -51,7 +52,7 @@ namespace StandInServer
                 case "3301": return MapUpload(data, req, hosp, db);
                 case "3302": return MapCancel(data, hosp, db);
                 case "2601": return Reverse(data, db);
-                case "3201": case "3202": return Check(infno, data, hosp, db);
+                case "3201": case "3202": return Check(infno, data, req, hosp, db);
                 case "3203": case "S3203": return Clear(infno, data, req, hosp, db);
                 case "3204": case "S3204": return ClearCancel(infno, data, db);
                 case "9101": return Upload(input["fsUploadIn"] as JObject, hosp, db);
@@ -242,19 +243,29 @@ namespace StandInServer
         }
 
         // 3201 / 3202: the hospital's totals (and, with file_qury_no, its uploaded detail file) against the centre's settlements
-        private static JObject Check(string infno, JObject d, string hosp, Db db)
+        private static JObject Check(string infno, JObject d, JObject req, string hosp, Db db)
         {
             if (d == null) return Fail("对账失败：缺少data");
             string beg = Text(d["stmt_begndate"]), end = Text(d["stmt_enddate"]);
             if (beg == "" || end == "") return Fail("对账失败：对账开始、结束日期不能为空");
             if (end.Length == 10) end += " 23:59:59";
+            ClientTrades(db);
+            // A condition applies to the settlements that hold that value (the client's trades carry no hospital, insurance type or clearing)
             string where = "vali_flag='1' and setl_time>=@p0 and setl_time<=@p1", what = beg + "至" + end;
             var vals = new List<object> { beg, end };
-            if (hosp != "") { where += " and fixmedins_code=@p2"; vals.Add(hosp); }
+            if (hosp != "") { where += " and ifnull(fixmedins_code,'') in ('',@p2)"; vals.Add(hosp); }
+            // 3202 checks the settlements of the pool where the patients were treated (insured in the province of the envelope's
+            // mdtrtarea_admvs), 3201 an other-place settlement with its insured area (the envelope's insuplc_admdvs)
+            string area = infno == "3202" ? Text(req["mdtrtarea_admvs"]).PadRight(2).Substring(0, 2).Trim() : Text(req["insuplc_admdvs"]);
+            if (area != "")
+            {
+                where += infno == "3202" ? " and substr(insuplc_admdvs,1,2)=@p" + vals.Count : " and insuplc_admdvs=@p" + vals.Count;
+                vals.Add(area);
+            }
             foreach (string k in new[] { "insutype", "clr_type", "setl_optins", "setl_id", "mdtrt_id", "psn_no" })
                 if (Text(d[k]) != "")
                 {
-                    where += " and " + k + "=@p" + vals.Count;
+                    where += " and ifnull(" + k + ",'') in ('',@p" + vals.Count + ")";
                     vals.Add(Text(d[k]));
                     what += " " + k + "=" + Text(d[k]);
                 }
@@ -289,34 +300,53 @@ namespace StandInServer
             return fail;
         }
 
+        // The insurance client (stubs/MedicareComLib) settles with the centre: each trade it confirmed, and each refund it
+        // confirmed (counted negative), read from its trades.xml in MEDICARE_DATA_DIR, stands here under its trade number.
+        private static void ClientTrades(Db db)
+        {
+            string file = Path.Combine(Environment.GetEnvironmentVariable("MEDICARE_DATA_DIR") ?? "", "trades.xml");
+            db.Exec("delete from center_setl");
+            if (!File.Exists(file)) return;
+            foreach (XElement t in XElement.Load(file).Elements("trade"))
+            {
+                bool refund = (string)t.Attribute("kind") == "refund";
+                if ((string)t.Attribute("state") != "traded" && (refund || (string)t.Attribute("state") != "refunded")) continue;
+                XElement sum = t.Descendants("sumpay").First();
+                Func<string, decimal> pay = n => Math.Abs(Amount((string)sum.Element(n)));
+                db.Exec("insert into center_setl (setl_id, psn_no, insuplc_admdvs, setl_time, medfee_sumamt, fund_pay_sumamt, acct_pay, psn_cash_pay, refd_setl_flag) values (@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)",
+                    (string)t.Attribute("tradeno"), (string)t.Attribute("psn"), (string)t.Attribute("area"), DateTime.ParseExact((string)t.Attribute("date"), "yyyyMMddHHmmss", null).ToString("yyyy-MM-dd HH:mm:ss"),
+                    pay("feeall"), pay("fund"), pay("personcountpay"), pay("cash"), refund ? "1" : "0");
+            }
+        }
+
         // Lines of the uploaded file: setl_id, mdtrt_id, psn_no, medfee_sumamt, fund_pay_sumamt, acct_pay, refund flag (tab-separated).
         // Result lines as the clearing form imports them: psn_no, mdtrt_id, setl_id, msgid, stmt_rslt, refd_setl_flag, memo,
         // medfee_sumamt, fund_pay_sumamt, acct_pay.
         private static JObject DetailResult(byte[] zip, List<DataRow> rows, string hosp, Db db, out int bad)
         {
-            var sent = new Dictionary<string, string[]>();
+            var sent = new List<string[]>();
             using (var z = new ZipArchive(new MemoryStream(zip)))
                 foreach (ZipArchiveEntry e in z.Entries.Where(e => e.Name != ""))
                     using (var r = new StreamReader(e.Open(), Encoding.UTF8))
                         for (string l; (l = r.ReadLine()) != null;)
                         {
                             string[] f = (l + "\t\t\t\t\t\t").Split('\t');
-                            if (l.Trim() != "") sent[f[0] + "|" + (f[6] == "1" ? "1" : "0")] = f;
+                            if (l.Trim() != "") sent.Add(f);
                         }
             var result = new StringBuilder();
             bad = 0;
             foreach (DataRow c in rows)
             {
-                string key = c["setl_id"] + "|" + c["refd_setl_flag"];
-                string[] f;
-                string memo = !sent.TryGetValue(key, out f) ? "医药机构无此结算"
+                // A line of the same settlement ID, the one with the same refund flag first (a refund under the settlement's own ID)
+                string[] f = sent.Where(l => l[0] == c["setl_id"].ToString()).OrderBy(l => (l[6] == "1" ? "1" : "0") == c["refd_setl_flag"].ToString() ? 0 : 1).FirstOrDefault();
+                string memo = f == null ? "医药机构无此结算"
                     : Amount(f[3]) != Amount(c["medfee_sumamt"]) || Amount(f[4]) != Amount(c["fund_pay_sumamt"]) || Amount(f[5]) != Amount(c["acct_pay"]) ? "金额不符" : "";
-                sent.Remove(key);
+                sent.Remove(f);
                 if (memo != "") bad++;
                 result.Append(string.Join("\t", c["psn_no"], c["mdtrt_id"], c["setl_id"], c["msgid"], memo == "" ? "0" : "1", c["refd_setl_flag"], memo,
                     Amount(c["medfee_sumamt"]), Amount(c["fund_pay_sumamt"]), Amount(c["acct_pay"]))).Append("\r\n");
             }
-            foreach (string[] f in sent.Values)
+            foreach (string[] f in sent)
             {
                 bad++;
                 result.Append(string.Join("\t", f[2], f[1], f[0], "", "1", f[6] == "1" ? "1" : "0", "中心无此结算", Amount(f[3]), Amount(f[4]), Amount(f[5]))).Append("\r\n");
@@ -332,7 +362,7 @@ namespace StandInServer
             if (d == null) return Fail("清算申请失败：缺少data");
             string begn = Text(d["begndate"]), ym = infno == "S3203" ? begn.Replace("-", "").PadRight(6).Substring(0, 6).Trim() : Text(d["setlym"]);
             string optins = infno == "S3203" ? "" : Text(req["insuplc_admdvs"]);
-            if (Text(d["clr_type"]) == "" || ym == "" || begn == "" || Text(d["enddate"]) == "") return Fail("清算申请失败：清算类别、清算年月、开始和结束日期不能为空");
+            if (ym == "" || begn == "" || Text(d["enddate"]) == "") return Fail("清算申请失败：清算年月、开始和结束日期不能为空");
             DataTable t = db.Query("select clr_appy_evt_id from center_clr where vali_flag='1' and kind=@p0 and clr_type=@p1 and setlym=@p2 and ifnull(clr_optins,'')=@p3 and ifnull(fixmedins_code,'')=@p4",
                 infno, Text(d["clr_type"]), ym, optins, hosp);
             if (t.Rows.Count > 0) return Fail("清算申请失败：清算类别" + Text(d["clr_type"]) + "的" + ym + "已申请清算，申请号" + t.Rows[0][0]);

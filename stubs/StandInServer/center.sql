@@ -23,10 +23,10 @@ CREATE TABLE IF NOT EXISTS center_mapping (
   exct_cont TEXT, item_cont TEXT, prcunt TEXT, spec TEXT, pacspec TEXT, memo TEXT, vali_flag TEXT DEFAULT '1',
   rid TEXT, updt_time TEXT, crter_id TEXT, crter_name TEXT, crte_time TEXT, msgid TEXT);
 
--- Settlements the centre holds (3201/3202 check against them). Amounts are positive; a refund row has
--- refd_setl_flag '1' and counts negative.
+-- Settlements the centre holds (3201/3202 check against them): the insurance client's trades, taken from its
+-- trades.xml at each check, with the card's insured area. Amounts are positive; a refund row has refd_setl_flag '1' and counts negative.
 CREATE TABLE IF NOT EXISTS center_setl (
-  id INTEGER PRIMARY KEY AUTOINCREMENT, setl_id TEXT, mdtrt_id TEXT, psn_no TEXT, fixmedins_code TEXT,
+  id INTEGER PRIMARY KEY AUTOINCREMENT, setl_id TEXT, mdtrt_id TEXT, psn_no TEXT, insuplc_admdvs TEXT, fixmedins_code TEXT,
   insutype TEXT, clr_type TEXT, setl_optins TEXT, setl_time TEXT, medfee_sumamt REAL, fund_pay_sumamt REAL,
   acct_pay REAL, psn_cash_pay REAL, refd_setl_flag TEXT DEFAULT '0', msgid TEXT, vali_flag TEXT DEFAULT '1');
 

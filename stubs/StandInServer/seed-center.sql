@@ -36,10 +36,3 @@ INSERT INTO center_catalog (list_no, row) VALUES
 -- 1317 mapping of the hospital's items
 INSERT INTO center_mapping (fixmedins_code, medins_list_codg, medins_list_name, insu_admdvs, list_type, med_list_codg, begndate, enddate, vali_flag, rid, updt_time, crter_id, crter_name, crte_time) VALUES
 ('H41010200001', 'YP0001', '阿莫西林胶囊', '419900', '101', 'XJ01CAA040A001010100001', '2022-10-01', '2099-12-31', '1', 'SEED3301000001', '2024-01-12 10:00:00', 'admin', '管理员', '2024-01-12 10:00:00');
-
--- Settlements the centre holds for May 2024 (11 outpatient, 21 inpatient); the second outpatient one was refunded
-INSERT INTO center_setl (setl_id, mdtrt_id, psn_no, fixmedins_code, insutype, clr_type, setl_optins, setl_time, medfee_sumamt, fund_pay_sumamt, acct_pay, psn_cash_pay, refd_setl_flag) VALUES
-('S202405030001', 'M202405030001', '41010000000000000001', 'H41010200001', '310', '11', '419900', '2024-05-03 09:12:00', 120.50, 60.00, 40.50, 20.00, '0'),
-('S202405060002', 'M202405060002', '41010000000000000002', 'H41010200001', '310', '11', '419900', '2024-05-06 15:40:00', 86.00, 43.00, 30.00, 13.00, '0'),
-('S202405060002', 'M202405060002', '41010000000000000002', 'H41010200001', '310', '11', '419900', '2024-05-07 08:05:00', 86.00, 43.00, 30.00, 13.00, '1'),
-('S202405200003', 'M202405100003', '41010000000000000003', 'H41010200001', '390', '21', '419900', '2024-05-20 11:00:00', 5230.00, 3661.00, 0.00, 1569.00, '0');

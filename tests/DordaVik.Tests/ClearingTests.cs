@@ -10,23 +10,42 @@ namespace DordaVik.Tests
     public class ClearingTests
     {
         [Fact]
-        public void TheDetailCheckOfASummaryRowUploadsItsSettlementsAndTheCentreAgrees()
+        public void TheCentreAgreesWithTheSummaryOfTheCashiersSettlementsUntilAnAmountIsChangedByHand()
         {
             using (var s = new StandIns())
             {
-                Settlement(s, "S202405030001", "M202405030001", "41010000000000000001", "2024-05-03 09:12:00");
-                int[] rows = null;
-                JObject r = s.Call("AgentFun", s.Input("CheckAndClearing", null), CheckDetail("2024-05-03", f =>
-                    rows = new[] { ((DataGridView)Answer.Find(f, "dgvSettlSummary")).RowCount, ((DataGridView)Answer.Find(f, "dgvHisSettlRec")).RowCount }));
-                Assert.Equal("提示：已退出对账清算界面", (string)r["errorMessage"]);
-                Assert.Equal(new[] { 1, 1 }, rows);
+                // 参保地 4101 的异地卡：挂号、门诊结算，再取消门诊结算，都进汇总
+                s.Card("card_class", "2");
+                s.Card("AreaCode", "410102");
+                JObject reg = s.Call("Settlement", OutpatientSettlementTests.M5(s, "1001", "G1001", "G1001", "RegisterOP"), OutpatientSettlementTests.ReadCardAndRegister("310"));
+                JObject m5 = s.Call("Settlement", OutpatientSettlementTests.M5(s, "1001", "R1001", "B1001"), OutpatientSettlementTests.ReadCardAndRegister("310")
+                    .Concat(new[] { Answer.Click("SettlementInfo", "uiButton1"), Answer.Click("MedInsuFee", "btnOK") }).ToArray());
+                JToken output = m5["result"]["output"];
+                JObject cancel = s.Call("Settlement", s.Input("M5C", new { admID = "1001", recordID = "R1001", billID = "B1001" },
+                    new { admID = "1001", psn_no = "108000000001", mdtrt_id = (string)output["mdtrt_id"], setl_id = (string)output["setl_id"], insuplc_admdvs = "410102" }),
+                    Answer.Click("ChooseCard", "btnOK"), Answer.Click("ReadCardInfo", "btnOK"));
+                Assert.True(0 == (int)cancel["errorCode"], reg.ToString() + m5 + cancel);
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+
+                DataTable summary = null;
+                int details = 0;
+                s.Call("AgentFun", s.Input("CheckAndClearing", null), CheckDetail(today, f =>
+                {
+                    summary = ((DataTable)((DataGridView)Answer.Find(f, "dgvSettlSummary")).DataSource).Copy();
+                    details = ((DataGridView)Answer.Find(f, "dgvHisSettlRec")).RowCount;
+                }));
                 Assert.Empty(s.Messages);
-                // 9101 上传的明细文件经 3202 逐笔比对相符（中心的结果文件也存下）
-                DataTable msg = s.Server.Db.Query("select infno, infcode, input from center_msg where infno in ('9101','3202') order by id");
+                Assert.Equal(1, summary.Rows.Count);
+                Assert.Equal(new[] { "3", "10.00" }, new[] { summary.Rows[0]["fixmedins_setl_cnt"].ToString(), string.Format("{0:0.00}", summary.Rows[0]["medfee_sumamt"]) });
+                Assert.Equal(3, details);
+                DataTable msg = s.Server.Db.Query("select infno, infcode from center_msg where infno in ('9101','3202') order by id");
                 Assert.Equal(new[] { "9101 0", "3202 0" }, msg.Rows.Cast<DataRow>().Select(m => m[0] + " " + m[1]));
-                string no = (string)JObject.Parse((string)msg.Rows[1]["input"])["data"]["file_qury_no"];
-                Assert.EndsWith(".zip", (string)s.Server.Db.Query("select filename from center_file where file_qury_no=@p0", no).Rows[0][0]);
-                Assert.Equal(1, s.Server.Db.Query("select * from center_file where filename like '3202%'").Rows.Count);
+
+                // 平台上手工改了挂号结算的金额：中心对不上
+                s.Server.Db.Exec("update BS_MedInsuSettlement set Sumamt = '11.00' where SettlementID = @p0", (string)reg["result"]["output"]["setl_id"]);
+                s.Call("AgentFun", s.Input("CheckAndClearing", null), CheckDetail(today, f => { }));
+                Assert.StartsWith("对账不平：medfee_sumamt医药机构11", s.Messages.Single());
+                Assert.Contains("1笔明细不符", s.Messages.Single());
             }
         }
 

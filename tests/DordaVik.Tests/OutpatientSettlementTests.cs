@@ -11,7 +11,7 @@ namespace DordaVik.Tests
 {
     public class OutpatientSettlementTests
     {
-        static JObject M5(StandIns s, string adm, string record, string bill, string operationType = "")
+        internal static JObject M5(StandIns s, string adm, string record, string bill, string operationType = "")
         {
             JObject input = s.Input("M5", new { admID = adm, recordID = record, billID = bill });
             input["operationType"] = operationType;
@@ -19,7 +19,7 @@ namespace DordaVik.Tests
         }
 
         // 收款员在读卡方式框点确定；在登记框的险种类型里输入编码、回车选中，再点确定
-        static Answer[] ReadCardAndRegister(string insuType)
+        internal static Answer[] ReadCardAndRegister(string insuType)
         {
             return new[] { Answer.Click("ChooseCard", "btnOK"), new Answer("OutpatientRegistrationRegisterOP", f =>
             {
