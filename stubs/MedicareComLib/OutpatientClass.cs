@@ -47,16 +47,17 @@ namespace MedicareComLib
         public int DivideNation(ref string io) => Run(ref io, (x, t) => { NotSettled(t, V(x, "Histradeno")); return Add(t, Split(x, t, "nation", V(x, "hispacopt"), null)); });
         public int RePartDivideNation(ref string io) => Run(ref io, (x, t) =>
         {
-            XElement o = Orig(t, V(x, "BackTradeNo"));
+            XElement o = Back(t, V(x, "BackTradeNo"));
+            string state = (string)o.Attribute("state");
             o.SetAttributeValue("state", "refunded");          //按原交易已退回计算账户余额
             XElement rec = Split(x, t, "nation", V(x, "hispacopt"), null);
-            o.SetAttributeValue("state", "traded");
+            o.SetAttributeValue("state", state);
             rec.SetAttributeValue("orig", o.Attribute("tradeno").Value);
             return Add(t, rec);
         });
         public int Trade(ref string io) => Run(ref io, (x, t) => Confirm(t, "local"));
         public int TradeNation(ref string io) => Run(ref io, (x, t) => { NotSettled(t, V(x, "Histradeno")); return TradeN(x, t, null); });
-        public int RePartTradeNation(ref string io) => Run(ref io, (x, t) => TradeN(x, t, Orig(t, V(x, "BackTradeNo"))));
+        public int RePartTradeNation(ref string io) => Run(ref io, (x, t) => TradeN(x, t, Back(t, V(x, "BackTradeNo"))));
 
         /// <summary>费用明细求和，按固定比例拆成统筹基金、个人账户、现金，生成交易记录（state=divided）及其出参</summary>
         XElement Split(XElement x, XElement t, string kind, string acctFlag, string tradeno)
@@ -157,6 +158,14 @@ namespace MedicareComLib
         {
             string h = no.EndsWith("-1") ? no.Substring(0, no.Length - 2) : no;
             return Refundable(Find(t, h, "histradeno", "nation") ?? Find(t, h, "tradeno", "nation"), h);
+        }
+
+        /// <summary>部分退费重结的原交易：按退费的 HIS 交易号（原 HIS 交易号加 -1）找已结算或已退费的异地交易，不取本次的待确认分解</summary>
+        static XElement Back(XElement t, string no)
+        {
+            string h = no.EndsWith("-1") ? no.Substring(0, no.Length - 2) : no;
+            return Need(t.Elements("trade").LastOrDefault(r => (string)r.Attribute("kind") == "nation" && ((string)r.Attribute("histradeno") == h || (string)r.Attribute("tradeno") == h)
+                && ((string)r.Attribute("state") == "traded" || (string)r.Attribute("state") == "refunded")), "原交易 " + h);
         }
 
         /// <summary>生成原交易的全额退费记录，金额取原交易的相反数；本地的出参放在 fulltrade 下</summary>

@@ -10,6 +10,7 @@ INSERT INTO HB_Dictionary (ID, InsuCode, Descripts, Interface_Dr, HospitalDr) VA
   (4, 'AKA070', '剂型', '1', '1'), (5, 'BKC229', '用法', '1', '1'), (6, 'JGBM', '经办机构编码', '1', '1');
 
 INSERT INTO HB_DictionaryDataDetail (HBDictionary_Dr, Code, Descripts, PinyinSearchCode, HospitalDr, InterfaceDr, updateUserID, CreateDate, CreateTime) VALUES
+  ('1', '3', '基本医疗保险', 'JBYLBX', '1', '1', '0', '2024-01-01', '08:00:00'),
   ('1', '310', '职工基本医疗保险', 'ZGJBYLBX', '1', '1', '0', '2024-01-01', '08:00:00'),
   ('1', '320', '公务员医疗补助', 'GWYYLBZ', '1', '1', '0', '2024-01-01', '08:00:00'),
   ('1', '390', '城乡居民基本医疗保险', 'CXJMJBYLBX', '1', '1', '0', '2024-01-01', '08:00:00'),

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -99,6 +100,37 @@ namespace DordaVik.Tests
                 Assert.Equal(-1, (int)again["errorCode"]);
                 Assert.Contains("中心取消结算失败", (string)again["errorMessage"]);
                 Assert.Equal(2, s.Server.Db.Query("select * from BS_MedInsuSettlement").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void M5WithPartialFlagYResettlesAnOtherPlaceRefundAgainstTheOriginalTrade()
+        {
+            using (var s = new StandIns())
+            {
+                s.Card("card_class", "2");
+                s.Card("AreaCode", "130102");
+                // 收款员不改登记框里按卡带出的险种
+                Answer[] settle = { Answer.Click("ChooseCard", "btnOK"), Answer.Click("OutpatientRegistrationRegisterOP", "btnOK"), Answer.Click("SettlementInfo", "uiButton1"), Answer.Click("MedInsuFee", "btnOK") };
+                s.Call("Settlement", M5(s, "1001", "G1001", "G1001", "RegisterOP"), settle.Take(2).ToArray());
+                JObject first = s.Call("Settlement", M5(s, "1001", "R1001", "B1001"), settle);
+                Assert.True(0 == (int)first["errorCode"], first.ToString());
+                JToken output = first["result"]["output"];
+                JObject cancel = s.Call("Settlement", s.Input("M5C", new { admID = "1001", recordID = "R1001", billID = "B1001" },
+                    new { admID = "1001", psn_no = "108000000001", mdtrt_id = (string)output["mdtrt_id"], setl_id = (string)output["setl_id"], insuplc_admdvs = "130102" }),
+                    Answer.Click("ChooseCard", "btnOK"), Answer.Click("ReadCardInfo", "btnOK"));
+                Assert.True(0 == (int)cancel["errorCode"], cancel.ToString());
+
+                JObject again = M5(s, "1001", "R1001", "B1001");
+                again["partialFlag"] = "Y";
+                JObject reply = s.Call("Settlement", again, settle);
+                Assert.True(0 == (int)reply["errorCode"], reply.ToString());
+                string setl = (string)reply["result"]["output"]["setl_id"];
+                Assert.Equal(setl + ":1:1", s.Server.Db.Query("select SettlementID || ':' || BillType || ':' || ValidFlag from BS_MedInsuSettlement order by ID desc limit 1").Rows[0][0].ToString());
+                Assert.Equal("B1001:1", s.Server.Db.Query("select BillID || ':' || ValidFlag from HIS_Settlement where Kind = 'OP' order by ID desc limit 1").Rows[0][0].ToString());
+                Assert.Equal("3", s.Server.Db.Query("select InsuType from BS_MedInsuRegister order by ID desc limit 1").Rows[0][0].ToString());
+                XElement trade = XElement.Load(Path.Combine(s.Dir, "trades.xml")).Elements("trade").Single(t => (string)t.Attribute("tradeno") == setl);
+                Assert.Equal(new[] { "traded", (string)output["setl_id"] }, new[] { (string)trade.Attribute("state"), (string)trade.Attribute("orig") });
             }
         }
 
