@@ -337,8 +337,7 @@ namespace StandInServer
             bad = 0;
             foreach (DataRow c in rows)
             {
-                // A line of the same settlement ID, the one with the same refund flag first (a refund under the settlement's own ID)
-                string[] f = sent.Where(l => l[0] == c["setl_id"].ToString()).OrderBy(l => (l[6] == "1" ? "1" : "0") == c["refd_setl_flag"].ToString() ? 0 : 1).FirstOrDefault();
+                string[] f = sent.FirstOrDefault(l => l[0] == c["setl_id"].ToString());   //a refund stands under its own trade number
                 string memo = f == null ? "医药机构无此结算"
                     : Amount(f[3]) != Amount(c["medfee_sumamt"]) || Amount(f[4]) != Amount(c["fund_pay_sumamt"]) || Amount(f[5]) != Amount(c["acct_pay"]) ? "金额不符" : "";
                 sent.Remove(f);
