@@ -230,7 +230,7 @@ namespace StandInServer
             if (m["infcode"].ToString() != "0") return Fail("冲正失败：原交易" + omsgid + "未成功，无需冲正");
             if (m["vali_flag"].ToString() != "1") return Fail("冲正失败：原交易" + omsgid + "已冲正");
             db.Exec("update center_msg set vali_flag='0' where msgid=@p0", omsgid);
-            foreach (string table in new[] { "center_mapping", "center_clr", "center_setl" })
+            foreach (string table in new[] { "center_mapping", "center_clr" })
                 db.Exec("update " + table + " set vali_flag='0' where msgid=@p0", omsgid);
             return Ok(new JObject { ["omsgid"] = omsgid, ["oinfno"] = m["infno"].ToString() });
         }
@@ -250,24 +250,24 @@ namespace StandInServer
             if (beg == "" || end == "") return Fail("对账失败：对账开始、结束日期不能为空");
             if (end.Length == 10) end += " 23:59:59";
             ClientTrades(db);
-            // A condition applies to the settlements that hold that value (the client's trades carry no hospital, insurance type or clearing)
-            string where = "vali_flag='1' and setl_time>=@p0 and setl_time<=@p1", what = beg + "至" + end;
+            string where = "setl_time>=@p0 and setl_time<=@p1", what = beg + "至" + end;
             var vals = new List<object> { beg, end };
-            if (hosp != "") { where += " and ifnull(fixmedins_code,'') in ('',@p2)"; vals.Add(hosp); }
             // 3202 checks the settlements of the pool where the patients were treated (insured in the province of the envelope's
             // mdtrtarea_admvs), 3201 an other-place settlement with its insured area (the envelope's insuplc_admdvs)
             string area = infno == "3202" ? Text(req["mdtrtarea_admvs"]).PadRight(2).Substring(0, 2).Trim() : Text(req["insuplc_admdvs"]);
             if (area != "")
             {
-                where += infno == "3202" ? " and substr(insuplc_admdvs,1,2)=@p" + vals.Count : " and insuplc_admdvs=@p" + vals.Count;
+                where += infno == "3202" ? " and substr(insuplc_admdvs,1,2)=@p2" : " and insuplc_admdvs=@p2";
                 vals.Add(area);
             }
+            // The client's trades hold the settlement ID and the person; the insurance type, clearing type and organ and the visit only name what was checked
             foreach (string k in new[] { "insutype", "clr_type", "setl_optins", "setl_id", "mdtrt_id", "psn_no" })
+                if (Text(d[k]) != "") what += " " + k + "=" + Text(d[k]);
+            foreach (string k in new[] { "setl_id", "psn_no" })
                 if (Text(d[k]) != "")
                 {
-                    where += " and ifnull(" + k + ",'') in ('',@p" + vals.Count + ")";
+                    where += " and " + k + "=@p" + vals.Count;
                     vals.Add(Text(d[k]));
-                    what += " " + k + "=" + Text(d[k]);
                 }
             List<DataRow> rows = db.Query("select * from center_setl where " + where + " order by setl_time, id", vals.ToArray()).Rows.Cast<DataRow>().ToList();
             if (rows.Count == 0) return Fail("对账失败：中心没有" + hosp + " " + what + "的结算记录");
@@ -342,7 +342,7 @@ namespace StandInServer
                     : Amount(f[3]) != Amount(c["medfee_sumamt"]) || Amount(f[4]) != Amount(c["fund_pay_sumamt"]) || Amount(f[5]) != Amount(c["acct_pay"]) ? "金额不符" : "";
                 sent.Remove(f);
                 if (memo != "") bad++;
-                result.Append(string.Join("\t", c["psn_no"], c["mdtrt_id"], c["setl_id"], c["msgid"], memo == "" ? "0" : "1", c["refd_setl_flag"], memo,
+                result.Append(string.Join("\t", c["psn_no"], "", c["setl_id"], "", memo == "" ? "0" : "1", c["refd_setl_flag"], memo,
                     Amount(c["medfee_sumamt"]), Amount(c["fund_pay_sumamt"]), Amount(c["acct_pay"]))).Append("\r\n");
             }
             foreach (string[] f in sent)

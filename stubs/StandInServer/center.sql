@@ -26,9 +26,8 @@ CREATE TABLE IF NOT EXISTS center_mapping (
 -- Settlements the centre holds (3201/3202 check against them): the insurance client's trades, taken from its
 -- trades.xml at each check, with the card's insured area. Amounts are positive; a refund row has refd_setl_flag '1' and counts negative.
 CREATE TABLE IF NOT EXISTS center_setl (
-  id INTEGER PRIMARY KEY AUTOINCREMENT, setl_id TEXT, mdtrt_id TEXT, psn_no TEXT, insuplc_admdvs TEXT, fixmedins_code TEXT,
-  insutype TEXT, clr_type TEXT, setl_optins TEXT, setl_time TEXT, medfee_sumamt REAL, fund_pay_sumamt REAL,
-  acct_pay REAL, psn_cash_pay REAL, refd_setl_flag TEXT DEFAULT '0', msgid TEXT, vali_flag TEXT DEFAULT '1');
+  id INTEGER PRIMARY KEY AUTOINCREMENT, setl_id TEXT, psn_no TEXT, insuplc_admdvs TEXT, setl_time TEXT,
+  medfee_sumamt REAL, fund_pay_sumamt REAL, acct_pay REAL, psn_cash_pay REAL, refd_setl_flag TEXT DEFAULT '0');
 
 -- Clearing applications: kind 3203 (clr_appy_evt_id) or S3203 (mon_setl_eid); 3204 / S3204 cancel them
 CREATE TABLE IF NOT EXISTS center_clr (
