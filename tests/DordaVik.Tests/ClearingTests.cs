@@ -29,11 +29,12 @@ namespace DordaVik.Tests
 
                 DataTable summary = null;
                 int details = 0;
-                s.Call("AgentFun", s.Input("CheckAndClearing", null), CheckDetail(today, f =>
+                JObject r = s.Call("AgentFun", s.Input("CheckAndClearing", null), CheckDetail(today, f =>
                 {
                     summary = ((DataTable)((DataGridView)Answer.Find(f, "dgvSettlSummary")).DataSource).Copy();
                     details = ((DataGridView)Answer.Find(f, "dgvHisSettlRec")).RowCount;
                 }));
+                Assert.Equal("提示：已退出对账清算界面", (string)r["errorMessage"]);
                 Assert.Empty(s.Messages);
                 Assert.Equal(1, summary.Rows.Count);
                 Assert.Equal(new[] { "3", "10.00" }, new[] { summary.Rows[0]["fixmedins_setl_cnt"].ToString(), string.Format("{0:0.00}", summary.Rows[0]["medfee_sumamt"]) });
