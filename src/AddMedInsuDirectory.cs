@@ -188,10 +188,10 @@ namespace DordaVik
             joPamam.Add("DrugSafetyStandardCode", tbSafetyCode.Text);
             joPamam.Add("DosageFormCode", tbDosageCode.Text);
             joPamam.Add("DosageFormName", tbDosageName.Text);
-            // The category box is loaded from CategoryName but written out as CategoryCode, and
-            // CategoryName goes out empty.
-            joPamam.Add("CategoryCode", tbCategory.Text);
-            joPamam.Add("CategoryName", "");
+            // The category box is loaded from CategoryName and written back there; there is no box
+            // for CategoryCode, so it goes out empty.
+            joPamam.Add("CategoryCode", "");
+            joPamam.Add("CategoryName", tbCategory.Text);
             joPamam.Add("Specification", tbSpecification.Text);
             joPamam.Add("SpecificationCode", "");//没有这个字段
             joPamam.Add("UnitOfPackag", tbUnitOfPackag.Text);

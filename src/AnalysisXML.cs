@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -14,7 +15,7 @@ namespace DordaVik
             doc.LoadXml(sXML);
             string jsonText = JsonConvert.SerializeXmlNode(doc);
             //将数据对应的key前面的@去掉
-            jsonText = jsonText.Replace("@", "").ToString();
+            jsonText = Regex.Replace(jsonText, "\"@([^\"\\\\]*)\":", "\"$1\":");
             return JObject.Parse(jsonText);
         }
 
@@ -26,7 +27,7 @@ namespace DordaVik
             }
             string tmp_str = "";
             tmp_str = "//" + element;
-            if (xmldoc.SelectSingleNode(tmp_str) != null)
+            if (xmlnode != null && xmlnode.SelectSingleNode(element) != null)
             {
                 return xmlnode.SelectNodes(element)[0].InnerText;
             }

@@ -35,17 +35,17 @@ namespace DordaVik
                     if (directoryType == 0)
                     {
                         list.Add(GetDrugsJsonByTxt(nextList));
-                        break;
+                        transformBeforeData = "09010035";
                     }
                     else if (directoryType == 1)
                     {
                         list.Add(GetMedicalServiceJsonByTxt(nextList));
-                        break;
+                        transformBeforeData = "09010035";
                     }
                     else if (directoryType == 2)
                     {
                         list.Add(GetMaterialJsonByTxt(nextList));
-                        break;
+                        transformBeforeData = "09010035";
                     }
                     else
                     {

@@ -51,7 +51,7 @@ namespace DordaVik
                         jm.Add("InsuCode", category);
 
                         JObject queryResult = mis.insertDictionary(jm);
-                        if (JsonHelper.parseIrisRtnValue(queryResult, out resultValue) != 0)//同步字典主表
+                        if (JsonHelper.parseIrisRtnValue(queryResult, out _) != 0)//同步字典主表
                         {
                             return JsonHelper.setExceptionJson(-1, "insertDictionary", "导入的医保字典类型" + category + "在医保字典主表HB_Dictionary中不存在,插入主表数据失败！");
                         }

@@ -212,6 +212,7 @@ namespace DordaVik
                         if (mIS.insertPatCurInsuInfo(joCardResult, out result) != 0)
                         {
                             errMsg = JsonHelper.setExceptionJson(-1, "插入患者参保信息失败，请联系管理员！", result).ToString();
+                            break;
                         }
                         errMsg = JsonHelper.setIrisReturnValue(0, "", joRt).ToString();
                         break;
@@ -244,6 +245,7 @@ namespace DordaVik
                         if (mIS.insertPatCurInsuInfo(joReadResult, out result) != 0)
                         {
                             errMsg = JsonHelper.setExceptionJson(-1, "插入患者参保信息失败，请联系管理员！", result).ToString();
+                            break;
                         }
                         errMsg = JsonHelper.setIrisReturnValue(0, "", joRt).ToString();
                         break;
@@ -727,7 +729,7 @@ namespace DordaVik
                             errMsg = JsonHelper.setExceptionJson(-1, "取消HIS结算信息", result).ToString();
                             return errMsg;
                         }
-                        errMsg = JsonHelper.setIrisReturnValue(0, "取消结算成功", null).ToString();
+                        if (errMsg == "") errMsg = JsonHelper.setIrisReturnValue(0, "取消结算成功", null).ToString();
                         return errMsg;
                     case "Z4":
                         Global.pat.RYorCY = "2";

@@ -27,7 +27,7 @@ namespace DordaVik
             else
             {
                 OutComType = null;
-                OutComInstance = "";
+                OutComInstance = null;
                 return -1;
             }
 

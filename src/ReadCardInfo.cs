@@ -360,9 +360,8 @@ namespace DordaVik
                 edt_CSRQ.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.birthday");
                 edt_ZZSX.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.fromhospdate");
                 edt_ZZYYBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.fromhosp");
-                // Here the chronic-disease code is read from the ic section, while the XML
-                // constructor reads it from net.
-                edt_MBBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.chroniccode");
+                // As in the XML constructor, the chronic-disease code is read from the net section.
+                edt_MBBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.net.chroniccode");
                 edt_ZHYE.Text = JsonHelper.getDestValue(joPatInfo, "root.output.net.personcount");
             }
             else

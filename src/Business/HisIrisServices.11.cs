@@ -83,7 +83,7 @@ namespace DordaVik.Business
                 new JProperty("insutype", Global.pat.insuType),
                 new JProperty("maf_pay", civil_pay),
                 new JProperty("psn_name", Global.pat.name),
-                new JProperty("psn_part_amt", decimal.Parse(psnCashPay) + decimal.Parse(acctPay)),
+                new JProperty("psn_part_amt", getFee(joRtn, "root.output.sumpay.cash") + getFee(joRtn, "root.output.sumpay.personcountpay")),
                 new JProperty("clr_optins", Global.Set.clearingOrgan),
                 new JProperty("pool_prop_selfpay", ""),
                 new JProperty("psn_type", Global.pat.psn_type),
@@ -178,7 +178,7 @@ namespace DordaVik.Business
             string PersonCountBalance = JsonHelper.getDestValue(joRtn, "root.output.payinfo.PersonCountBalance");
             string SelfPayFlag = JsonHelper.getDestValue(joRtn, "root.output.payinfo.SelfPayFlag");
 
-            decimal hosp_part_amt = decimal.Parse(OtherPay);
+            decimal hosp_part_amt = OtherPay == "" ? 0 : decimal.Parse(OtherPay);
 
             joSetlInfo = new JObject(
                 new JProperty("setl_id", tradeNo),
@@ -192,7 +192,7 @@ namespace DordaVik.Business
                 new JProperty("naty", Global.pat.naty),
                 new JProperty("psn_cash_pay", psnCashPay),
                 new JProperty("certno", Global.pat.certNO),
-                new JProperty("hifmi_pay", mzbigpay),
+                new JProperty("hifmi_pay", 0),
                 new JProperty("psn_no", Global.pat.psn_no),
                 new JProperty("act_pay_dedc", mzpayfirst),
                 new JProperty("mdtrt_cert_type", Global.pat.mdtrtcertType),
@@ -215,7 +215,7 @@ namespace DordaVik.Business
                 new JProperty("insutype", Global.pat.insuType),
                 new JProperty("maf_pay", MzbzPay),
                 new JProperty("psn_name", Global.pat.name),
-                new JProperty("psn_part_amt", decimal.Parse(psnCashPay) + decimal.Parse(acctPay)),
+                new JProperty("psn_part_amt", getFee(joRtn, "root.output.sumpay.cash") + getFee(joRtn, "root.output.sumpay.personcountpay")),
                 new JProperty("clr_optins", Global.Set.clearingOrgan),
                 new JProperty("pool_prop_selfpay", ""),
                 new JProperty("psn_type", Global.pat.psn_type),

@@ -92,7 +92,7 @@ namespace DordaVik.Business
             joOutput.Add("insutype", Global.pat.insuType);
             joOutput.Add("maf_pay", civil_pay);
             joOutput.Add("psn_name", Global.pat.name);
-            joOutput.Add("psn_part_amt", decimal.Parse(CashPay) + decimal.Parse(fundPaySumamt));
+            joOutput.Add("psn_part_amt", getFee(joOutput, "psn_cash_pay") + getFee(joOutput, "acct_pay"));
             joOutput.Add("clr_optins", Global.Set.clearingOrgan);//经办机构目录，前端提供
             joOutput.Add("pool_prop_selfpay", "");
             joOutput.Add("psn_type", Global.pat.psn_type);
@@ -198,7 +198,7 @@ namespace DordaVik.Business
 
             //PayInfo节点结束
 
-            var otherAmt = decimal.Parse(OtherPay);
+            var otherAmt = OtherPay == "" ? 0 : decimal.Parse(OtherPay);
 
             Newtonsoft.Json.Linq.JObject joOutput = new Newtonsoft.Json.Linq.JObject();
             joOutput.Add("setl_id", tradeno);
@@ -212,7 +212,7 @@ namespace DordaVik.Business
             joOutput.Add("naty", Global.pat.naty);
             joOutput.Add("psn_cash_pay", CashPay);
             joOutput.Add("certno", Global.pat.certNO);
-            joOutput.Add("hifmi_pay", hifob);
+            joOutput.Add("hifmi_pay", 0);
             joOutput.Add("psn_no", Global.pat.psn_no);
             joOutput.Add("act_pay_dedc", mzpayfirst);
             joOutput.Add("mdtrt_cert_type", Global.pat.mdtrtcertType);
@@ -235,7 +235,7 @@ namespace DordaVik.Business
             joOutput.Add("insutype", Global.pat.insuType);
             joOutput.Add("maf_pay", MzbzPay);
             joOutput.Add("psn_name", Global.pat.name);
-            joOutput.Add("psn_part_amt", decimal.Parse(CashPay) + decimal.Parse(fundPaySumamt));
+            joOutput.Add("psn_part_amt", getFee(joOutput, "psn_cash_pay") + getFee(joOutput, "acct_pay"));
             joOutput.Add("clr_optins", Global.Set.clearingOrgan);//经办机构目录，前端提供
             joOutput.Add("pool_prop_selfpay", "");
             joOutput.Add("psn_type", Global.pat.psn_type);
@@ -269,7 +269,7 @@ namespace DordaVik.Business
 
             try
             {
-                var medInsuOwnPayment = decimal.Parse(gerenAccount) + decimal.Parse(OtherPay);  //--ybAmt  
+                var medInsuOwnPayment = decimal.Parse(gerenAccount) + otherAmt;  //--ybAmt  
                 var medAccountPaymentPsn = decimal.Parse(fundPaySumamt); //--psnAcctAmt  
                 var hcOwnPayment = 0m; //--hospamt
                 var medPaymentPsnCash = decimal.Parse(CashPay); //--psnCashAmt

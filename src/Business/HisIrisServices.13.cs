@@ -56,7 +56,7 @@ namespace DordaVik.Business
                 jo_out_setlinfo.Add("insutype", Global.pat.insuType);
                 jo_out_setlinfo.Add("maf_pay", Global.Set.civil_pay);
                 jo_out_setlinfo.Add("psn_name", Global.pat.name);
-                jo_out_setlinfo.Add("psn_part_amt", decimal.Parse(Global.Set.cash) + decimal.Parse(Global.Set.personcountpay));
+                jo_out_setlinfo.Add("psn_part_amt", getFee(jo_out_setlinfo, "psn_cash_pay") + getFee(jo_out_setlinfo, "acct_pay"));
                 jo_out_setlinfo.Add("clr_optins", Global.Set.clearingOrgan);
                 jo_out_setlinfo.Add("pool_prop_selfpay", "");
                 jo_out_setlinfo.Add("psn_type", Global.pat.psn_type);
@@ -80,7 +80,7 @@ namespace DordaVik.Business
                 jo_out_setlinfo.Add("naty", Global.pat.naty);
                 jo_out_setlinfo.Add("psn_cash_pay", Global.Set.cash);
                 jo_out_setlinfo.Add("certno", Global.pat.certNO);
-                jo_out_setlinfo.Add("hifmi_pay", Global.Set.mzbigpay);
+                jo_out_setlinfo.Add("hifmi_pay", 0);
                 jo_out_setlinfo.Add("psn_no", Global.pat.psn_no);
                 jo_out_setlinfo.Add("act_pay_dedc", Global.Set.mzpayfirst);
                 jo_out_setlinfo.Add("mdtrt_cert_type", Global.pat.mdtrtcertType);
@@ -103,7 +103,7 @@ namespace DordaVik.Business
                 jo_out_setlinfo.Add("insutype", Global.pat.insuType);
                 jo_out_setlinfo.Add("maf_pay", Global.Set.MzbzPay);
                 jo_out_setlinfo.Add("psn_name", Global.pat.name);
-                jo_out_setlinfo.Add("psn_part_amt", decimal.Parse(Global.Set.cash) + decimal.Parse(Global.Set.personcountpay));
+                jo_out_setlinfo.Add("psn_part_amt", getFee(jo_out_setlinfo, "psn_cash_pay") + getFee(jo_out_setlinfo, "acct_pay"));
                 jo_out_setlinfo.Add("clr_optins", Global.Set.clearingOrgan);
                 jo_out_setlinfo.Add("pool_prop_selfpay", "");
                 jo_out_setlinfo.Add("psn_type", Global.pat.psn_type);
@@ -211,7 +211,7 @@ namespace DordaVik.Business
             jo_out_setlinfo.Add("insutype", Global.pat.insuType);
             jo_out_setlinfo.Add("maf_pay", 0);//民政救助
             jo_out_setlinfo.Add("psn_name", Global.pat.name);
-            jo_out_setlinfo.Add("psn_part_amt", decimal.Parse(Global.pat.cashpayAmt) + decimal.Parse(Global.pat.acctPayAmt));
+            jo_out_setlinfo.Add("psn_part_amt", getFee(jo_out_setlinfo, "psn_cash_pay") + getFee(jo_out_setlinfo, "acct_pay"));
             jo_out_setlinfo.Add("clr_optins", "");
             jo_out_setlinfo.Add("pool_prop_selfpay", "");
             jo_out_setlinfo.Add("psn_type", Global.pat.psn_type);

@@ -58,6 +58,8 @@ namespace DordaVik.Business
                 pareJobj.code = "09010014";//查询his-hiscode
                 string inpar = pareJobj.ToString();
                 JObject rtnData = invoker.invokeInsuService(inpar, "获取医保字典数据");
+                if (JsonHelper.parseIrisRtnValue(rtnData, out outParam) != 0)  //状态判断
+                    return -1;
                 outParam = rtnData.ToString();
                 return 0;
             }

@@ -27,6 +27,11 @@ namespace DordaVik.Business
                 mSettJobj.Add("sqlStr", sqlStr);
 
                 JObject baseReturnParameter = mIS.QuerySettlementInfo(mSettJobj);
+                if (baseReturnParameter.getDestValue("result.data[0].SettlementID") == "")
+                {
+                    outParam = "未查询到医保平台结算记录：" + Global.pat.settlID;
+                    return -1;
+                }
                 if (Global.pat.settlID != baseReturnParameter.getDestValue("result.data[0].SettlementID")) Global.pat.settlID = baseReturnParameter.getDestValue("result.data[0].SettlementID");
                 if (baseReturnParameter.getDestValue("result.data[0].OrganSettlementID") != "") Global.Set.OrganSettlementID = baseReturnParameter.getDestValue("result.data[0].OrganSettlementID");
                 if (baseReturnParameter.getDestValue("result.data[0].MdtrtID") != "") Global.pat.mdtrtID = baseReturnParameter.getDestValue("result.data[0].MdtrtID");
@@ -222,7 +227,7 @@ namespace DordaVik.Business
                                  "<businessinfo>" + invoiceStr + "</businessinfo>" +
                                  "<hosptype>" + "盈利性一级专科" + "</hosptype>" +
                                   "<Feecode>" + newBZId + "</Feecode>" +
-                                 "<Outpatientno> " + newBZId + "</Outpatientno>";
+                                 "<Outpatientno> " + operatorId + "</Outpatientno>";
                     jiosjbylbz = "PrintInvoiceNation";
                     sPrno = "异地收据打印PrintInvoiceNation：";
                 }

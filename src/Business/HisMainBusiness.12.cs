@@ -6,6 +6,7 @@ using DordaVik.Helper;
 using DordaVik.Variables;
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -24,7 +25,7 @@ namespace DordaVik.Business
             doc.LoadXml(sXML);
             var jsonText = JsonConvert.SerializeXmlNode(doc);
             //移除@符号
-            jsonText = jsonText.Replace("@", "").ToString();
+            jsonText = Regex.Replace(jsonText, "\"@([^\"\\\\]*)\":", "\"$1\":");
             return JObject.Parse(jsonText);
         }
         /// <summary>
@@ -59,6 +60,7 @@ namespace DordaVik.Business
                 }
                
                 frm.ShowDialog();
+                frm.Dispose();
                 return 0;
             }
             catch (Exception errMsg)
@@ -318,7 +320,7 @@ namespace DordaVik.Business
                     jo.Add("naty", Global.pat.naty);
                     jo.Add("psn_cash_pay", Global.Set.cash);
                     jo.Add("certno", Global.pat.certNO);
-                    jo.Add("hifmi_pay", Global.Set.mzbigpay);
+                    jo.Add("hifmi_pay", 0);
                     jo.Add("psn_no", Global.pat.psn_no);
                     jo.Add("act_pay_dedc", Global.Set.mzpayfirst);
                     jo.Add("mdtrt_cert_type", Global.pat.mdtrtcertType);

@@ -190,7 +190,7 @@ namespace DordaVik.Business
                      "<businessinfo>" + strXmlInput + "</businessinfo>" +
                       "<hosptype>盈利性一级专科</hosptype>" +
                       "<Feecode>" + _Feecode + "</Feecode>" +
-                      "<Outpatientno> " + _Feecode + "</Outpatientno>";
+                      "<Outpatientno> " + _hospkind + "</Outpatientno>";
                 strMethodName = "PrintInvoiceNation";
                 strRtnMsg = "异地收据打印PrintInvoiceNation：";
             }
@@ -199,6 +199,11 @@ namespace DordaVik.Business
             {
                 strXmlInput = JsonHelper.GetinPar(strXmlInput, 2);
                 rcl.BussniessObj(strMethodName, strXmlInput, InComType, (dynamic)InComInstance, out strXmlOutput);
+                if (!AnXML.CheckState(AnXML.GetXmlDoc(strXmlOutput), out outParam))
+                {
+                    outParam = strRtnMsg + outParam;
+                    return -1;
+                }
                 return 0;
             }
             catch (Exception ex)
@@ -308,7 +313,8 @@ namespace DordaVik.Business
                         {
                             outparam = "调用医嘱共享信息下载历史处方成功，但转换字典数据失败！" + outparam;
                         }
-                        joRtn = joDicConvertRtn;
+                        else
+                            joRtn = joDicConvertRtn;
                     }
                     #endregion
                     return 0;
@@ -353,7 +359,7 @@ namespace DordaVik.Business
 
                     //处方信息处理
                     JToken joRecipeArray = JToken.Parse(jarrTradeArray[i]["recipearray"].ToString());
-                    if (joRecipeArray["recipe"].ToString().Contains("[") == false)
+                    if (joRecipeArray["recipe"].Type != JTokenType.Array)
                     {
                         JArray jta = new JArray();
                         jta.Add(joRecipeArray["recipe"]);
@@ -400,7 +406,7 @@ namespace DordaVik.Business
                     string fee_type = "";
                     string dose = "";
                     string howtouse = "";
-                    if (jarrTradeArray[i]["feeitemarray"]["feeitem"].ToString().Contains("["))
+                    if (jarrTradeArray[i]["feeitemarray"]["feeitem"].Type == JTokenType.Array)
                     {
                         JArray jfeearray = JArray.Parse(JsonHelper.getDestValue(JObject.Parse(jarrTradeArray[i].ToString()), "feeitemarray.feeitem"));
                         for (int t = 0; t < jfeearray.Count; t++)

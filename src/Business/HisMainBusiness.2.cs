@@ -59,9 +59,9 @@ namespace DordaVik.Business
                 else//本省异地
                 {
                     Global.pat.psn_no = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "Person_manage");//个人编号
-                    Global.pat.servantFlag = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "ServantFlag\u00A0");//公务员标志
-                    Global.pat.poorFlag = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "PoorFlag\u00A0");//优抚人员标志
-                    Global.pat.inHospitalNumber = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "InHospitalNumber\u00A0");//转诊患者在转出医院住院号
+                    Global.pat.servantFlag = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "ServantFlag");//公务员标志
+                    Global.pat.poorFlag = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "PoorFlag");//优抚人员标志
+                    Global.pat.inHospitalNumber = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "InHospitalNumber");//转诊患者在转出医院住院号
                     Global.pat.insuplc_admdvs = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "AreaCode");//转诊者医保统筹区编码
                 }
                 Global.pat.name = AnXML.FormatXMLElement(xmlDoc, xmlNodeIc, "personname");//姓名
@@ -194,7 +194,7 @@ namespace DordaVik.Business
                 baseinfo.Add("psn_type", Global.pat.psn_type);//人员类别代码
                 baseinfo.Add("card_no", Global.pat.card.NO);//卡号
                 baseinfo.Add("mdtrtcertType", "03");
-                baseinfo.Add("mdtrtcertNO", Global.pat.certNO);
+                baseinfo.Add("mdtrtcertNO", Global.pat.card.NO);
                 baseinfo.Add("iOtherProvLocal", Global.pat.iOtherProvLocal);//区分本省本地、本省异地
 
                 root.Add("baseinfo", baseinfo);

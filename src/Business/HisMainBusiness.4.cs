@@ -130,7 +130,7 @@ namespace DordaVik.Business
                     string Recipe = string.Empty;
                     if (frmOutPatReg.med_type_name.Contains("挂号"))
                     {
-                        JObject prescJson = (JObject)substituteInfo[0];
+                        JObject prescJson = substituteInfo.Count > 0 ? (JObject)substituteInfo[0] : new JObject();
                         string prescno = JsonHelper.getDestValue(prescJson, "prescNo");
                         Recipe = "<recipe><diagnoseno>1</diagnoseno><recipeno>" + prescno + "</recipeno>"
                                         + "<recipedate>"+ DateTime.Now.ToString("yyyyMMddHHmmss") + "</recipedate>"

@@ -94,8 +94,8 @@ namespace DordaVik.Business
 
                 if (rgf.ShowDialog() == DialogResult.OK)
                 {
-                    string diseCodg = "";
-                    string diseName = "";
+                    string diseCodg = rgf.diseCodg;
+                    string diseName = rgf.diseName;
                     if (string.IsNullOrEmpty(rgf.diseCodg))  //如果选择看门诊的时候选择找不到自己的病种
                     {
                         diseCodg = JsonHelper.getDestValue(hisJo, "mdtrtinfo.dscg_maindiag_code");
@@ -125,7 +125,7 @@ namespace DordaVik.Business
                     //当医疗类别为挂号专用时候
                     if (rgf.med_type_name.Contains("挂号"))
                     {
-                        string prescNo = JsonHelper.getDestValue((JObject)presInfoArr[0], "prescNo");
+                        string prescNo = presInfoArr.Count > 0 ? JsonHelper.getDestValue((JObject)presInfoArr[0], "prescNo") : "";
                         pres = "<recipe>"
                         + "<diagnoseno>1</diagnoseno>"
                         + "<recipeno>" + prescNo + "</recipeno>"
@@ -414,7 +414,7 @@ namespace DordaVik.Business
                 + comp.SetParamsAHS(operationCode, 1)                 //手术代码
                 + comp.SetParamsAHS("", 1)                            //危险度标识
                 + comp.SetParamsAHS(diaName, 1)                       //其他诊断名称，多个以";"分割
-                + comp.SetParamsAHS("", 1)                            //其他诊断代码，多个以";"分割
+                + comp.SetParamsAHS(diaCode, 1)                       //其他诊断代码，多个以";"分割
                 + comp.SetParamsAHS(operaStartTime, 1)                //手术开始时间
                 + comp.SetParamsAHS("", 1)                            //手术麻醉方式代码
                 + comp.SetParamsAHS("", 1)                            //手术医师编号

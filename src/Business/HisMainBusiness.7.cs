@@ -163,7 +163,7 @@ namespace DordaVik.Business
                         pat.name = JsonHelper.getDestValue(joInparam, "insuAdmObj.psn_name");
                         pat.certNO = JsonHelper.getDestValue(joInparam, "insuAdmObj.idNo");
                         pat.billID= JsonHelper.getDestValue(joInparam, "params[0].billID");
-                        DordaVik.Variables.Global.Set.hisDischargeTime = Convert.ToDateTime(JsonHelper.getDestValue(joInparam, "insuAdmObj.disDateTime")).ToString("yyyy-MM-dd HH:mm:ss");
+                        if (JsonHelper.getDestValue(joInparam, "insuAdmObj.disDateTime") != "") DordaVik.Variables.Global.Set.hisDischargeTime = Convert.ToDateTime(JsonHelper.getDestValue(joInparam, "insuAdmObj.disDateTime")).ToString("yyyy-MM-dd HH:mm:ss");
 
                         if (string.IsNullOrEmpty(JsonHelper.getDestValue(joInparam, "insuAdmObj.inDays")))
                         {

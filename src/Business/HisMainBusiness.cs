@@ -188,6 +188,7 @@ namespace DordaVik.Business
                     if (JsonHelper.getDestValue(room, "root.state.success") != "true")
                     {
                         outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + closeOut;
+                        rcl.Close(out publicOut);
                         return -1;
                     }
                     else
@@ -287,6 +288,7 @@ namespace DordaVik.Business
                     if (JsonHelper.getDestValue(room, "root.state.success") != "true")
                     {
                         outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + closeOut;
+                        rcl.Close(InComType, InComInstance, out publicOut);
                         return -1;
                     }
                     else
@@ -330,7 +332,7 @@ namespace DordaVik.Business
             }
             catch (Exception exc)
             {
-                if ((InComType != null) && (cc.sL_CardType == 0))
+                if (InComType != null)
                     rcl.Close(InComType, InComInstance, out publicOut);
                 outParam = "异常：" + exc.Message;
                 return -1;

@@ -135,7 +135,7 @@ namespace DordaVik.Business
                     jo.Add("naty", Global.pat.naty);
                     jo.Add("psn_cash_pay", Global.Set.cash);// Decimal(16，2) 现金支付
                     jo.Add("certno", Global.pat.certNO);// 公民身份号码
-                    jo.Add("hifmi_pay", Global.Set.mzbigpay);//基本医疗统筹基金支出，大病保险支付
+                    jo.Add("hifmi_pay", 0);//基本医疗统筹基金支出，大病保险支付
                     jo.Add("psn_no", Global.pat.psn_no);
                     jo.Add("act_pay_dedc", Global.Set.mzpayfirst);// 医疗机构减免标。公务员、义务献血等按医疗机构减免标准
                     jo.Add("mdtrt_cert_type", Global.pat.mdtrtcertType);// 就医凭证类型*

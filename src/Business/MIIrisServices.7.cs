@@ -147,7 +147,7 @@ namespace DordaVik.Business
                 joInPar.Add("AdmID", Global.pat.adm_Dr);
                 joInPar.Add("PatientName", Global.pat.name);
                 joInPar.Add("PersonalNO", Global.pat.psn_no);
-                joInPar.Add("MdtrtID", Global.pat.psn_no);
+                joInPar.Add("MdtrtID", Global.pat.mdtrtID);
                 joInPar.Add("PsnCertType", "01");
                 joInPar.Add("PsnCertNO", Global.pat.certNO);
                 joInPar.Add("Gend", Global.pat.gend);

@@ -49,12 +49,12 @@ namespace DordaVik.Common
         {
             int count = 0;
             int index = -1;
-            // Each search resumes one character past the end of the last match. For "a|b|c" and
-            // "|", matches at 1 and 3 are found, and the next search from 5 ends the loop with 2.
+            // Each search resumes at the end of the last match. For "a|b|c" and "|", matches at 1
+            // and 3 are found, and the next search from 4 ends the loop with 2.
             while ((index = str.IndexOf(subStr, index + 1)) != -1)
             {
                 count++;
-                index += subStr.Length;
+                index += Math.Max(subStr.Length - 1, 0);
             }
             return count;
         }

@@ -126,10 +126,10 @@ namespace DordaVik.Forms
                 return;
             }
             int row = dgvHISDirectory.CurrentRow.Index;
-            DataTable hisDt = (DataTable)dgvHISDirectory.DataSource;
+            DataRow hisDr = ((DataRowView)dgvHISDirectory.Rows[row].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
             JArray arr = new JArray();
             dynamic obj = new JObject();
-            obj.ID = hisDt.Rows[row]["MapID"];                                 //对照表ID
+            obj.ID = hisDr["MapID"];                                           //对照表ID
             obj.HospitalDr = Global.inf.hospitalDr;
             obj.updateUserID = Global.user.ID;
             obj.InterfaceDr = Global.inf.interfaceDr;
@@ -165,8 +165,8 @@ namespace DordaVik.Forms
                 return;
             }
             int row = dgvHISDirectory.CurrentRow.Index;
-            DataTable hisDt = (DataTable)dgvHISDirectory.DataSource;
-            string mapID = hisDt.Rows[row]["MapID"].ToString();
+            DataRow hisDr = ((DataRowView)dgvHISDirectory.Rows[row].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
+            string mapID = hisDr["MapID"].ToString();
             if (mapID == "" || mapID == "0")
             {
                 MessageBox.Show("当前目录未对照");
@@ -183,7 +183,7 @@ namespace DordaVik.Forms
             obj.InterfaceDr = Global.inf.interfaceDr;
             obj.HISCode = dgvHISDirectory.Rows[row].Cells["itemCode"].Value;
             obj.HISName = dgvHISDirectory.Rows[row].Cells["itemDesc"].Value;
-            obj.ChargeItemDr = hisDt.Rows[row]["ID"];
+            obj.ChargeItemDr = hisDr["ID"];
             obj.State = 1;
             obj.HisType = rbgDirecType_C.SelectedIndex + 1;
             obj.HisTypeName = rbgDirecType_C.Items[rbgDirecType_C.SelectedIndex].ToString();

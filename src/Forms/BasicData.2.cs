@@ -201,10 +201,12 @@ namespace DordaVik.Forms
                 pgHISDirect.TotalCount = totalCount;
             }
             // Clearing the old binding first makes the grid rebuild its columns from the new
-            // table, and Columns[0] needs the table to have at least one column.
+            // table. An empty reply gives a table without columns, so before Load has set the
+            // grid's own columns (the constructor's first query) the grid has no first column.
             dgvHISDirectory.DataSource = null;
             dgvHISDirectory.DataSource = dt;
-            this.dgvHISDirectory.Columns[0].ReadOnly = true;
+            if (this.dgvHISDirectory.ColumnCount > 0)
+                this.dgvHISDirectory.Columns[0].ReadOnly = true;
 
             // Both fields point to the one DataTable the grid shows, so an edit made through any
             // of the three is seen by all of them.

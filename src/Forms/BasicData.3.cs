@@ -65,11 +65,11 @@ namespace DordaVik.Forms
                 else
                 {
                     JObjectOutput = mIS.ConvertHISDir(JObjectInput);
-                    dtExport = (DataTable)JObjectOutput["result"]["Data"].ToObject(typeof(DataTable));
                     if (JsonHelper.parseIrisRtnValue(JObjectOutput, out errMsg) != 0)
                     {
                         return -1;
                     }
+                    dtExport = (DataTable)JObjectOutput["result"]["Data"].ToObject(typeof(DataTable));
                 }
             }
             if (this.rbMaped.Checked)

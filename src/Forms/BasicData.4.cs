@@ -99,9 +99,7 @@ namespace DordaVik.Forms
             int total = int.Parse(dataRow["result"]["TotalCount"].ToString());
 
             pgCenterDirect.TotalCount = total;
-            // The page size is fixed at 50 whatever pageSize was passed, so with pageSize 20 and
-            // TotalCount 100 the pager still counts 2 pages.
-            pgCenterDirect.PageSize = 50;
+            pgCenterDirect.PageSize = pageSize;
 
             dgvCenterDirectory.DataSource = dt;
             return 0;

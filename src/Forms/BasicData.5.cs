@@ -14,6 +14,11 @@ namespace DordaVik.Forms
     {
         private void Mapping()
         {
+            if (dgvHISDirectory.CurrentRow == null)
+            {
+                MessageBox.Show("请查询HIS目录");
+                return;
+            }
             int dgvHISDirectoryRow = dgvHISDirectory.CurrentRow.Index;//获取选中的HIS目录的下标
             if (dgvCenterDirectory.CurrentRow == null)
             {
@@ -21,8 +26,8 @@ namespace DordaVik.Forms
                 return;
             }
             int dgvCenterDirectoryRow = dgvCenterDirectory.CurrentRow.Index;//获取选中的中心目录的下标
-            DataTable hisDt = (DataTable)dgvHISDirectory.DataSource;
-            DataTable centerDt = (DataTable)dgvCenterDirectory.DataSource;
+            DataRow hisDr = ((DataRowView)dgvHISDirectory.Rows[dgvHISDirectoryRow].DataBoundItem).Row;//选中的HIS目录行(表格排序后下标与表的下标不同)
+            DataRow centerDr = ((DataRowView)dgvCenterDirectory.Rows[dgvCenterDirectoryRow].DataBoundItem).Row;//选中的中心目录行
             dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["insuCode"].Value = dgvCenterDirectory.Rows[dgvCenterDirectoryRow].Cells["Code"].Value.ToString();//医保编码
             dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["insuName"].Value = dgvCenterDirectory.Rows[dgvCenterDirectoryRow].Cells["Name"].Value.ToString();//医保名称             
             int State = rbgDirecType_C.SelectedIndex + 1;
@@ -32,18 +37,18 @@ namespace DordaVik.Forms
             string standardCode = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["standardCode"].Value?.ToString();         //上传的国家本位码
             string nat = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["NationCode"].Value?.ToString();                     //7.0标准码
             if (string.IsNullOrEmpty(nat) && !string.IsNullOrEmpty(standardCode)) nationCode = standardCode;
-            else if (!string.IsNullOrEmpty(nat) && string.IsNullOrEmpty(standardCode)) nationCode = nat;
+            else if (!string.IsNullOrEmpty(nat)) nationCode = nat;
 
             JArray arr = new JArray();
             dynamic obj = new JObject();
-            obj.ID = hisDt.Rows[dgvHISDirectoryRow]["MapID"];                                          //对照表ID
+            obj.ID = hisDr["MapID"];                                                           //对照表ID
             obj.HospitalDr = Global.inf.hospitalDr;                                            //医院ID
             obj.updateUserID = Global.user.ID;                                                 //操作人ID
             obj.InterfaceDr = Global.inf.interfaceDr;                                          //险种ID
             obj.HISCode = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemCode"].Value;    //HIS编码
             obj.HISName = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemDesc"].Value;    //HIS名称
-            obj.ChargeItemDr = hisDt.Rows[dgvHISDirectoryRow]["ID"];             //HIS目录字段ID
-            obj.DiretoryDr = centerDt.Rows[dgvCenterDirectoryRow]["medInsuDirectoryID"];       //中心库目录ID
+            obj.ChargeItemDr = hisDr["ID"];             //HIS目录字段ID
+            obj.DiretoryDr = centerDr["medInsuDirectoryID"];                                   //中心库目录ID
             obj.State = 1;                                                                     //目录状态，0-失效，1-有效
             obj.HisType = State; //目录类型，域-1：药品 2：诊疗项目 3：服务设施 4：医用材料 5：疾病与诊断
             obj.HisTypeName = HisTypeName;

@@ -372,7 +372,7 @@ namespace DordaVik.Forms
                 MessageBox.Show("表中无数据，请检查！");
                 return;
             }
-            DataRow drDir=daTbale.Rows[dgvDirectoy.CurrentRow.Index];
+            DataRow drDir=((DataRowView)dgvDirectoy.CurrentRow.DataBoundItem).Row;//选中行(表格排序后下标与表的下标不同)
             AddMedInsuDirectory addSingleDirectory = new AddMedInsuDirectory(this.rbgDirecType.SelectedIndex,drDir);
             if (addSingleDirectory.ShowDialog() == DialogResult.OK)
             {

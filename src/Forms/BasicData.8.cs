@@ -34,16 +34,16 @@ namespace DordaVik.Forms
             string outparam = "";
             string type = "";
             int rowindex = dgvHISDirectory.CurrentRow.Index;
-            DataTable dt = (DataTable)dgvHISDirectory.DataSource;
+            DataRow dr = ((DataRowView)dgvHISDirectory.Rows[rowindex].DataBoundItem).Row;//选中行(表格排序后下标与表的下标不同)
             int typeindex = rbgDirecType_C.SelectedIndex + 1;
 
             if (typeindex == 1) { type = "101"; }
             else if (typeindex == 2) { type = "201"; }
             else if (typeindex == 3) { type = "301"; }
-            string InsuCode = dt.Rows[rowindex]["InsuCode"].ToString();
-            string InsuName = dt.Rows[rowindex]["InsuName"].ToString();
-            string itemCode = dt.Rows[rowindex]["itemCode"].ToString();
-            string itemDesc = dt.Rows[rowindex]["itemDesc"].ToString();
+            string InsuCode = dr["InsuCode"].ToString();
+            string InsuName = dr["InsuName"].ToString();
+            string itemCode = dr["itemCode"].ToString();
+            string itemDesc = dr["itemDesc"].ToString();
             string enddate = DateTime.Now.ToString("yyyy-MM-dd");
 
             JObject joParam = new JObject();
@@ -91,10 +91,10 @@ namespace DordaVik.Forms
             }
             string outparam = "";
             string type = "";
-            DataTable dt = (DataTable)dgvHISDirectory.DataSource;
             int rowindex = dgvHISDirectory.CurrentRow.Index;
-            string InsuCode = dt.Rows[rowindex]["InsuCode"].ToString();
-            string hisCode = dt.Rows[rowindex]["HisCode"].ToString();
+            DataRow dr = ((DataRowView)dgvHISDirectory.Rows[rowindex].DataBoundItem).Row;//选中行(表格排序后下标与表的下标不同)
+            string InsuCode = dr["InsuCode"].ToString();
+            string hisCode = dr["HisCode"].ToString();
 
             int typeindex = rbgDirecType_C.SelectedIndex + 1;
             if (typeindex == 1) { type = "101"; }
@@ -398,7 +398,7 @@ namespace DordaVik.Forms
                     {
                         nationField = standardCode;
                         
-                    }else if (!string.IsNullOrEmpty(NationCode) && string.IsNullOrEmpty(standardCode))
+                    }else if (!string.IsNullOrEmpty(NationCode))
                     {
                         nationField = NationCode;
                     }

@@ -19,23 +19,23 @@ namespace DordaVik.Forms
             int hisRow = dgv_RelationShipDr.CurrentRow.Index;
             int insuRow = dgv_InsuDr.CurrentRow.Index;
 
-            DataTable dt = (DataTable)dgv_RelationShipDr.DataSource;
-            DataTable dt2 = (DataTable)dgv_InsuDr.DataSource;
+            DataRow dr = ((DataRowView)dgv_RelationShipDr.Rows[hisRow].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
+            DataRow dr2 = ((DataRowView)dgv_InsuDr.Rows[insuRow].DataBoundItem).Row;
 
             JArray array = new JArray();
 
             //构建插入入参
             dynamic param_object = new JObject();
-            param_object.ID = dt.Rows[hisRow]["ID"];
+            param_object.ID = dr["ID"];
             param_object.HospitalDr = Variables.Global.inf.hospitalDr;
             param_object.updateUserID = Variables.Global.user.ID;
             param_object.InterfaceDr = Variables.Global.inf.interfaceDr;
-            param_object.HISCode = dt.Rows[hisRow]["HISCode"];
-            param_object.HISName = dt.Rows[hisRow]["HISName"];
+            param_object.HISCode = dr["HISCode"];
+            param_object.HISName = dr["HISName"];
             param_object.State = 1;
             param_object.HisType = type;
-            param_object.InsuCode = dt2.Rows[insuRow]["Code"];
-            param_object.InsuName = dt2.Rows[insuRow]["Name"];
+            param_object.InsuCode = dr2["Code"];
+            param_object.InsuName = dr2["Name"];
             param_object.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 
@@ -78,19 +78,19 @@ namespace DordaVik.Forms
 
             int hisRow = dgv_RelationShipDr.CurrentRow.Index;
 
-            DataTable dt = (DataTable)dgv_RelationShipDr.DataSource;
+            DataRow dr = ((DataRowView)dgv_RelationShipDr.Rows[hisRow].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
 
             JArray array = new JArray();
 
             //构建取消入参
             dynamic param_object = new JObject();
-            param_object.ID = dt.Rows[hisRow]["ID"];
+            param_object.ID = dr["ID"];
             param_object.HospitalDr = Variables.Global.inf.hospitalDr;
             param_object.updateUserID = Variables.Global.user.ID;
             param_object.InterfaceDr = Variables.Global.inf.interfaceDr;
             param_object.State = 0;
             param_object.HisType = type;
-            param_object.HISCode = dt.Rows[hisRow]["HISCode"];
+            param_object.HISCode = dr["HISCode"];
             param_object.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 

@@ -319,11 +319,11 @@ namespace DordaVik.Forms
                         if (rbgDirecType.SelectedIndex == 20)
                         {
                             dtResult = (DataTable)jo["output"]["medinsinfo"].ToObject(typeof(DataTable));
-                            if (jo["output"]["medinsinfo"].ToString() == "")
+                            if (dtResult.Rows.Count == 0)
                             {
                                 MessageBox.Show("查询成功,但返回结果集为空！");
                             }
-                            pg.TotalCount = 50; //总行数
+                            pg.TotalCount = dtResult.Rows.Count; //总行数
                             pg.PageSize = 50; //每页行数;
                         }
                         else

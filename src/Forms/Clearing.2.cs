@@ -18,7 +18,7 @@ namespace DordaVik.Forms
             if (tbInsuPlc.Text != "") Global.inf.areaCode = tbInsuPlc.Text;
             error = "";
             DataTable dt = (DataTable)dgvClearingSum.DataSource;
-            int index = dgvClearingSum.CurrentRow.Index;
+            int index = dt.Rows.IndexOf(((DataRowView)dgvClearingSum.CurrentRow.DataBoundItem).Row);
 
             {//调用S3203
                 dynamic input = new JObject();
@@ -90,7 +90,7 @@ namespace DordaVik.Forms
         {
             error = "";
             DataTable dt = (DataTable)dgvClearingData.DataSource;
-            int index = dgvClearingData.CurrentRow.Index;
+            int index = dt.Rows.IndexOf(((DataRowView)dgvClearingData.CurrentRow.DataBoundItem).Row);
 
             {//取消S3204
                 dynamic input = new JObject();
@@ -143,7 +143,7 @@ namespace DordaVik.Forms
         {
             error = "";
             DataTable dt = (DataTable)dgvClearingData.DataSource;
-            int index = dgvClearingData.CurrentRow.Index;
+            int index = dt.Rows.IndexOf(((DataRowView)dgvClearingData.CurrentRow.DataBoundItem).Row);
 
             {//取消S3204
                 dynamic input = new JObject();
@@ -212,7 +212,7 @@ namespace DordaVik.Forms
 
                 string orderString = " ";
                 DataTable dt_2 = (DataTable)dgvSettlSummary.DataSource;
-                int index_2 = dgvSettlSummary.CurrentRow.Index;
+                int index_2 = dt_2.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
                 if (cbgGroupSet.GetItemCheckState(0))
                 {
                     orderString += " and Interface_Dr ='" + SqlQuote(dt_2.Rows[index_2]["Interface_dr"].ToString()) + "'";

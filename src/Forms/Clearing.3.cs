@@ -174,7 +174,7 @@ namespace DordaVik.Forms
             string errMsg = "";
 
             DataTable dt = (DataTable)dgvSettlSummary.DataSource;
-            int index = dgvSettlSummary.CurrentRow.Index;
+            int index = dt.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
             MessageBox.Show(dt.Rows[index]["clr_type"].ToString());
 
             dynamic fsFileCheckIn = new JObject();

@@ -60,6 +60,7 @@ namespace DordaVik.Forms
         {
 
             DataTable dt = (DataTable)dgvOthCheck.DataSource;
+            if (dt == null) return;
             string msg = "";
             int intCheckFlag = 0;
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -67,9 +68,10 @@ namespace DordaVik.Forms
                 dgvOthCheck.CurrentCell = dgvOthCheck.Rows[i].Cells[0];
                 if (OthPlcCheck_Single(out msg) != 0) //打印异地对账失败信息
                 {
+                    DataRowView row = (DataRowView)dgvOthCheck.Rows[i].DataBoundItem;
                     string toSay = "【当前人员】：";
-                    string checkMsg = toSay + dt.Rows[i]["PatientName"] + "，结算编号：" + dt.Rows[i]["SettlementID"]
-                        + "，清算类别：" + dt.Rows[i]["ClearingType"] + "，就诊类别(1门诊2住院)：" + dt.Rows[i]["admType"];
+                    string checkMsg = toSay + row["PatientName"] + "，结算编号：" + row["SettlementID"]
+                        + "，清算类别：" + row["ClearingType"] + "，就诊类别(1门诊2住院)：" + row["admType"];
                     rtbOthCheckResultRecord.AppendText(checkMsg + ";对账失败：" + msg + "\r\n");
                     intCheckFlag += 1;
                 }
@@ -137,7 +139,9 @@ namespace DordaVik.Forms
         {
             JObject json = JObject.Parse(rtbCheckDetailLog.Text);
             InvokeHelper helper = new InvokeHelper();
-            JObject obOut = helper.invokeCenterService("3201", DordaVik.Helper.JsonHelper.setCenterInpar("3202", json.ToString()));
+            JObject obOut = helper.invokeCenterService("3202", DordaVik.Helper.JsonHelper.setCenterInpar("3202", json.ToString()));
+            string msg;
+            MessageBox.Show(JsonHelper.parseCenterReturnJson(obOut, out msg) != 0 ? "对账失败：" + msg : "对账成功");
         }
 
         private void uiSymbolButton2_Click(object sender, EventArgs e)
@@ -221,7 +225,7 @@ namespace DordaVik.Forms
                 sql += " and (left(InsuranceAreaCode,4)='4101' or left(InsuranceAreaCode,4)='4199')";
             }
 
-            sqlgroup = sqlgroup.Remove(sqlgroup.Length - 1, 1);
+            sqlgroup = sqlgroup.EndsWith(",") ? sqlgroup.Remove(sqlgroup.Length - 1, 1) : "";
             sql += sqlgroup;
 
             JObject par = new JObject();

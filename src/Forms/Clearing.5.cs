@@ -53,7 +53,7 @@ namespace DordaVik.Forms
             try
             {
                 DataTable dt = (DataTable)dgvSettlSummary.DataSource;
-                int index = dgvSettlSummary.CurrentRow.Index;
+                int index = dt.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
 
                 string zipPath, file_qury_no;
                 if (exportAndCompress(out zipPath) != 0)
@@ -117,7 +117,7 @@ namespace DordaVik.Forms
             try
             {
                 DataTable dt = (DataTable)dgvOthCheck.DataSource;
-                int index = dgvOthCheck.CurrentRow.Index;
+                int index = dt.Rows.IndexOf(((DataRowView)dgvOthCheck.CurrentRow.DataBoundItem).Row);
                 DataRow row = dt.Rows[index];
                 Global.pat.insuplc_admdvs = row["InsuranceAreaCode"].ToString();
                 string setlTime = Convert.ToDateTime(row["SettlementTime"]).ToString("yyyy-MM-dd HH:mm:ss");

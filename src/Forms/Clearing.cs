@@ -32,7 +32,7 @@ namespace DordaVik.Forms
             error = "";
 
             DataTable dt = (DataTable)dgvClearingSum.DataSource;
-            int iCurRow = dgvClearingSum.CurrentRow.Index;
+            int iCurRow = dt.Rows.IndexOf(((DataRowView)dgvClearingSum.CurrentRow.DataBoundItem).Row);
             dynamic input = new JObject();
             Global.pat.insuplc_admdvs = dt.Rows[iCurRow]["clr_optins"].ToString();
 

@@ -27,7 +27,8 @@ namespace DordaVik.Forms
             string psn_no;
 
             System.Data.DataTable dtb = (System.Data.DataTable)dgvSettlRecord.DataSource;
-            int CurrentIndex = dgvSettlRecord.CurrentRow.Index;//行索引
+            if (dgvSettlRecord.CurrentRow == null) return;
+            int CurrentIndex = dtb.Rows.IndexOf(((System.Data.DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);//行索引
 
             psn_no = dtb.Rows[CurrentIndex]["PersonnelNO"].ToString();
             recordId = dtb.Rows[CurrentIndex]["RecordID"].ToString();
@@ -183,6 +184,8 @@ namespace DordaVik.Forms
                         return;
 
                     }
+                    mystr = "退费成功！" + settId;
+                    MessageBox.Show(mystr);
                 }
             }
 

@@ -62,10 +62,11 @@ namespace DordaVik.Forms
             InvokeHelper invokeHelper = new InvokeHelper();
 
             DataTable dt = (DataTable)dgvLog.DataSource;
+            if (dgvLog.CurrentRow == null) return;
 
             JObject JInput = new JObject();
             JObject JData = new JObject();
-            int index = dgvLog.CurrentRow.Index;
+            int index = dt.Rows.IndexOf(((DataRowView)dgvLog.CurrentRow.DataBoundItem).Row);
             if (tbCBD_Log.Text!="")
             {
                 Global.pat.insuplc_admdvs = tbCBD_Log.Text;

@@ -182,6 +182,10 @@ namespace DordaVik.Forms
                             }
                             Global.writeLog("histradeno：" + hisTradeNo + errMsg + message);
                         }
+                        else
+                        {
+                            rtbOutparam.Text = "退费成功！" + nationTradeNo;
+                        }
                     }
                 }
             }

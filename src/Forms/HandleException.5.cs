@@ -109,7 +109,7 @@ namespace DordaVik.Forms
                     return;
                 }
                 MessageBox.Show("收费回退(异地)成功后，请接着调用退费实时对账交易才能完成异地退费！");
-                inpar = " <HisTradeNo>" + tbTradeNo.Text + "</HisTradeNo>  <OriginalHisTradeNo></OriginalHisTradeNo>  <Operator></Operator>  <feeno></feeno> ";
+                inpar = " <HisTradeNo>" + tbTradeNo.Text + "</HisTradeNo>  <OriginalHisTradeNo></OriginalHisTradeNo>  <Operator></Operator>  <feeno>" + tbFeeNo.Text + "</feeno> ";
                 inpar = Helper.JsonHelper.GetinPar(inpar, 2);
                 businessType = "RefundmentTradeAllNation";handel = "收费回退(异地)";
             }

@@ -70,7 +70,7 @@ namespace DordaVik.Forms
             InitializeComponent();
             this.StartPosition = FormStartPosition.CenterParent;
             string whereStrHB = " and A.Interface_Dr = '" + Global.inf.interfaceDr.ToString() + "'";//公共条件
-            string sqlStrDic = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr WHERE ";
+            string sqlStrDic = " SELECT B.Code,B.Descripts AS Name,B.PinyinSearchCode AS SearchCode FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr WHERE ";
             if (Global.pat.RYorCY == "2")
             {
                 SetDBLKCombox(ref dblkcbxInsuranceType, sqlStrDic + "B.Code='" + EscapeSqlValue(Global.pat.insuType) + "' and A.InsuCode = 'BAE059'" + whereStrHB);
@@ -105,18 +105,18 @@ namespace DordaVik.Forms
             {
                 // The patient values pass through EscapeSqlValue before being embedded in the
                 // quoted literal. A null value concatenates as an empty string, giving B.Code=''.
-                string sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr   WHERE B.Code='" + EscapeSqlValue(Global.pat.insuType) + "' and A.InsuCode = 'BAE059'" + whereStrHB;
+                string sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name,B.PinyinSearchCode AS SearchCode FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr   WHERE B.Code='" + EscapeSqlValue(Global.pat.insuType) + "' and A.InsuCode = 'BAE059'" + whereStrHB;
                 SetDBLKCombox(ref dblkcbxInsuranceType, sqlStrInsuranceType);
-                string sqlStrMedicalType = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr WHERE B.Code='" + EscapeSqlValue(Global.pat.medType) + "' and A.InsuCode = 'AKA130'" + whereStrHB;
+                string sqlStrMedicalType = " SELECT B.Code,B.Descripts AS Name,B.PinyinSearchCode AS SearchCode FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr WHERE B.Code='" + EscapeSqlValue(Global.pat.medType) + "' and A.InsuCode = 'AKA130'" + whereStrHB;
                 SetDBLKCombox(ref dblkcbxMedicalType, sqlStrMedicalType);
             }
             else
             {
                 //险种类型
-                string sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr   WHERE A.InsuCode = 'BAE059'" + whereStrHB;
+                string sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name,B.PinyinSearchCode AS SearchCode FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr   WHERE A.InsuCode = 'BAE059'" + whereStrHB;
                 SetDBLKCombox(ref dblkcbxInsuranceType, sqlStrInsuranceType);
                 //医疗类别
-                sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr  WHERE A.InsuCode = 'AKA130'" + whereStrHB;
+                sqlStrInsuranceType = " SELECT B.Code,B.Descripts AS Name,B.PinyinSearchCode AS SearchCode FROM HB_Dictionary A JOIN HB_DictionaryDataDetail B ON A.ID = B.HBDictionary_Dr  WHERE A.InsuCode = 'AKA130'" + whereStrHB;
                 SetDBLKCombox(ref dblkcbxMedicalType, sqlStrInsuranceType);
             }
             //个人账户
@@ -151,7 +151,7 @@ namespace DordaVik.Forms
                 edt_CSRQ.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.birthday");
                 edt_ZZSX.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.fromhospdate");
                 edt_ZZYYBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.fromhosp");
-                edt_MBBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.ic.chroniccode");
+                edt_MBBM.Text = JsonHelper.getDestValue(joPatInfo, "root.output.net.chroniccode");
                 // The local reply carries the account balance under net, while the out-of-region
                 // reply carries it under ic.
                 edt_ZHYE.Text = JsonHelper.getDestValue(joPatInfo, "root.output.net.personcount");
@@ -454,8 +454,8 @@ namespace DordaVik.Forms
         {
             // The display and key field lists, popup widths and column names are applied around
             // the DataSource assignment. sDisplayMember names 名称, the label that column 1 receives
-            // a few lines below. The queries alias the description column as Name so that it
-            // matches these field lists.
+            // a few lines below. The queries alias the description column as Name and the pinyin
+            // code as SearchCode so that they match these field lists.
             dblcbx.sDisplayField = "Code,Name,SearchCode";
             dblcbx.sDisplayMember = "名称";
             dblcbx.sKeyWords = "Code,SearchCode";

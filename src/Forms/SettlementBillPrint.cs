@@ -125,7 +125,7 @@ namespace DordaVik.Forms
             }
             if (cbxInterface.Text != "")
             {
-                strSql = strSql + " and Interface_Dr=" + Global.inf.interfaceDr.ToString();
+                strSql = strSql + " and Interface_Dr=" + this.interfaceDr.ToString();
             }
             if (rbgAdmType.SelectedIndex == 1)
             {
@@ -175,7 +175,7 @@ namespace DordaVik.Forms
                     MessageBox.Show("收据打印实例创建失败！"); return;
                 }
 
-                int rowIndex = dgvSettlRecord.CurrentRow.Index;
+                int rowIndex = ((DataTable)dgvSettlRecord.DataSource).Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
                 DataTable dt = (DataTable)dgvSettlRecord.DataSource;
 
                 string AdmID = dt.Rows[rowIndex]["AdmID"].ToString();//his就诊序号
@@ -227,7 +227,7 @@ namespace DordaVik.Forms
         {
             try
             {
-                int rowIndex = dgvSettlRecord.CurrentRow.Index;
+                int rowIndex = ((DataTable)dgvSettlRecord.DataSource).Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
                 DataTable dt = (DataTable)dgvSettlRecord.DataSource;
                 JObject joInPar = new JObject();
                 joInPar.Add("HospitalDr", Global.inf.hospitalDr);

@@ -77,7 +77,8 @@ namespace DordaVik.Helper
                     {
                         _stringBuilder.Append((char)_char);
                     }
-                    _pre_char = _char;
+                    // An escaped backslash escapes nothing after it, so the quote that follows it still counts.
+                    _pre_char = (_pre_char == '\\' && _char == '\\') ? -1 : _char;
                 }
             }
             return _stringBuilder.ToString();

@@ -26,7 +26,7 @@ namespace DordaVik.Helper
 			try
 			{
 				text2 = serviceURL;
-				ServicePointManager.SecurityProtocol = (SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
+				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(text2);
 				byte[] bytes = Encoding.GetEncoding("UTF-8").GetBytes(data);
 				httpWebRequest.Method = "POST";
@@ -71,7 +71,7 @@ namespace DordaVik.Helper
 			}
 			finally
 			{
-				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")Authorization:" + authorization, JsonHelper.Compress(data), JsonHelper.Compress(jObject));
+				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")", JsonHelper.Compress(data), JsonHelper.Compress(jObject));
 
 			}
 		}
@@ -96,7 +96,7 @@ namespace DordaVik.Helper
 			}
 			finally
 			{
-				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")Authorization:" + authorization, JsonHelper.Compress(data), text);
+				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")", JsonHelper.Compress(data), text);
 
 			}
 		}

@@ -16,7 +16,7 @@ namespace DordaVik.Tests
             {
                 admID = "2001", billID = "B2001",
                 patientInfo = new { output = new { baseinfo = new { psn_name = "张三", certno = "410105197005120011", gend = "1", psn_no = "108000000001",
-                    insutype = "3", insuplc_admdvs = "110100", psn_type = "11", card_no = "K10800001", mdtrtcertType = "03", mdtrtcertNO = "410105197005120011", iOtherProvLocal = 0 } } }
+                    insutype = "3", insuplc_admdvs = "110100", psn_type = "11", card_no = "K10800001", mdtrtcertType = "03", mdtrtcertNO = "K10800001", iOtherProvLocal = 0 } } }
             }));
             Assert.True(0 == (int)reply["errorCode"], reply.ToString());
             Assert.Equal("登记成功", (string)reply["errorMessage"]);
@@ -80,7 +80,7 @@ namespace DordaVik.Tests
                 JObject reply = Z3(s, mdtrt, out string[] zyjd, out string[] zyfy);
                 Assert.True(0 == (int)reply["errorCode"], reply.ToString());
                 Assert.Equal("住院费用【zyfy2001.in】导出成功", (string)reply["errorMessage"]);
-                Assert.Equal("2001|10|老年性白内障|H25.900|白内障超声乳化抽吸术;人工晶状体植入术;|13.4100x001;13.7000x001;||2型糖尿病;||20261210||||||", zyjd[0]);
+                Assert.Equal("2001|10|老年性白内障|H25.900|白内障超声乳化抽吸术;人工晶状体植入术;|13.4100x001;13.7000x001;||2型糖尿病;|E11.900;|20261210||||||", zyjd[0]);
                 Assert.Equal("2001|张三|1|410105197005120011", zyfy[0]);
                 Assert.Equal("2001||7|Y0002||注射用头孢呋辛钠|0|0|0.75g|0.75g|支|12.8|6|76.8|20261208100000|0|0|H20033234|0|||0", zyfy[1]);
                 Assert.Equal("2001||14|Y0003||玻璃酸钠滴眼液|0|0|1滴|0.1%*5ml|支|36|2|72|20261216090000|1|0|H20133073|0|||0", zyfy[8]);

@@ -65,6 +65,20 @@ namespace DordaVik.Tests
         }
 
         [Fact]
+        public void Z5SettlesABillWithoutDischargeTime()
+        {
+            using (var s = new StandIns())
+            {
+                Register(s);
+                JObject input = Z5(s, "5753.60");
+                input["insuAdmObj"]["disDateTime"] = "";
+                JObject reply = s.Call("Settlement", input, Answer.Click("SettlementInfoIP", "btnOK", "tbInsuAmt", "4027.52", "tbAcctPayAmt", "575.36"));
+                Assert.True(0 == (int)reply["errorCode"], reply.ToString());
+                Assert.Equal(1, s.Server.Db.Query("select * from BS_MedInsuSettlement where ValidFlag = '1'").Rows.Count);
+            }
+        }
+
+        [Fact]
         public void Z5CReversesThePlatformSettlementAndCancelsTheHisOne()
         {
             using (var s = new StandIns())

@@ -16,5 +16,11 @@ namespace DordaVik.Tests
             Assert.Equal(-1, JsonHelper.parseIrisRtnValue(JObject.Parse("{\"errorMessage\":\"无返回码\"}"), out msg));
             Assert.StartsWith("解析Iris返参发生异常", msg);
         }
+
+        [Fact]
+        public void CompressKeepsTheSpacesOfStringsAfterAPathEndingInABackslash()
+        {
+            Assert.Equal("{\"dir\":\"D:\\\\MLDR\\\\\",\"name\":\"张 三\"}", JsonHelper.Compress("{ \"dir\": \"D:\\\\MLDR\\\\\", \"name\": \"张 三\" }"));
+        }
     }
 }

@@ -46,6 +46,18 @@ namespace DordaVik.Tests
         }
 
         [Fact]
+        public void APersonWithoutEarlierTradesKeepsTheDownloadedReply()
+        {
+            using (var s = new StandIns())
+            {
+                JObject r = s.Call("GetPatientInfo", Input(s, "0"));
+                Assert.True(0 == (int)r["errorCode"], r.ToString());
+                string extend = (string)s.Server.Db.Query("select ExTend from BS_MedOrderShareInfo where Infotype = '00'").Rows[0][0];
+                Assert.Equal("H11010500001", (string)JObject.Parse(extend).SelectToken("sysinfo.micode"));
+            }
+        }
+
+        [Fact]
         public void AnOtherPlacePersonIsNotShared()
         {
             using (var s = new StandIns())

@@ -63,12 +63,25 @@ namespace DordaVik.Tests
                 Assert.Equal(new[] { "11", "310", "55.80", "25.90", "3.70", "26.20" },
                     Values(output, "med_type", "insutype", "medfee_sumamt", "fund_pay_sumamt", "acct_pay", "psn_cash_pay"));
                 Assert.Equal(setl, (string)reply["result"]["hisInsuInfo"]["setl_id"]);
+                Assert.Equal((string)output["mdtrt_id"], s.Server.Db.Query("select MdtrtID from BS_MIPatCurrentInsuInfo").Rows[0][0].ToString());
                 Assert.Equal(new[] { regSetl + ":17:10.00", setl + ":11:55.80" }, s.Server.Db.Query("select SettlementID || ':' || MedicalType || ':' || Sumamt"
                     + " from BS_MedInsuSettlement where BillType = '1' and ValidFlag = '1' order by ID").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
                 Assert.Equal(new[] { "G1001:10.0", "B1001:55.8" }, s.Server.Db.Query("select BillID || ':' || MedfeeSumamt from HIS_Settlement"
                     + " where Kind = 'OP' and ValidFlag = 1 order by ID").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
                 Assert.Contains("<registertradeno>" + regSetl + "</registertradeno>", File.ReadAllText(Path.Combine(s.Dir, "trades.xml")));
                 Assert.Contains("个人账户支付：3.70", File.ReadAllText(Path.Combine(s.Dir, "Receipt", setl + ".txt")));
+            }
+        }
+
+        [Fact]
+        public void RegisterOPFindsTheInsuranceTypeByItsSearchCodeAndGivesBackTheHisRecordIdWithItsAtSign()
+        {
+            using (var s = new StandIns())
+            {
+                JObject reg = s.Call("Settlement", M5(s, "1001", "G@1001", "G1001", "RegisterOP"), ReadCardAndRegister("ZGJB"));
+                Assert.True(0 == (int)reg["errorCode"], reg.ToString());
+                Assert.Equal("G@1001", (string)reg["result"]["output"]["medins_setl_id"]);
+                Assert.Equal("310", s.Server.Db.Query("select InsuranceType from BS_MedInsuSettlement").Rows[0][0].ToString());
             }
         }
 
@@ -100,6 +113,63 @@ namespace DordaVik.Tests
                 Assert.Equal(-1, (int)again["errorCode"]);
                 Assert.Contains("中心取消结算失败", (string)again["errorMessage"]);
                 Assert.Equal(2, s.Server.Db.Query("select * from BS_MedInsuSettlement").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void M5CReportsAPlatformCancelFailureAndStillCancelsTheHisSettlement()
+        {
+            using (var s = new StandIns())
+            {
+                JObject reg = s.Call("Settlement", M5(s, "1001", "G1001", "G1001", "RegisterOP"), ReadCardAndRegister("310"));
+                JToken output = reg["result"]["output"];
+                s.Server.Db.Exec("update BS_MedInsuRegister set ValidFlag = '0'");   //医保平台上这次登记已不是有效记录
+                JObject cancel = s.Input("M5C", new { admID = "1001", recordID = "G1001", billID = "G1001" },
+                    new { admID = "1001", psn_no = "108000000001", mdtrt_id = (string)output["mdtrt_id"], setl_id = (string)output["setl_id"], insuplc_admdvs = "110100" });
+                cancel["operationType"] = "RegisterOP";
+
+                JObject reply = s.Call("Settlement", cancel, Answer.Click("ChooseCard", "btnOK"), Answer.Click("ReadCardInfo", "btnOK"));
+                Assert.Equal(-1, (int)reply["errorCode"]);
+                Assert.StartsWith("中心取消登记成功，但云医保平台取消失败", (string)reply["errorMessage"]);
+                Assert.Equal("-1", s.Server.Db.Query("select ValidFlag from HIS_Settlement where Kind = 'OP'").Rows[0][0].ToString());
+            }
+        }
+
+        [Fact]
+        public void M5SettlesARegistrationWithoutPrescriptions()
+        {
+            using (var s = new StandIns())
+            {
+                s.Server.Db.Exec("delete from HIS_Prescription where AdmID = 1001");
+                JObject reg = s.Call("Settlement", M5(s, "1001", "G1001", "G1001", "RegisterOP"), ReadCardAndRegister("310"));
+                Assert.True(0 == (int)reg["errorCode"], reg.ToString());
+                Assert.Equal("17:10.00", s.Server.Db.Query("select MedicalType || ':' || Sumamt from BS_MedInsuSettlement where ValidFlag = '1'").Rows[0][0].ToString());
+            }
+        }
+
+        [Fact]
+        public void M5COfAnAlreadyCancelledSettlementLeavesTheBillsNewSettlement()
+        {
+            using (var s = new StandIns())
+            {
+                s.Card("card_class", "2");
+                s.Card("AreaCode", "130102");
+                Func<JObject> register = () => s.Call("Settlement", M5(s, "1001", "G1001", "G1001", "RegisterOP"), ReadCardAndRegister("310"));
+                Func<JToken, JObject> cancel = output =>
+                {
+                    JObject input = s.Input("M5C", new { admID = "1001", recordID = "G1001", billID = "G1001" },
+                        new { admID = "1001", psn_no = "108000000001", mdtrt_id = (string)output["mdtrt_id"], setl_id = (string)output["setl_id"], insuplc_admdvs = "130102" });
+                    input["operationType"] = "RegisterOP";
+                    return s.Call("Settlement", input, Answer.Click("ChooseCard", "btnOK"), Answer.Click("ReadCardInfo", "btnOK"));
+                };
+                JToken first = register()["result"]["output"];
+                Assert.Equal(0, (int)cancel(first)["errorCode"]);
+                JToken second = register()["result"]["output"];
+                JObject again = cancel(first);   // 收款员再撤一次已撤销的那笔
+                Assert.Equal(-1, (int)again["errorCode"]);
+                Assert.Contains("未查询到医保平台结算记录", (string)again["errorMessage"]);
+                XElement trade = XElement.Load(Path.Combine(s.Dir, "trades.xml")).Elements("trade").Single(t => (string)t.Attribute("tradeno") == (string)second["setl_id"]);
+                Assert.Equal("traded", (string)trade.Attribute("state"));
             }
         }
 

@@ -15,8 +15,8 @@ namespace DordaVik.Tests
                 JObject r = s.Call("GetPatientInfo", s.Input("M1", new { admID = "1001" }), Choose("普通门诊"), Answer.Click("ReadCardInfo", "btnOK"));
                 Assert.True(0 == (int)r["errorCode"], r.ToString());
                 JToken b = r["result"]["output"]["baseinfo"];
-                Assert.Equal(new[] { "张三", "410105197005120011", "1970-05-12", "108000000001", "110100", "K10800001", "0" },
-                    new[] { "psn_name", "certno", "brdy", "psn_no", "insuplc_admdvs", "card_no", "iOtherProvLocal" }.Select(k => (string)b[k]));
+                Assert.Equal(new[] { "张三", "410105197005120011", "1970-05-12", "108000000001", "110100", "K10800001", "0", "03", "K10800001" },
+                    new[] { "psn_name", "certno", "brdy", "psn_no", "insuplc_admdvs", "card_no", "iOtherProvLocal", "mdtrtcertType", "mdtrtcertNO" }.Select(k => (string)b[k]));
                 var row = s.Server.Db.Query("select AdmID, PatientName, PersonalNO, naty, Balc, insuplcAdmdvs from BS_MIPatCurrentInsuInfo").Rows.Cast<System.Data.DataRow>().Single();
                 Assert.Equal(new object[] { "1001", "张三", "108000000001", "0", "1000.00", "110100" }, row.ItemArray);
             }
@@ -47,6 +47,21 @@ namespace DordaVik.Tests
                 Assert.Equal(-1, (int)r["errorCode"]);
                 Assert.Contains("校验HIS与医保姓名是否一致", (string)r["errorMessage"]);
                 Assert.Equal(0, s.Server.Db.Query("select * from BS_MIPatCurrentInsuInfo").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void M1AndZ1ReportAFailedSaveOfTheInsuranceInfo()
+        {
+            using (var s = new StandIns())
+            {
+                s.Server.Db.Exec("create trigger refuse before insert on BS_MIPatCurrentInsuInfo begin select raise(abort, '平台拒收'); end");   //医保平台拒收参保信息
+                foreach (var job in new[] { new[] { "M1", "1001", "普通门诊" }, new[] { "Z1", "2001", "普通住院" } })
+                {
+                    JObject r = s.Call("GetPatientInfo", s.Input(job[0], new { admID = job[1] }), Choose(job[2]), Answer.Click("ReadCardInfo", "btnOK"));
+                    Assert.Equal(-1, (int)r["errorCode"]);
+                    Assert.Contains("插入患者参保信息失败", (string)r["errorMessage"]);
+                }
             }
         }
 

@@ -42,6 +42,60 @@ namespace DordaVik.Tests
         }
 
         [Fact]
+        public void TheQueryTakesTheInterfaceChosenInTheList()
+        {
+            using (var s = new StandIns())
+            {
+                s.Server.Db.Exec("insert into BS_MedInsuInterface (ID, HospitalDr, InterfaceID, InterfaceNO, InterfaceName, HospitalNO, HospitalName, AreaCode, UseFlag)"
+                    + " values (2, '1', 'HNSX', 'HNSX', '河南医保', 'H41010200001', '示例医院', '410100', '1')");
+                Row(s, "1001", "张三", "T2", "R1002", "0", "1", "2");
+                int rows = -1;
+                JObject input = s.Input("Print", null);
+                input.Remove("insuAdmObj");
+                s.Call("AgentFun", input, new Answer("SettlementBillPrint", f =>
+                {
+                    try
+                    {
+                        var cbx = (ComboBox)Answer.Find(f, "cbxInterface");
+                        cbx.SelectedIndex = cbx.FindStringExact("河南医保");
+                        Answer.Find(f, "tbName").Text = "张三";
+                        Answer.Press(f, "btnQuery");
+                        rows = ((DataGridView)Answer.Find(f, "dgvSettlRecord")).RowCount;
+                    }
+                    finally { f.Close(); }
+                }));
+                Assert.Equal(1, rows);
+            }
+        }
+
+        [Fact]
+        public void PrintingTakesTheRowSelectedInTheSortedList()
+        {
+            using (var s = new StandIns())
+            {
+                string first = Settle(s, false, "R1001");
+                string second = Settle(s, false, "R1002");
+                JObject input = s.Input("Print", null);
+                input.Remove("insuAdmObj");
+                s.Call("AgentFun", input, new Answer("SettlementBillPrint", f =>
+                {
+                    try
+                    {
+                        Answer.Find(f, "tbName").Text = "张三";
+                        Answer.Press(f, "btnQuery");
+                        var grid = (DataGridView)Answer.Find(f, "dgvSettlRecord");
+                        grid.Sort(grid.Columns["RecordID"], System.ComponentModel.ListSortDirection.Ascending);
+                        grid.CurrentCell = grid.Rows[0].Cells[0];
+                        Answer.Press(f, "btnPrint");
+                    }
+                    finally { f.Close(); }
+                }));
+                Assert.True(File.Exists(Path.Combine(s.Dir, "Receipt", first + ".txt")));
+                Assert.False(File.Exists(Path.Combine(s.Dir, "Receipt", second + ".txt")));
+            }
+        }
+
+        [Fact]
         public void ASetlIdReprintsAnOtherPlaceReceiptWithoutTheDialog()
         {
             using (var s = new StandIns())
@@ -77,7 +131,7 @@ namespace DordaVik.Tests
         }
 
         // 收费时医保客户端的一笔结算（插件自己的 COM 封装：分解、确认），以及平台上这笔结算的记录；得到交易流水号
-        static string Settle(StandIns s, bool nation, string recordID)
+        internal static string Settle(StandIns s, bool nation, string recordID)
         {
             new InsuBusiness();   // 日志目录
             var rcl = new ReadCardClass();
@@ -94,11 +148,11 @@ namespace DordaVik.Tests
         }
 
         // 平台结算表的一行（09010051 所存的列）
-        static void Row(StandIns s, string admID, string name, string setlID, string recordID, string clearingWay, string admType)
+        static void Row(StandIns s, string admID, string name, string setlID, string recordID, string clearingWay, string admType, string interfaceDr = "1")
         {
             s.Settlement(new
             {
-                Hospital_Dr = "1", Interface_Dr = "1", Adm_Dr = admID, AdmID = admID, RecordID = recordID, SettlementID = setlID, OrganSettlementID = recordID,
+                Hospital_Dr = "1", Interface_Dr = interfaceDr, Adm_Dr = admID, AdmID = admID, RecordID = recordID, SettlementID = setlID, OrganSettlementID = recordID,
                 MdtrtID = "HIS05155009" + recordID, PersonnelNO = "108000000001", PatientName = name, ClearingWay = clearingWay, admType,
                 BillType = "1", ValidFlag = "1", OccurTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
             });
