@@ -25,8 +25,6 @@ namespace DordaVik
             {
                 Type = 0;
             }
-            string tmp_str = "";
-            tmp_str = "//" + element;
             if (xmlnode != null && xmlnode.SelectSingleNode(element) != null)
             {
                 return xmlnode.SelectNodes(element)[0].InnerText;

@@ -175,8 +175,8 @@ namespace DordaVik.Forms
                     MessageBox.Show("收据打印实例创建失败！"); return;
                 }
 
-                int rowIndex = ((DataTable)dgvSettlRecord.DataSource).Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
                 DataTable dt = (DataTable)dgvSettlRecord.DataSource;
+                int rowIndex = dt.Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
 
                 string AdmID = dt.Rows[rowIndex]["AdmID"].ToString();//his就诊序号
                 string SettlementID = dt.Rows[rowIndex]["SettlementID"].ToString();//医院结算编号   
@@ -227,8 +227,8 @@ namespace DordaVik.Forms
         {
             try
             {
-                int rowIndex = ((DataTable)dgvSettlRecord.DataSource).Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
                 DataTable dt = (DataTable)dgvSettlRecord.DataSource;
+                int rowIndex = dt.Rows.IndexOf(((DataRowView)dgvSettlRecord.CurrentRow.DataBoundItem).Row);
                 JObject joInPar = new JObject();
                 joInPar.Add("HospitalDr", Global.inf.hospitalDr);
                 joInPar.Add("interfaceDr", Global.inf.interfaceDr);
