@@ -27,27 +27,27 @@ namespace DordaVik
         /// <param name="outParamPlain"></param>
         private void saveCenterLog(String inParam, String outParam, String inParamPlain, String outParamPlain)
         {
-            dynamic obj = new JObject();
+            dynamic joRequest = new JObject();
             string infoResult = "";
             try
             {
                 // The params value is an array holding a single record object.
-                JArray array = new JArray();
-                JObject razi = new JObject();
-                razi.Add("inParam", inParam);
-                razi.Add("outParam", outParam);
-                razi.Add("inParamPlain", inParamPlain);
-                razi.Add("outParamPlain", outParamPlain);
-                razi.Add("HospitalDr", Global.inf.hospitalDr);
-                razi.Add("InterfaceDr", Global.inf.interfaceDr);
-                razi.Add("updateUserID", Global.user.ID);
-                razi.Add("psn_no", Global.pat.psn_no);
-                array.Add(razi);
+                JArray jaParams = new JArray();
+                JObject joLog = new JObject();
+                joLog.Add("inParam", inParam);
+                joLog.Add("outParam", outParam);
+                joLog.Add("inParamPlain", inParamPlain);
+                joLog.Add("outParamPlain", outParamPlain);
+                joLog.Add("HospitalDr", Global.inf.hospitalDr);
+                joLog.Add("InterfaceDr", Global.inf.interfaceDr);
+                joLog.Add("updateUserID", Global.user.ID);
+                joLog.Add("psn_no", Global.pat.psn_no);
+                jaParams.Add(joLog);
 
-                obj.code = "09010021";
-                obj.Add("params", array);
+                joRequest.code = "09010021";
+                joRequest.Add("params", jaParams);
                 InvokeHelper invokeHelper = new InvokeHelper();
-                infoResult = invokeHelper.invokeInsuService(obj.ToString(), "保存日志到数据库").ToString();
+                infoResult = invokeHelper.invokeInsuService(joRequest.ToString(), "保存日志到数据库").ToString();
             }
             catch (Exception E)
             {

@@ -26,7 +26,7 @@ namespace DordaVik.Common
             }
         }
 
-        public void Myobject(string FunName, string input, out string output)
+        public void InvokeOutpatient(string FunName, string input, out string output)
         {
             try
             {

@@ -37,17 +37,14 @@ namespace DordaVik.Common
         /// <param name="EncryptKey">密钥</param>
         public static string HMACSHA1Text(string EncryptText, string EncryptKey)
         {
-            var text = EncryptText;
-            var key = EncryptKey;
-
             // ASCII encoding replaces every non-ASCII character with '?', so for such key or text
             // the MAC differs from the UTF-8 methods. For pure ASCII input all three methods
             // agree.
             ASCIIEncoding ascii = new ASCIIEncoding();
-            byte[] keyByte = ascii.GetBytes(key);
+            byte[] keyByte = ascii.GetBytes(EncryptKey);
             HMACSHA1 hmacsha1 = new HMACSHA1(keyByte);
 
-            byte[] inputBytes = ascii.GetBytes(text);
+            byte[] inputBytes = ascii.GetBytes(EncryptText);
             byte[] hashValue = hmacsha1.ComputeHash(inputBytes);
 
             return Convert.ToBase64String(hashValue); // 如果需要转为hex,可以直接转为 hex.

@@ -38,16 +38,15 @@ namespace DordaVik.Common
 
         public string Signature(string plain, ref string cipher) { 
             byte[] userid = Encoding.UTF8.GetBytes(""); 
-            byte[] key1 = Encoding.UTF8.GetBytes(sm2key); 
-            byte[] key2 = Encoding.UTF8.GetBytes(sm4key); 
-            byte[] PlainData = Encoding.UTF8.GetBytes(plain); 
+            byte[] sm2KeyBytes = Encoding.UTF8.GetBytes(sm2key); 
+            byte[] sm4KeyBytes = Encoding.UTF8.GetBytes(sm4key); 
+            byte[] plainBytes = Encoding.UTF8.GetBytes(plain); 
             byte[] type = Encoding.UTF8.GetBytes("asn1"); 
-            byte[] sCipherData = new byte[10 * 1024]; 
             try { 
                 IntPtr pSign = IntPtr.Zero; 
                 IntPtr pCipher = IntPtr.Zero; 
                 // The native call fills pSign and pCipher with pointers to its result strings.
-                int ret = Signature(userid, key1, key2, PlainData, type, ref pSign, ref pCipher); 
+                int ret = Signature(userid, sm2KeyBytes, sm4KeyBytes, plainBytes, type, ref pSign, ref pCipher); 
                 // Both outputs are read as null-terminated ANSI strings, and a pointer left at
                 // IntPtr.Zero reads as null.
                 cipher = Marshal.PtrToStringAnsi(pCipher); 
@@ -63,13 +62,13 @@ namespace DordaVik.Common
         }
 
         public string Encrypt(string plain) { 
-            byte[] key2 = Encoding.UTF8.GetBytes(sm4key); 
-            byte[] PlainData = Encoding.UTF8.GetBytes(plain); 
+            byte[] sm4KeyBytes = Encoding.UTF8.GetBytes(sm4key); 
+            byte[] plainBytes = Encoding.UTF8.GetBytes(plain); 
             IntPtr pCipher = IntPtr.Zero; 
             try { 
                 // SM4 encrypts with the constant sm4key, and the returned pointer is read as an
                 // ANSI string.
-                pCipher = EncryptBySM4(key2, PlainData); 
+                pCipher = EncryptBySM4(sm4KeyBytes, plainBytes); 
                 return Marshal.PtrToStringAnsi(pCipher); 
             } catch (Exception ex) { return "解密异常："+ex.Message; 
             } 
@@ -77,13 +76,13 @@ namespace DordaVik.Common
         }
 
         public string Decrypt(string cipher) { 
-            byte[] key2 = Encoding.UTF8.GetBytes(sm4key); 
-            byte[] CipherData = Encoding.UTF8.GetBytes(cipher); 
+            byte[] sm4KeyBytes = Encoding.UTF8.GetBytes(sm4key); 
+            byte[] cipherBytes = Encoding.UTF8.GetBytes(cipher); 
             IntPtr pPlain = IntPtr.Zero; 
             try { 
                 // The cipher text is sent as its UTF-8 bytes, the same form that Encrypt returns,
                 // and is decrypted with the same sm4key.
-                pPlain = DecryptBySM4_ECB(key2, CipherData); 
+                pPlain = DecryptBySM4_ECB(sm4KeyBytes, cipherBytes); 
                 return Marshal.PtrToStringAnsi(pPlain); 
             } catch (Exception ex) { 
                 return "解密异常：" + ex.Message; 

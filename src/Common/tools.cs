@@ -24,8 +24,7 @@ namespace DordaVik.Common
             TimeSpan ts = DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1);
             // The cast truncates the fractional milliseconds, which gives a 13-digit value for
             // current dates.
-            long t = (long)ts.TotalMilliseconds;
-            return t;
+            return (long)ts.TotalMilliseconds;
         }
 
         /// <summary>
@@ -37,8 +36,7 @@ namespace DordaVik.Common
             TimeSpan ts = DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1);
             // Whole seconds, truncated, so this equals get13() divided by 1000 when both are read
             // at the same instant.
-            long t = (long)ts.TotalSeconds;
-            return t;
+            return (long)ts.TotalSeconds;
         }
 
     }

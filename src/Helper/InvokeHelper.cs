@@ -20,14 +20,12 @@ namespace DordaVik.Helper
 
 		public JObject invokeIrisService(string data, string serviceDesc)
 		{
-			string text = "";
-			string text2 = "";
+			string responseText = "";
 			JObject jObject = new JObject();
 			try
 			{
-				text2 = serviceURL;
 				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(text2);
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(serviceURL);
 				byte[] bytes = Encoding.GetEncoding("UTF-8").GetBytes(data);
 				httpWebRequest.Method = "POST";
 				httpWebRequest.ContentLength = bytes.Length;
@@ -40,16 +38,16 @@ namespace DordaVik.Helper
 				requestStream.Close();
 				HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
 				StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF8);
-				text = streamReader.ReadToEnd();
+				responseText = streamReader.ReadToEnd();
 				streamReader.Close();
 				httpWebResponse.Close();
-				jObject = JObject.Parse(text);
+				jObject = JObject.Parse(responseText);
 				return jObject;
 			}
 			catch (Exception ex)
 			{
 				jObject = JsonHelper.setExceptionJson(-1, serviceDesc, ex.Message);
-				text = JsonConvert.SerializeObject(jObject);
+				responseText = JsonConvert.SerializeObject(jObject);
 				return jObject;
 			}
 		}
@@ -78,32 +76,32 @@ namespace DordaVik.Helper
 
 		public JObject invokeInsuService(string data, string serviceDesc)
 		{
-			string text = "";
+			string responseText = "";
 			JObject jObject = new JObject();
 			try
 			{
 				serviceURL = string.Format("{0}/{1}", Global.insuConfig.ip, Global.insuConfig.url);
 				authorization = Global.insuConfig.authorization;
 				 jObject = invokeIrisService(data, serviceDesc);
-				text = JsonConvert.SerializeObject(jObject);
+				responseText = JsonConvert.SerializeObject(jObject);
 				return jObject;
 			}
 			catch (Exception ex)
 			{
 				 jObject = JsonHelper.setExceptionJson(-1, serviceDesc, ex.Message);
-				text = JsonConvert.SerializeObject(jObject);
+				responseText = JsonConvert.SerializeObject(jObject);
 				return jObject;
 			}
 			finally
 			{
-				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")", JsonHelper.Compress(data), text);
+				Global.writeLog_Iris(serviceDesc + "(" + serviceURL + ")", JsonHelper.Compress(data), responseText);
 
 			}
 		}
 
 		private JObject invokeCenterService(string data)
 		{
-			string text = "";
+			string responseText = "";
 			JObject jObject = new JObject();
 			try
 			{
@@ -112,8 +110,7 @@ namespace DordaVik.Helper
 				httpWebRequest.ContentType = "application/json";
 				httpWebRequest.Headers.Add("apikey", "<CENTER_API_KEY>");
 				httpWebRequest.Accept = "text/html, application/xhtml+xml, */*";
-				string s = data;
-				byte[] bytes = Encoding.UTF8.GetBytes(s);
+				byte[] bytes = Encoding.UTF8.GetBytes(data);
 				httpWebRequest.ContentLength = bytes.Length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
@@ -130,23 +127,23 @@ namespace DordaVik.Helper
 				}
 				Stream responseStream = httpWebResponse.GetResponseStream();
 				StreamReader streamReader = new StreamReader(responseStream);
-				text = streamReader.ReadToEnd();
+				responseText = streamReader.ReadToEnd();
 				streamReader.Close();
-				jObject = JObject.Parse(text);
+				jObject = JObject.Parse(responseText);
 				return jObject;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				text = "调用中心服务异常" + ex2.Message;
+				responseText = "调用中心服务异常" + ex.Message;
 				jObject.Add("infcode", -1);
-				jObject.Add("err_msg", "invokeCenterService(1):" + ex2.Message);
+				jObject.Add("err_msg", "invokeCenterService(1):" + ex.Message);
 				return jObject;
 			}
 		}
 
 		private JObject invokeCenterService_InvNO(string data)
 		{
-			string text = "";
+			string responseText = "";
 			JObject jObject = new JObject();
 			try
 			{
@@ -155,8 +152,7 @@ namespace DordaVik.Helper
 				httpWebRequest.ContentType = "application/json";
 				httpWebRequest.Headers.Add("apikey", "<INVOICE_API_KEY>");
 				httpWebRequest.Accept = "text/html, application/xhtml+xml, */*";
-				string s = data;
-				byte[] bytes = Encoding.UTF8.GetBytes(s);
+				byte[] bytes = Encoding.UTF8.GetBytes(data);
 				httpWebRequest.ContentLength = bytes.Length;
 				Stream requestStream = httpWebRequest.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
@@ -173,16 +169,16 @@ namespace DordaVik.Helper
 				}
 				Stream responseStream = httpWebResponse.GetResponseStream();
 				StreamReader streamReader = new StreamReader(responseStream);
-				text = streamReader.ReadToEnd();
+				responseText = streamReader.ReadToEnd();
 				streamReader.Close();
-				jObject = JObject.Parse(text);
+				jObject = JObject.Parse(responseText);
 				return jObject;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				text = "调用中心服务异常" + ex2.Message;
+				responseText = "调用中心服务异常" + ex.Message;
 				jObject.Add("RET_CODE", -1);
-				jObject.Add("RET_MSG", "invokeCenterService_InvNO:" + ex2.Message);
+				jObject.Add("RET_MSG", "invokeCenterService_InvNO:" + ex.Message);
 				return jObject;
 			}
 		}
@@ -190,13 +186,12 @@ namespace DordaVik.Helper
 		public JObject invokeCenterService(string funNO, JObject data)
 		{
 			JObject jObject = new JObject();
-			string text = "";
-			int num = 0;
+			string responseText = "";
 			try
 			{
 				Global.curEvt.URL = Global.inf.centerURL;
 				jObject = invokeCenterService(data.ToString());
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			catch (Exception ex)
@@ -209,25 +204,25 @@ namespace DordaVik.Helper
 				{
 					jObject.Add("err_msg", "invokeCenterService(2):" + ex.Message);
 				}
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			finally
 			{
 				Global.writeLog(funNO + "(" + Global.curEvt.URL + ")", JsonHelper.Compress(data), jObject.ToString());
-				saveCenterLog(JsonHelper.Compress(data), text, JsonHelper.Compress(data), text);
+				saveCenterLog(JsonHelper.Compress(data), responseText, JsonHelper.Compress(data), responseText);
 			}
 		}
 
 		public JObject invokeCenterService(string funNO, string data)
 		{
 			JObject jObject = new JObject();
-			string text = "";
+			string responseText = "";
 			try
 			{
 				Global.curEvt.URL = Global.inf.centerURL;
 				jObject = invokeCenterService(data);
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			catch (Exception ex)
@@ -240,25 +235,25 @@ namespace DordaVik.Helper
 				{
 					jObject.Add("err_msg", "invokeCenterService(3):" + ex.Message);
 				}
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			finally
 			{
 				Global.writeLog(funNO + "(" + Global.curEvt.URL + ")", JsonHelper.Compress(data), jObject.ToString());
-				saveCenterLog(JsonHelper.Compress(data), text, JsonHelper.Compress(data), text);
+				saveCenterLog(JsonHelper.Compress(data), responseText, JsonHelper.Compress(data), responseText);
 			}
 		}
 
 		public JObject invokeCenterService_InvNO(string funNO, string data)
 		{
 			JObject jObject = new JObject();
-			string text = "";
+			string responseText = "";
 			try
 			{
 				Global.curEvt.URL = "http://10.12.1.18:17201/ybCommService/v1/func";
 				jObject = invokeCenterService_InvNO(data);
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			catch (Exception ex)
@@ -271,48 +266,47 @@ namespace DordaVik.Helper
 				{
 					jObject.Add("RET_MSG", "invokeCenterService_InvNO:" + ex.Message);
 				}
-				text = JsonHelper.Compress(jObject);
+				responseText = JsonHelper.Compress(jObject);
 				return jObject;
 			}
 			finally
 			{
 				Global.writeLog(funNO + "(" + Global.curEvt.URL + ")", JsonHelper.Compress(data), jObject.ToString());
-				saveCenterLog(JsonHelper.Compress(data), text, JsonHelper.Compress(data), text);
+				saveCenterLog(JsonHelper.Compress(data), responseText, JsonHelper.Compress(data), responseText);
 			}
 		}
 
 		public JObject DownloadCenterFile(string data)
 		{
-			string text = "";
-			int num = 0;
+			string errorMessage = "";
+			int errorCode = 0;
 			string jsonString = "";
 			try
 			{
 				JObject jObject = JObject.Parse(data);
-				string text2 = (string)jObject["input"]["fsDownloadIn"]["filename"];
-				string text3 = Global.curEvt.path + "\\Download\\" + text2;
+				string fileName = (string)jObject["input"]["fsDownloadIn"]["filename"];
+				string filePath = Global.curEvt.path + "\\Download\\" + fileName;
 				string downloadRoot = Path.GetFullPath(Global.curEvt.path + "\\Download").TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-				if (!Path.GetFullPath(text3).StartsWith(downloadRoot, StringComparison.OrdinalIgnoreCase))
+				if (!Path.GetFullPath(filePath).StartsWith(downloadRoot, StringComparison.OrdinalIgnoreCase))
 				{
-					throw new ArgumentException("文件名无效:" + text2);
+					throw new ArgumentException("文件名无效:" + fileName);
 				}
 				if (!Directory.Exists(Global.curEvt.path + "\\Download"))
 				{
-					DirectoryInfo directoryInfo = Directory.CreateDirectory(Global.curEvt.path + "\\Download");
+					Directory.CreateDirectory(Global.curEvt.path + "\\Download");
 				}
-				if (File.Exists(text3))
+				if (File.Exists(filePath))
 				{
-					File.Delete(text3);
+					File.Delete(filePath);
 				}
-				FileStream fileStream = new FileStream(text3, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+				FileStream fileStream = new FileStream(filePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
 				Global.curEvt.URL = Global.inf.centerURL;
 				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Global.curEvt.URL);
 				httpWebRequest.Method = "POST";
 				httpWebRequest.ContentType = "application/json";
 				httpWebRequest.Headers.Add("apikey", "<CENTER_API_KEY>");
 				httpWebRequest.Accept = "text/html, application/xhtml+xml, */*";
-				string s = data;
-				byte[] bytes = Encoding.UTF8.GetBytes(s);
+				byte[] bytes = Encoding.UTF8.GetBytes(data);
 				httpWebRequest.ContentLength = bytes.Length;
 				Stream requestStream;
 				try
@@ -322,40 +316,40 @@ namespace DordaVik.Helper
 				catch (Exception)
 				{
 					requestStream = null;
-					num = -100;
-					text = "连接服务器失败!";
+					errorCode = -100;
+					errorMessage = "连接服务器失败!";
 				}
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
 				HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
 				Stream responseStream = httpWebResponse.GetResponseStream();
-				byte[] array = new byte[1024];
-				int num2 = responseStream.Read(array, 0, array.Length);
-				long num3 = 0L;
-				while (num2 > 0)
+				byte[] buffer = new byte[1024];
+				int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+				long totalBytes = 0L;
+				while (bytesRead > 0)
 				{
-					num3 += num2;
-					fileStream.Write(array, 0, num2);
-					num2 = responseStream.Read(array, 0, array.Length);
+					totalBytes += bytesRead;
+					fileStream.Write(buffer, 0, bytesRead);
+					bytesRead = responseStream.Read(buffer, 0, buffer.Length);
 				}
 				fileStream.Close();
 				responseStream.Close();
-				dynamic jObject2 = new JObject();
-				jObject2.errorCode = num;
-				jObject2.errorMessage = text;
-				jObject2.filePath = text3;
-				jsonString = jObject2.ToString();
-				return jObject2;
+				dynamic joResult = new JObject();
+				joResult.errorCode = errorCode;
+				joResult.errorMessage = errorMessage;
+				joResult.filePath = filePath;
+				jsonString = joResult.ToString();
+				return joResult;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				num = -100;
-				text = ex2.Message;
-				dynamic jObject3 = new JObject();
-				jObject3.errorCode = num;
-				jObject3.errorMessage = text;
-				jsonString = jObject3.ToString();
-				return jObject3;
+				errorCode = -100;
+				errorMessage = ex.Message;
+				dynamic joResult = new JObject();
+				joResult.errorCode = errorCode;
+				joResult.errorMessage = errorMessage;
+				jsonString = joResult.ToString();
+				return joResult;
 			}
 			finally
 			{
@@ -366,33 +360,33 @@ namespace DordaVik.Helper
 
 		private void saveCenterLog(string inParam, string outParam, string inParamPlain, string outParamPlain)
 		{
-			dynamic jObject = new JObject();
-			string text = "";
+			dynamic joRequest = new JObject();
+			string infoResult = "";
 			try
 			{
-				JObject val = new JObject(JObject.Parse(inParam));
-				JObject val2 = new JObject(JObject.Parse(outParam));
-				JObject val3 = new JObject(JObject.Parse(inParamPlain));
-				JObject val4 = new JObject(JObject.Parse(outParamPlain));
-				JArray jArray = new JArray();
-				JObject val5 = new JObject();
-				val5.Add("inParam", JObject.FromObject(val));
-				val5.Add("outParam", JObject.FromObject(val2));
-				val5.Add("inParamPlain", JObject.FromObject(val3));
-				val5.Add("outParamPlain", JObject.FromObject(val4));
-				val5.Add("HospitalDr", Global.inf.hospitalDr);
-				val5.Add("InterfaceDr", Global.inf.interfaceDr);
-				val5.Add("updateUserID", Global.user.ID);
-				val5.Add("psn_no", Global.pat.psn_no);
-				jArray.Add(val5);
-				jObject.code = "09010021";
-				jObject.Add("params", jArray);
-				text = invokeInsuService((string)jObject.ToString(), "保存日志到数据库").ToString();
+				JObject joInParam = new JObject(JObject.Parse(inParam));
+				JObject joOutParam = new JObject(JObject.Parse(outParam));
+				JObject joInParamPlain = new JObject(JObject.Parse(inParamPlain));
+				JObject joOutParamPlain = new JObject(JObject.Parse(outParamPlain));
+				JArray jaParams = new JArray();
+				JObject joLog = new JObject();
+				joLog.Add("inParam", JObject.FromObject(joInParam));
+				joLog.Add("outParam", JObject.FromObject(joOutParam));
+				joLog.Add("inParamPlain", JObject.FromObject(joInParamPlain));
+				joLog.Add("outParamPlain", JObject.FromObject(joOutParamPlain));
+				joLog.Add("HospitalDr", Global.inf.hospitalDr);
+				joLog.Add("InterfaceDr", Global.inf.interfaceDr);
+				joLog.Add("updateUserID", Global.user.ID);
+				joLog.Add("psn_no", Global.pat.psn_no);
+				jaParams.Add(joLog);
+				joRequest.code = "09010021";
+				joRequest.Add("params", jaParams);
+				infoResult = invokeInsuService((string)joRequest.ToString(), "保存日志到数据库").ToString();
 			}
 			catch (Exception ex)
 			{
-				text = JsonHelper.setExceptionJson(-100, "保存日志异常", ex.Message).ToString();
-				Global.writeLog_Iris("保存日志异常:" + text.ToString());
+				infoResult = JsonHelper.setExceptionJson(-100, "保存日志异常", ex.Message).ToString();
+				Global.writeLog_Iris("保存日志异常:" + infoResult.ToString());
 			}
 		}
 	}
