@@ -12,15 +12,15 @@ namespace DordaVik
         {
             const string ComName = "EachCommunicationCom.Outpatient";
 
-            Object obj = null;
-            try { obj = Microsoft.VisualBasic.Interaction.CreateObject(ComName); } catch (Exception) { }
-            Type type = obj == null ? null : obj.GetType();
+            Object comInstance = null;
+            try { comInstance = Microsoft.VisualBasic.Interaction.CreateObject(ComName); } catch (Exception) { }
+            Type type = comInstance == null ? null : comInstance.GetType();
 
 
             if (type != null)
             {
                 OutComType = type;
-                OutComInstance = obj;
+                OutComInstance = comInstance;
                 return 0;
                 
             }

@@ -14,9 +14,9 @@ namespace DordaVik
             const string ComName = "MedicareCom.Outpatient";
             try
             {
-                Object obj = Microsoft.VisualBasic.Interaction.CreateObject(ComName);
-                OutComType = obj.GetType();
-                OutComInstance = obj;
+                Object comInstance = Microsoft.VisualBasic.Interaction.CreateObject(ComName);
+                OutComType = comInstance.GetType();
+                OutComInstance = comInstance;
                 return 0;
             }
             catch (Exception ex)

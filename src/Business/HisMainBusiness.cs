@@ -146,7 +146,7 @@ namespace DordaVik.Business
         {
             string sFuncName;
             string publicOut = string.Empty;
-            string closeOut = string.Empty;
+            string openOut = string.Empty;
             string inparam;
             Global.pat.mdtrtarea_admvs = "110105";
             JObject joRecepitInfo = new JObject();
@@ -179,21 +179,21 @@ namespace DordaVik.Business
 
                     Global.pat.medType = cc.sYLLB;
 
-                    rcl.Open(out closeOut);
+                    rcl.Open(out openOut);
 
                     inparam = JsonHelper.GetinPar(inparam, 0);
                     rcl.GetPersonClass_Multimedia(inparam, out outParam);
 
-                    JObject room = this.ConvertXMLToObject(outParam);
-                    if (JsonHelper.getDestValue(room, "root.state.success") != "true")
+                    JObject joCardClass = this.ConvertXMLToObject(outParam);
+                    if (JsonHelper.getDestValue(joCardClass, "root.state.success") != "true")
                     {
-                        outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + closeOut;
+                        outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + openOut;
                         rcl.Close(out publicOut);
                         return -1;
                     }
                     else
                     {
-                        if (JsonHelper.getDestValue(room, "root.output.ic.card_class") == "2")
+                        if (JsonHelper.getDestValue(joCardClass, "root.output.ic.card_class") == "2")
                         {
                             sFuncName = "GetPersonInfoNation_Multimedia";
                             Global.pat.iOtherProvLocal = 1;
@@ -211,7 +211,7 @@ namespace DordaVik.Business
                         if (JsonHelper.getDestValue(joRecepitInfo, "root.state.success") != "true")
                         {
                             outParam = "调用【" + sFuncName + "】获取参保信息失败,中心返回信息：" + outParam + "\r\n"
-                                + "调用【Open】打开读卡设备输出：" + closeOut + "\r\n" + "调用【Close】关闭读卡设备输出：" + publicOut;
+                                + "调用【Open】打开读卡设备输出：" + openOut + "\r\n" + "调用【Close】关闭读卡设备输出：" + publicOut;
 
                             return -1;
                         }
@@ -220,7 +220,6 @@ namespace DordaVik.Business
                             Global.pat.GetPersonInfoFunName = sFuncName;
                             Global.pat.GetPersonInfoInParam = inparam;
                         }
-                        outParam = outParam;
                         return 0;
                     }
                 }
@@ -242,7 +241,7 @@ namespace DordaVik.Business
         {
             string sFuncName;
             string publicOut = string.Empty;
-            string closeOut = string.Empty;
+            string openOut = string.Empty;
             string inparam;
             Global.pat.mdtrtarea_admvs = "110105";
             JObject joRecepitInfo = new JObject();
@@ -279,21 +278,21 @@ namespace DordaVik.Business
                         outParam = "实例创建失败！";
                         return -1;
                     }
-                    rcl.Open(InComType, InComInstance, out closeOut);
+                    rcl.Open(InComType, InComInstance, out openOut);
 
                     inparam = JsonHelper.GetinPar(inparam, 0);
                     rcl.ReadCardObj("GetPersonClass_Multimedia", inparam, InComType, InComInstance, out outParam);
 
-                    JObject room = this.ConvertXMLToObject(outParam);
-                    if (JsonHelper.getDestValue(room, "root.state.success") != "true")
+                    JObject joCardClass = this.ConvertXMLToObject(outParam);
+                    if (JsonHelper.getDestValue(joCardClass, "root.state.success") != "true")
                     {
-                        outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + closeOut;
+                        outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + openOut;
                         rcl.Close(InComType, InComInstance, out publicOut);
                         return -1;
                     }
                     else
                     {
-                        if (JsonHelper.getDestValue(room, "root.output.ic.card_class") == "2")
+                        if (JsonHelper.getDestValue(joCardClass, "root.output.ic.card_class") == "2")
                         {
                             sFuncName = "GetPersonInfoNation_Multimedia";
                             Global.pat.iOtherProvLocal = 1;
@@ -311,7 +310,7 @@ namespace DordaVik.Business
                         if (JsonHelper.getDestValue(joRecepitInfo, "root.state.success") != "true")
                         {
                             outParam = "调用【" + sFuncName + "】获取参保信息失败,中心返回信息：" + outParam + "\r\n"
-                                + "调用【Open】打开读卡设备输出：" + closeOut + "\r\n" + "调用【Close】关闭读卡设备输出：" + publicOut;
+                                + "调用【Open】打开读卡设备输出：" + openOut + "\r\n" + "调用【Close】关闭读卡设备输出：" + publicOut;
 
                             return -1;
                         }
@@ -320,7 +319,6 @@ namespace DordaVik.Business
                             Global.pat.GetPersonInfoFunName = sFuncName;
                             Global.pat.GetPersonInfoInParam = inparam;
                         }
-                        outParam = outParam;
                         return 0;
                     }
                 }
@@ -376,15 +374,15 @@ namespace DordaVik.Business
                     inparam = JsonHelper.GetinPar(inparam, 0);
                     rcl.ReadCardObj("GetPersonClass_Multimedia", inparam, InComType, InComInstance, out outParam);
 
-                    JObject room = this.ConvertXMLToObject(outParam);
-                    if (JsonHelper.getDestValue(room, "root.state.success") != "true")
+                    JObject joCardClass = this.ConvertXMLToObject(outParam);
+                    if (JsonHelper.getDestValue(joCardClass, "root.state.success") != "true")
                     {
                         outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam;
                         return -1;
                     }
                     else
                     {
-                        if (JsonHelper.getDestValue(room, "root.output.ic.card_class") == "2")
+                        if (JsonHelper.getDestValue(joCardClass, "root.output.ic.card_class") == "2")
                         {
                             sFuncName = "GetPersonInfoNation_Multimedia";
                             Global.pat.iOtherProvLocal = 1;
@@ -405,7 +403,6 @@ namespace DordaVik.Business
                             return -1;
                         }
 
-                        outParam = outParam;
                         return 0;
                     }
                 }
@@ -465,15 +462,15 @@ namespace DordaVik.Business
                     inparam = JsonHelper.GetinPar(inparam, 0);
                     rcl.ReadCardObj("GetPersonClass_Multimedia", inparam, InComType, InComInstance, out outParam);
 
-                    JObject room = this.ConvertXMLToObject(outParam);
-                    if (JsonHelper.getDestValue(room, "root.state.success") != "true")
+                    JObject joCardClass = this.ConvertXMLToObject(outParam);
+                    if (JsonHelper.getDestValue(joCardClass, "root.state.success") != "true")
                     {
                         outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam + "\r\n" + "调用【Open】打开读卡设备输出：" + outParam;
                         return -1;
                     }
                     else
                     {
-                        if (JsonHelper.getDestValue(room, "root.output.ic.card_class") == "2")
+                        if (JsonHelper.getDestValue(joCardClass, "root.output.ic.card_class") == "2")
                         {
                             sFuncName = "GetPersonInfoNation_Multimedia";
                             Global.pat.iOtherProvLocal = 1;
@@ -493,7 +490,6 @@ namespace DordaVik.Business
 
                             return -1;
                         }
-                        outParam = outParam;
 
 
                         return 0;
@@ -546,15 +542,15 @@ namespace DordaVik.Business
                     inparam = JsonHelper.GetinPar(inparam, 0);
                     rcl.ReadCardObj("GetPersonClass_Multimedia", inparam, InComType, InComInstance, out outParam);
 
-                    JObject room = this.ConvertXMLToObject(outParam);
-                    if (JsonHelper.getDestValue(room, "root.state.success") != "true")
+                    JObject joCardClass = this.ConvertXMLToObject(outParam);
+                    if (JsonHelper.getDestValue(joCardClass, "root.state.success") != "true")
                     {
                         outParam = "调用【GetPersonClass_Multimedia】获取参保人员类别信息失败,中心返回信息：" + outParam;
                         return -1;
                     }
                     else
                     {
-                        if (JsonHelper.getDestValue(room, "root.output.ic.card_class") == "2")
+                        if (JsonHelper.getDestValue(joCardClass, "root.output.ic.card_class") == "2")
                         {
                             sFuncName = "GetPersonInfoNation_Multimedia";
                             Global.pat.iOtherProvLocal = 1;
@@ -574,7 +570,6 @@ namespace DordaVik.Business
 
                             return -1;
                         }
-                        outParam = outParam;
                         return 0;
                     }
                 }

@@ -64,14 +64,14 @@ namespace DordaVik.Business
                     }
                 }
 
-                DataTable dt1 = (DataTable)frmOutPatReg.dblkcbxMedicalType.DataSource;
-                for (int i = 0; i < dt1.Rows.Count; i++)
+                DataTable dtMedType = (DataTable)frmOutPatReg.dblkcbxMedicalType.DataSource;
+                for (int i = 0; i < dtMedType.Rows.Count; i++)
                 {
-                    if (dt1.Rows[i]["Code"].ToString() == medType)
+                    if (dtMedType.Rows[i]["Code"].ToString() == medType)
                     {
-                        frmOutPatReg.dblkcbxMedicalType.Text = dt1.Rows[i]["Name"].ToString();
-                        frmOutPatReg.med_type = dt1.Rows[i]["Code"].ToString();
-                        frmOutPatReg.med_type_name = dt1.Rows[i]["Name"].ToString();
+                        frmOutPatReg.dblkcbxMedicalType.Text = dtMedType.Rows[i]["Name"].ToString();
+                        frmOutPatReg.med_type = dtMedType.Rows[i]["Code"].ToString();
+                        frmOutPatReg.med_type_name = dtMedType.Rows[i]["Name"].ToString();
                     }
                 }
 
@@ -172,8 +172,8 @@ namespace DordaVik.Business
                             DateTime prestime = DateTime.Parse(JsonHelper.getDestValue(prescJson, "presDateTime"));
                             string agenname = JsonHelper.getDestValue(prescJson, "agentName");
                             string idcardNO = JsonHelper.getDestValue(prescJson, "agentIDCardNo");
-                            string recipeType = JsonHelper.getDestValue(prescJson, "recipeType").ToString();
-                            string billsType = JsonHelper.getDestValue(prescJson, "billstype").ToString();
+                            string recipeType = JsonHelper.getDestValue(prescJson, "recipeType");
+                            string billsType = JsonHelper.getDestValue(prescJson, "billstype");
                             string helpmediflag = "0";
                             string idtype = "";
                             if (billsType == "0" || billsType == "")

@@ -16,10 +16,10 @@ namespace DordaVik.Business
                 string ErrMsg;
                 JObject infoout = new JObject();//个人结算清单
                 JObject regInfo = new JObject();
-                JObject psnInfo = new JObject();
+                JObject sumFee = new JObject();
                 if (Global.pat.iOtherProvLocal == 0)//本地！！！
                 {
-                    if (sumInsuRtnSettlInfoOPNew(joAppRtnMsg, out infoout, out regInfo, out psnInfo, out ErrMsg) != 0)
+                    if (sumInsuRtnSettlInfoOPNew(joAppRtnMsg, out infoout, out regInfo, out sumFee, out ErrMsg) != 0)
                     {
                         outParam = "汇总【本地门诊】结算结果失败，请联系管理员！"+ErrMsg;
                         return -1;
@@ -27,7 +27,7 @@ namespace DordaVik.Business
                 }
                 else//异地！！！
                 {
-                    if (sumInsuRtnSettlInfoOPNewOther(joAppRtnMsg, out infoout, out regInfo, out psnInfo, out ErrMsg) != 0)
+                    if (sumInsuRtnSettlInfoOPNewOther(joAppRtnMsg, out infoout, out regInfo, out sumFee, out ErrMsg) != 0)
                     {
                         outParam = "汇总【异地门诊】结算结果失败，请联系管理员！" + ErrMsg;
                         return -1;
@@ -47,7 +47,7 @@ namespace DordaVik.Business
                 settleInfo.hisInfo = admInfo;
 
                 settleInfo.psn_type = Global.pat.psn_type;
-                settleInfo.sumFeeObj = psnInfo;
+                settleInfo.sumFeeObj = sumFee;
                 JObject rtnValue = invoker.invokeHISService(DordaVik.Helper.JsonHelper.setIrisInpar("05110019", settleInfo).ToString(), "返回门诊结算结果给HIS进行预结算");
                 if (DordaVik.Helper.JsonHelper.parseIrisRtnValue(rtnValue, out ErrMsg) != 0)
                 {

@@ -237,14 +237,14 @@ namespace DordaVik.Business
                 JObject downRet = cBus.DownDirecotry(funNO, inParam);
                 if ((JsonHelper.parseCenterRtnValue(downRet, out CenterRtnVal)) != 0)
                 {
-                    joRtn = JsonHelper.setExceptionJson((int)-100, "下载异常", CenterRtnVal);
+                    joRtn = JsonHelper.setExceptionJson(-100, "下载异常", CenterRtnVal);
                     return joRtn;
                 }
                 string filenamePath = JsonHelper.getDestValue(downRet, "output.filename");
                 JObject saveJO = cBus.SaveFile(downRet);
                 if ((JsonHelper.parseIrisRtnValue(saveJO, out CenterRtnVal)) != 0)
                 {
-                    joRtn = JsonHelper.setExceptionJson((int)-100, "保存文件异常", CenterRtnVal);
+                    joRtn = JsonHelper.setExceptionJson(-100, "保存文件异常", CenterRtnVal);
                     return joRtn;
                 }
                 string filePath = saveJO["filePath"].ToString();//全路径文件 ../Download/xxx.zip
@@ -252,7 +252,7 @@ namespace DordaVik.Business
                 string unTargetFilePath = unZipPath + @"\" + filenamePath.Substring(0, filenamePath.Length - 4);
                 if ((tools.ExtractFile(filePath, unZipPath, out CenterRtnVal)) != 0)
                 {
-                    joRtn = JsonHelper.setExceptionJson((int)-100, "提取文件", CenterRtnVal);
+                    joRtn = JsonHelper.setExceptionJson(-100, "提取文件", CenterRtnVal);
                     return joRtn;
                 }
                 joRtn = (JObject)saveJO.DeepClone();
@@ -261,7 +261,7 @@ namespace DordaVik.Business
             }
             catch (Exception e)
             {
-                joRtn = JsonHelper.setExceptionJson((int)-100, "下载中心目录", CenterRtnVal);
+                joRtn = JsonHelper.setExceptionJson(-100, "下载中心目录", CenterRtnVal);
                 return joRtn;
             }
             finally
@@ -365,33 +365,33 @@ namespace DordaVik.Business
             JObject retCenter = invoker.invokeCenterService("2206", JsonHelper.setCenterInpar("2206", int_data));
             if (JsonHelper.parseCenterRtnValue(retCenter, out outParam) != 0)
             {
-                outParam = JsonHelper.setExceptionJson((int)-1, "出院预结算", outParam).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "出院预结算", outParam).ToString();
                 return -1;
             }
             //发送全量的结算信息给His
             JObject setlinfo = JObject.Parse(JsonHelper.getDestValue(retCenter, "output.setlinfo"));
             if (hIS.preSettlement(joSettlement, setlinfo, out outParam) != 0)
             {
-                outParam = JsonHelper.setExceptionJson((int)-1, "返回结算信息给HIS", outParam).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "返回结算信息给HIS", outParam).ToString();
                 return -1;
             }
             if (mIS.convertSettlementWithInsuCode(retCenter, out outParam) != 0)
             {
-                outParam = JsonHelper.setExceptionJson((int)-1, "结算信息转换", outParam).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "结算信息转换", outParam).ToString();
                 return -1;
             }         
             JObject joSum = new JObject();
-            string s = "";
+            string errMsg = "";
             if (hIS.sumInsuRtnSettlInfo(JObject.Parse(JsonHelper.getDestValue(retCenter, "output.setlinfo"))
-                , out joSum, out s) != 0)
+                , out joSum, out errMsg) != 0)
             {
-                outParam = ("勾稽关系不符合标准，请联系管理员！" + s);
+                outParam = ("勾稽关系不符合标准，请联系管理员！" + errMsg);
                 return -1;
             }
             JObject joRtn = JObject.Parse(outParam);
             if (showSettlementForm(joRtn, out outParam) != 0)
             {
-                outParam = JsonHelper.setExceptionJson((int)-1, "结算信息展示", outParam).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "结算信息展示", outParam).ToString();
                 return -1;
             }
             return 0;

@@ -15,20 +15,19 @@ namespace DordaVik.Business
             {
                 string msgParam = "";
                 dynamic jo = new JObject();
-                jo = new JObject();
                 jo.code = "09010049";
                 jo.HospitalDr = Global.inf.hospitalDr;
                 jo.admID = Global.pat.adm_Dr;
                 jo.mdtrt_id = Global.pat.mdtrtID;
                 jo.updateUserID = Global.user.ID;
-                JObject joo = invoker.invokeInsuService(jo.ToString(), "获取各项费用汇总");
+                JObject joRtn = invoker.invokeInsuService(jo.ToString(), "获取各项费用汇总");
 
-                if (JsonHelper.parseIrisRtnValue(joo, out msgParam) != 0)
+                if (JsonHelper.parseIrisRtnValue(joRtn, out msgParam) != 0)
                 {
                     outParam = msgParam;
                     return -1;
                 }
-                outParam = joo.ToString();
+                outParam = joRtn.ToString();
                 return 0;
             }
             catch (Exception ex)
@@ -48,13 +47,13 @@ namespace DordaVik.Business
                 jo.Add("interfaceDr",Global.inf.interfaceDr);
                 jo.Add("output", joSettlementOutput);
                 InvokeHelper invoker = new InvokeHelper();
-                JObject jo2 = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010055", jo).ToString(), "结算信息编码转换");
-                if (JsonHelper.getDestValue(jo2, "errorCode") != "")
+                JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010055", jo).ToString(), "结算信息编码转换");
+                if (JsonHelper.getDestValue(joRtn, "errorCode") != "")
                 {
-                    outParam = JsonHelper.getDestValue(jo2, "errorMessage");
+                    outParam = JsonHelper.getDestValue(joRtn, "errorMessage");
                     return -1;
                 }
-                outParam = jo2.ToString();
+                outParam = joRtn.ToString();
                 return 0;
             }
             catch (Exception ex)

@@ -108,25 +108,25 @@ namespace DordaVik.Business
 
                 OutpatientRegistrationRegisterOP outpatientRegistration = new OutpatientRegistrationRegisterOP();
                 DataTable dtInsu = (DataTable)outpatientRegistration.dblkcbxInsuranceType.DataSource;
-                int k1 = 0;
+                int insuTypeRow = 0;
 
                 for (int i = 0; i < dtInsu.Rows.Count; i++)
                 {
                     if (dtInsu.Rows[i]["Code"].ToString() == Global.pat.insuType)
                     {
-                        k1 = i;
+                        insuTypeRow = i;
                         outpatientRegistration.dblkcbxInsuranceType.Text = dtInsu.Rows[i]["Name"].ToString();
                         outpatientRegistration.insuType = dtInsu.Rows[i]["Code"].ToString();
                     }
                 }
 
-                DataTable dt2 = (DataTable)outpatientRegistration.dblkcbxMedicalType.DataSource;
-                for (int i = 0; i < dt2.Rows.Count; i++)
+                DataTable dtMedType = (DataTable)outpatientRegistration.dblkcbxMedicalType.DataSource;
+                for (int i = 0; i < dtMedType.Rows.Count; i++)
                 {
-                    if (dt2.Rows[i]["Code"].ToString() == "21")
+                    if (dtMedType.Rows[i]["Code"].ToString() == "21")
                     {
-                        outpatientRegistration.dblkcbxMedicalType.Text = dt2.Rows[i]["Name"].ToString();
-                        outpatientRegistration.med_type = dt2.Rows[i]["Code"].ToString();
+                        outpatientRegistration.dblkcbxMedicalType.Text = dtMedType.Rows[i]["Name"].ToString();
+                        outpatientRegistration.med_type = dtMedType.Rows[i]["Code"].ToString();
                     }
                 }
 
@@ -258,24 +258,24 @@ namespace DordaVik.Business
                 outpatientRegistration.dblkcbxInsuranceType.Enabled = true;
 
                 DataTable dtInsu = (DataTable)outpatientRegistration.dblkcbxInsuranceType.DataSource;
-                int k1 = 0;
+                int insuTypeRow = 0;
                 for (int i = 0; i < dtInsu.Rows.Count; i++)
                 {
                     if (dtInsu.Rows[i]["Code"].ToString() == Global.pat.insuType)
                     {
-                        k1 = i;
+                        insuTypeRow = i;
                         outpatientRegistration.dblkcbxInsuranceType.Text = dtInsu.Rows[i]["Name"].ToString();
                         outpatientRegistration.insuType = dtInsu.Rows[i]["Code"].ToString();
                     }
                 }
 
-                DataTable dt2 = (DataTable)outpatientRegistration.dblkcbxMedicalType.DataSource;
-                for (int i = 0; i < dt2.Rows.Count; i++)
+                DataTable dtMedType = (DataTable)outpatientRegistration.dblkcbxMedicalType.DataSource;
+                for (int i = 0; i < dtMedType.Rows.Count; i++)
                 {
-                    if (dt2.Rows[i]["Code"].ToString() == Global.pat.medType)
+                    if (dtMedType.Rows[i]["Code"].ToString() == Global.pat.medType)
                     {
-                        outpatientRegistration.dblkcbxMedicalType.Text = dt2.Rows[i]["Name"].ToString();
-                        outpatientRegistration.med_type = dt2.Rows[i]["Code"].ToString();
+                        outpatientRegistration.dblkcbxMedicalType.Text = dtMedType.Rows[i]["Name"].ToString();
+                        outpatientRegistration.med_type = dtMedType.Rows[i]["Code"].ToString();
                     }
                 }
 

@@ -33,7 +33,7 @@ namespace DordaVik.Business
 
             try
             {
-                JObject p = new JObject(
+                JObject setlinfo = new JObject(
                         new JProperty("setl_id", Global.Set.settlID),
                         new JProperty("setl_time", Global.Set.hisDischargeTime),
                         new JProperty("cvlserv_pay", 0),
@@ -104,7 +104,7 @@ namespace DordaVik.Business
                 jarrPayMethod.Add(payMethod2);
 
                 jo = new JObject(
-                        new JProperty("setlinfo", p),
+                        new JProperty("setlinfo", setlinfo),
                         new JProperty("setldetail", jarrPayMethod)
                     );
                 joContainerRtn = new JObject(
@@ -123,7 +123,7 @@ namespace DordaVik.Business
                 joGetHisSettleInfo.Add("setl_id", Global.Set.settlID);
 
 
-                JObject joReturn = (JObject)((JToken)joContainerRtn).DeepClone();
+                JObject joReturn = (JObject)joContainerRtn.DeepClone();
                 joReturn.Add("hisInsuInfo", joGetHisSettleInfo);
 
                 outParam = joReturn.ToString();
@@ -149,7 +149,7 @@ namespace DordaVik.Business
                 JObject joGetHisSettleInfo = JObject.Parse(JsonHelper.getDestValue(joHisServieRtn, "result"));
                 joGetHisSettleInfo.Add("setl_id", JsonHelper.getDestValue(joCenterRtn, "output.setlinfo.setl_id"));
 
-                JObject joReturn = (JObject)((JToken)joCenterRtn).DeepClone();
+                JObject joReturn = (JObject)joCenterRtn.DeepClone();
                 joReturn.Add("hisInsuInfo", joGetHisSettleInfo);
                 outParam = joReturn.ToString();
                 return 0;
@@ -198,7 +198,7 @@ namespace DordaVik.Business
             try
             {
                 strXmlInput = JsonHelper.GetinPar(strXmlInput, 2);
-                rcl.BussniessObj(strMethodName, strXmlInput, InComType, (dynamic)InComInstance, out strXmlOutput);
+                rcl.BussniessObj(strMethodName, strXmlInput, InComType, InComInstance, out strXmlOutput);
                 if (!AnXML.CheckState(AnXML.GetXmlDoc(strXmlOutput), out outParam))
                 {
                     outParam = strRtnMsg + outParam;
@@ -269,21 +269,21 @@ namespace DordaVik.Business
                 string outXml;
                 string strRtnMsg;
                 string crossType;
-                Type t;
-                object obj;
+                Type comType;
+                object comInstance;
 
-                if (MOS.GetMedOrdersShareObj(out t, out obj) != 0)
+                if (MOS.GetMedOrdersShareObj(out comType, out comInstance) != 0)
                 {
                     outparam = "医嘱共享实例创建失败！";
                     return -1;
                 }
 
-                MOS.ConnectServer(t, obj, out outXml);
+                MOS.ConnectServer(comType, comInstance, out outXml);
 
 
-                XmlDocument xmlDoc2 = AnXML.GetXmlDoc(outXml);
-                bool bo = AnXML.CheckState(xmlDoc2, out strRtnMsg);
-                if (bo == false)
+                XmlDocument connectDoc = AnXML.GetXmlDoc(outXml);
+                bool connected = AnXML.CheckState(connectDoc, out strRtnMsg);
+                if (connected == false)
                 {
                     outparam = "医嘱共享实例创建成功,但初始化失败" + strRtnMsg;
                     return -1;
@@ -295,12 +295,12 @@ namespace DordaVik.Business
                     + "<infotype>" + crossType + "</infotype>";
 
                 strIO = JsonHelper.GetinPar(strIO, 0);
-                MOS.MedOrdersShareObj(methodName, strIO, t, obj, out outXml);
+                MOS.MedOrdersShareObj(methodName, strIO, comType, comInstance, out outXml);
                 XmlDocument xmlDoc = AnXML.GetXmlDoc(outXml);
-                bool bo2 = AnXML.CheckState(xmlDoc, out strRtnMsg);
+                bool succeeded = AnXML.CheckState(xmlDoc, out strRtnMsg);
                 XmlNode node = AnXML.GetNodeFromPath(xmlDoc.DocumentElement, "output");
 
-                if ( bo2 == true)
+                if ( succeeded == true)
                 {
                     joRtn = new JObject(JObject.Parse(JsonHelper.getDestValue(ConvertXMLToObject(outXml), "root.output")));
                     #region 转换字典数据
@@ -361,14 +361,14 @@ namespace DordaVik.Business
                     JToken joRecipeArray = JToken.Parse(jarrTradeArray[i]["recipearray"].ToString());
                     if (joRecipeArray["recipe"].Type != JTokenType.Array)
                     {
-                        JArray jta = new JArray();
-                        jta.Add(joRecipeArray["recipe"]);
-                        JObject j = new JObject
+                        JArray recipes = new JArray();
+                        recipes.Add(joRecipeArray["recipe"]);
+                        JObject joRecipes = new JObject
                                                     {
-                                                        { "recipe", jta }
+                                                        { "recipe", recipes }
                                                     };
 
-                        joRecipeArray = j;
+                        joRecipeArray = joRecipes;
                     }
 
                     string tradeno = jarrTradeArray[i]["tradeno"].ToString();
@@ -428,48 +428,48 @@ namespace DordaVik.Business
                     }
                     else
                     {
-                        JObject jObject = JObject.Parse(JsonHelper.getDestValue(JObject.Parse(jarrTradeArray[i].ToString()), "feeitemarray.feeitem"));
+                        JObject feeItem = JObject.Parse(JsonHelper.getDestValue(JObject.Parse(jarrTradeArray[i].ToString()), "feeitemarray.feeitem"));
                         //itemtype 药物类别
-                        if (jObject["itemtype"].ToString() == "0") itemtype = "药品";
-                        else if (jObject["itemtype"].ToString() == "1") itemtype = "诊疗项目";
-                        else if (jObject["itemtype"].ToString() == "2") itemtype = "服务设施";
-                        else itemtype = jObject["itemtype"].ToString();
+                        if (feeItem["itemtype"].ToString() == "0") itemtype = "药品";
+                        else if (feeItem["itemtype"].ToString() == "1") itemtype = "诊疗项目";
+                        else if (feeItem["itemtype"].ToString() == "2") itemtype = "服务设施";
+                        else itemtype = feeItem["itemtype"].ToString();
 
                         //fee_type 费用类别
-                        fee_type = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "AKA063", jObject["fee_type"].ToString());
+                        fee_type = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "AKA063", feeItem["fee_type"].ToString());
                         //dose 剂量单位
-                        dose = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "AKA070", jObject["dose"].ToString());
+                        dose = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "AKA070", feeItem["dose"].ToString());
                         //howtouse 用药途径
-                        howtouse = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "BKC229", jObject["howtouse"].ToString());
+                        howtouse = rIS.getSpecDictionaryValue(Global.inf.interfaceDr.ToString(), "BKC229", feeItem["howtouse"].ToString());
 
                         JObject jo = new JObject
                             {
-                                { "tradeno", jObject["tradeno"].ToString() },
-                                { "recipeno",jObject["recipeno"].ToString() },
-                                { "itemno",  jObject["itemno"].ToString() },
-                                {"itemcode", jObject["itemcode"].ToString() },
-                                { "itemname", jObject["itemname"].ToString() },
+                                { "tradeno", feeItem["tradeno"].ToString() },
+                                { "recipeno",feeItem["recipeno"].ToString() },
+                                { "itemno",  feeItem["itemno"].ToString() },
+                                {"itemcode", feeItem["itemcode"].ToString() },
+                                { "itemname", feeItem["itemname"].ToString() },
                                 {"itemtype",  itemtype},
                                 {"dose" ,  dose},
-                                { "specification",  jObject["specification"].ToString() },
-                                {"unit" ,  jObject["unit"].ToString() },
-                                {"unitprice" , jObject["unitprice"].ToString() },
-                                {"count" ,  jObject["count"].ToString() },
+                                { "specification",  feeItem["specification"].ToString() },
+                                {"unit" ,  feeItem["unit"].ToString() },
+                                {"unitprice" , feeItem["unitprice"].ToString() },
+                                {"count" ,  feeItem["count"].ToString() },
                                 { "howtouse" , howtouse},
-                                { "dosage" ,  jObject["dosage"].ToString() },
-                                { "packaging" , jObject["packaging"].ToString() },
-                                {"minpackage" ,  jObject["minpackage"].ToString() },
-                                { "conversion" , jObject["conversion"].ToString() },
-                                {"days" , jObject["days"].ToString() },
-                                {"fee" ,  jObject["fee"].ToString() },
-                                {"feein" , jObject["feein"].ToString() },
-                                {"feeout" , jObject["feeout"].ToString() },
+                                { "dosage" ,  feeItem["dosage"].ToString() },
+                                { "packaging" , feeItem["packaging"].ToString() },
+                                {"minpackage" ,  feeItem["minpackage"].ToString() },
+                                { "conversion" , feeItem["conversion"].ToString() },
+                                {"days" , feeItem["days"].ToString() },
+                                {"fee" ,  feeItem["fee"].ToString() },
+                                {"feein" , feeItem["feein"].ToString() },
+                                {"feeout" , feeItem["feeout"].ToString() },
                                 {"fee_type" , fee_type}
 
                             };
-                        JArray array = new JArray();
-                        array.Add(jo);
-                        feeInfoJo.Add("feeitem", array);
+                        JArray feeItems = new JArray();
+                        feeItems.Add(jo);
+                        feeInfoJo.Add("feeitem", feeItems);
 
                     }
 

@@ -16,7 +16,7 @@ namespace DordaVik.Business
         {
             outParam = "";
             string invoiceStr, tradeno = "", operatorId, feeno, jioszfy, newBZId, jiosjbylbz, sPrno;
-            Type rc = null; dynamic parms = "";
+            Type comType = null; dynamic comInstance = "";
             try
             {
                 //1 根据唯一编号Global.pat.settlID 查找要操作的数据  
@@ -40,24 +40,24 @@ namespace DordaVik.Business
                 if (baseReturnParameter.getDestValue("result.data[0].RecordID") != "") Global.pat.recordID = baseReturnParameter.getDestValue("result.data[0].RecordID");
 
                 string OrganSettlementID = Global.Set.OrganSettlementID + "-1";
-                if (rcl.CreateBusinessObj(out rc, out parms) != 0)
+                if (rcl.CreateBusinessObj(out comType, out comInstance) != 0)
                 {
                     outParam = "实例创建CreateBusinessObj失败：" + outParam;
                     return -1;
                 }
 
-                rcl.Open(rc, parms, out outParam);       //2 初始化入参
+                rcl.Open(comType, comInstance, out outParam);       //2 初始化入参
 
-                if (readCardCancelSettle(rc, parms, out outParam) != 0)                                 //3 读卡
+                if (readCardCancelSettle(comType, comInstance, out outParam) != 0)                                 //3 读卡
                 {
-                    rcl.Close(rc, parms, out jioszfy);
+                    rcl.Close(comType, comInstance, out jioszfy);
                     outParam = "读卡readCard失败：" + outParam;
                     return -1;
                 }
 
                 if (showPatInfoNew(outParam, out outParam) != 0)                                 //4 展示参保人员信息
                 {
-                    rcl.Close(rc, parms, out jioszfy);
+                    rcl.Close(comType, comInstance, out jioszfy);
                     outParam = "展示参保人员信息showPatInfoNew失败：" + outParam;
                     return -1;
                 }
@@ -75,7 +75,7 @@ namespace DordaVik.Business
 
                     invoiceStr = JsonHelper.GetinPar(invoiceStr, 2);
 
-                    rcl.BussniessObj("RefundmentDivideAll", invoiceStr, rc, parms, out result);
+                    rcl.BussniessObj("RefundmentDivideAll", invoiceStr, comType, comInstance, out result);
                     XmlDocument doc = AnXML.GetXmlDoc(result);
                     bool stateOK = AnXML.CheckState(doc, out retCode);
                     XmlNode rootNode = AnXML.GetNodeFromPath(doc.DocumentElement, "output/fulltrade/tradeinfo");
@@ -92,14 +92,14 @@ namespace DordaVik.Business
                     tradeno = AnXML.FormatXMLElement(doc, rootNode, "tradeno");
 
                     // 6 退费确认(退回结算)
-                    rcl.TradeAll(rc, parms, out result);
+                    rcl.TradeAll(comType, comInstance, out result);
                     doc = AnXML.GetXmlDoc(result);
                     stateOK = AnXML.CheckState(doc, out retCode);
                     if (!stateOK)
                     {
                         outParam = "调用RefundmentDivideAll退费分解成功,调用TradeAll退费确认失败," + retCode;
                         //交易回退
-                        if (TradeBack(3, Global.pat.settlID, rc, parms, out retCode) != 0)
+                        if (TradeBack(3, Global.pat.settlID, comType, comInstance, out retCode) != 0)
                         {
                             outParam = outParam + "调用TradeRollBack交易挂起回退失败：请手动执行回退退费交易,本次退费失败！" + retCode;
                         }
@@ -121,7 +121,7 @@ namespace DordaVik.Business
 
                     invoiceStr = JsonHelper.GetinPar(invoiceStr, 0);
 
-                    rcl.BussniessObj("HISFinishedNotice", invoiceStr, rc, parms, out result);
+                    rcl.BussniessObj("HISFinishedNotice", invoiceStr, comType, comInstance, out result);
 
                     doc = AnXML.GetXmlDoc(result);
                     stateOK = AnXML.CheckState(doc, out retCode);
@@ -133,7 +133,7 @@ namespace DordaVik.Business
                     {
                         outParam = "调用RefundmentDivideAll退费分解成功,调用TradeALL退费确认成功,调用HISFinishedNotice退费交易完成通知失败！" + retCode;
                         //交易回退
-                        if (TradeBack(3, Global.pat.settlID, rc, parms, out retCode) != 0)
+                        if (TradeBack(3, Global.pat.settlID, comType, comInstance, out retCode) != 0)
                         {
                             outParam = outParam + "调用TradeRollBack交易挂起回退异常：交易回退失败，请手动执行回退退费交易,本次退费失败！" + retCode;
                         }
@@ -157,7 +157,7 @@ namespace DordaVik.Business
                          "<Operator>" + Global.user.ID + "</Operator>" +
                          "<feeno></feeno>";
                     invoiceStr = JsonHelper.GetinPar(invoiceStr, 2);
-                    rcl.BussniessObj("RefundmentTradeAllNation", invoiceStr, rc, parms, out result);
+                    rcl.BussniessObj("RefundmentTradeAllNation", invoiceStr, comType, comInstance, out result);
                     XmlDocument doc = AnXML.GetXmlDoc(result);
                     bool stateOK = AnXML.CheckState(doc, out retCode);
                     XmlNode rootNode = AnXML.GetNodeFromPath(doc.DocumentElement, "output/tradeinfo");
@@ -166,7 +166,7 @@ namespace DordaVik.Business
                         outParam = "调用RefundmentTradeAllNation门诊退费结算失败,中心返回错误信息：" + retCode;
                         invoiceStr = "<histradeno>" + OrganSettlementID + "</histradeno>";
                         invoiceStr = JsonHelper.GetinPar(invoiceStr, 0);
-                        rcl.BussniessObj("CommitTradeStateNation", invoiceStr, rc, parms, out result);
+                        rcl.BussniessObj("CommitTradeStateNation", invoiceStr, comType, comInstance, out result);
                         doc = AnXML.GetXmlDoc(result);
                         stateOK = AnXML.CheckState(doc, out retCode);
                         if (!stateOK)
@@ -180,7 +180,7 @@ namespace DordaVik.Business
 
                     invoiceStr = "<histradeno>" + OrganSettlementID + "</histradeno>";
                     invoiceStr = JsonHelper.GetinPar(invoiceStr, 2);
-                    rcl.BussniessObj("TradeCheckNation", invoiceStr, rc, parms, out result);
+                    rcl.BussniessObj("TradeCheckNation", invoiceStr, comType, comInstance, out result);
                     doc = AnXML.GetXmlDoc(result);
 
                     stateOK = AnXML.CheckState(doc, out retCode);
@@ -192,7 +192,7 @@ namespace DordaVik.Business
                         outParam = " 调用RefundmentTradeAllNation异地门诊退费结算成功,调用TradeCheckNation异地门诊退费结算实时对账失败,中心返回失败原因：" + retCode;
                         invoiceStr = "<histradeno>" + OrganSettlementID + "</histradeno>";
                         invoiceStr = JsonHelper.GetinPar(invoiceStr, 0);
-                        rcl.BussniessObj("CommitTradeStateNation", invoiceStr, rc, parms, out result);
+                        rcl.BussniessObj("CommitTradeStateNation", invoiceStr, comType, comInstance, out result);
                         doc = AnXML.GetXmlDoc(result);
 
                         stateOK = AnXML.CheckState(doc, out retCode);
@@ -232,7 +232,7 @@ namespace DordaVik.Business
                     sPrno = "异地收据打印PrintInvoiceNation：";
                 }
                 invoiceStr = JsonHelper.GetinPar(invoiceStr, 2);
-                rcl.BussniessObj(jiosjbylbz, invoiceStr, rc, parms, out result);
+                rcl.BussniessObj(jiosjbylbz, invoiceStr, comType, comInstance, out result);
                 outParam = tradeno;
                 return 0;
             }
@@ -243,7 +243,7 @@ namespace DordaVik.Business
             }
             finally
             {
-                rcl.Close(rc, parms, out jioszfy);      //  关闭业务对象
+                rcl.Close(comType, comInstance, out jioszfy);      //  关闭业务对象
             }
         }
     }

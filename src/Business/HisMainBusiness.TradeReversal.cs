@@ -19,7 +19,7 @@ namespace DordaVik.Business
             String outPara_Constr = string.Empty;
 
             String outPara_priorder_constr = string.Empty;
-            string dr, dt;
+            string tradeState, forbidReason;
             string strValueInfo;
 
             if (iLX == 3)
@@ -44,11 +44,11 @@ namespace DordaVik.Business
                  outParam= "交易挂起回退返回警告信息如下：" + strValueInfo;
             }
             XmlNode xmls = AnXML.GetNodeFromPath(xmlDocOutPara.DocumentElement, "output");
-            dr = xmls.SelectNodes("tradestate")[0].InnerText;
-            dt = xmls.SelectNodes("forbidreason")[0].InnerText;
-            if (dr != "cancel")
+            tradeState = xmls.SelectNodes("tradestate")[0].InnerText;
+            forbidReason = xmls.SelectNodes("forbidreason")[0].InnerText;
+            if (tradeState != "cancel")
             {
-                outParam = "交易挂起回退返回：" + dr + ",中心为禁止撤销状态，请您重新进行费用分解及确认！禁止撤销原因为：" + dt;
+                outParam = "交易挂起回退返回：" + tradeState + ",中心为禁止撤销状态，请您重新进行费用分解及确认！禁止撤销原因为：" + forbidReason;
                 return -1;
             }
             return 0;

@@ -174,8 +174,8 @@ namespace DordaVik.Business
                             string presDateTime = DateTime.Parse(JsonHelper.getDestValue((JObject)presInfoArr[i], "presDateTime")).ToString("yyyyMMddHHmmss");
                             string agentName = JsonHelper.getDestValue((JObject)presInfoArr[i], "agentName");
                             string agentIDCardNo = JsonHelper.getDestValue((JObject)presInfoArr[i], "agentIDCardNo");
-                            string recipeType = JsonHelper.getDestValue((JObject)presInfoArr[i], "recipeType").ToString();  //0是中药处方，1 是西药处方，2 医疗耗材医嘱
-                            string billstype = JsonHelper.getDestValue((JObject)presInfoArr[i], "billstype").ToString();
+                            string recipeType = JsonHelper.getDestValue((JObject)presInfoArr[i], "recipeType");  //0是中药处方，1 是西药处方，2 医疗耗材医嘱
+                            string billstype = JsonHelper.getDestValue((JObject)presInfoArr[i], "billstype");
                             string helpmedicineflag = "0";
                             string idtype = "";
                             if (billstype == "0" || billstype == "")
@@ -187,9 +187,9 @@ namespace DordaVik.Business
                             }
                             for (int j = 0; j < diseinfo.Count; j++)
                             {
-                                string diagSrtNo = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_srt_no").ToString();
-                                string diag_code = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_code").ToString();
-                                string diag_name = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_name").ToString();
+                                string diagSrtNo = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_srt_no");
+                                string diag_code = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_code");
+                                string diag_name = JsonHelper.getDestValue((JObject)diseinfo[j], "diag_name");
 
                                 pres = pres + "<recipe>"
                                     + "<diagnoseno>" + diagSrtNo + "</diagnoseno>"

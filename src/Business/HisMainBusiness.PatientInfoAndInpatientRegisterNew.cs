@@ -311,28 +311,28 @@ namespace DordaVik.Business
                 }
 
                 //业务数组转换
-                OutpatientRegistrationRegisterOP jo = new DordaVik.Forms.OutpatientRegistrationRegisterOP();
-                DataTable dt = (DataTable)jo.dblkcbxInsuranceType.DataSource;
+                OutpatientRegistrationRegisterOP regForm = new DordaVik.Forms.OutpatientRegistrationRegisterOP();
+                DataTable dt = (DataTable)regForm.dblkcbxInsuranceType.DataSource;
                 int rn = 0;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     if (dt.Rows[i]["Code"].ToString() == Global.pat.insuType)
                     {
                         rn = i;
-                        jo.dblkcbxInsuranceType.Text = dt.Rows[i]["Name"].ToString();
-                        jo.insuType = dt.Rows[i]["Code"].ToString();
+                        regForm.dblkcbxInsuranceType.Text = dt.Rows[i]["Name"].ToString();
+                        regForm.insuType = dt.Rows[i]["Code"].ToString();
                     }
                 }
-                DataTable dtmedtype = (DataTable)jo.dblkcbxMedicalType.DataSource;
+                DataTable dtmedtype = (DataTable)regForm.dblkcbxMedicalType.DataSource;
                 for (int i = 0; i < dtmedtype.Rows.Count; i++)
                 {
                     if (dtmedtype.Rows[i]["Code"].ToString() == "21")
                     {
-                        jo.dblkcbxMedicalType.Text = dtmedtype.Rows[i]["Name"].ToString();
-                        jo.med_type = dtmedtype.Rows[i]["Code"].ToString();
+                        regForm.dblkcbxMedicalType.Text = dtmedtype.Rows[i]["Name"].ToString();
+                        regForm.med_type = dtmedtype.Rows[i]["Code"].ToString();
                     }
                 }
-                jo.DtDiagnose = (DataTable)joarDisease.ToObject(typeof(DataTable));
+                regForm.DtDiagnose = (DataTable)joarDisease.ToObject(typeof(DataTable));
 
                 //保存到Global中
                 DataTable dtdis = (DataTable)joarDisease.ToObject(typeof(DataTable));

@@ -30,7 +30,7 @@ namespace DordaVik.Business
                 dbInfo.setl_id = "999007730A240116000002";
                 dbInfo.updateUserID = Global.user.ID;
                 dbInfo.middleSettleFlag= "";
-                JObject requestParam = (JObject)invoker.invokeHISService(JsonHelper.setIrisInpar("05110008", dbInfo).ToString(), "取消HIS医保结算信息HAHA");
+                JObject requestParam = invoker.invokeHISService(JsonHelper.setIrisInpar("05110008", dbInfo).ToString(), "取消HIS医保结算信息HAHA");
                 if (JsonHelper.parseIrisRtnValue(requestParam, out string rtnValue) != 0)
                 {
                     outParam = "取消HIS医保结算信息失败，请联系管理员！" + rtnValue;

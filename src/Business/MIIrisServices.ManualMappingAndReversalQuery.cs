@@ -29,14 +29,14 @@ namespace DordaVik.Business
                 Temp.HospitalDr = Global.inf.hospitalDr;
                 Temp.InterfaceDr = Global.inf.interfaceDr;
                 Temp.Data = joHisRtnDir["result"]["Data"];
-                JObject joResult = (JObject)invoker.invokeInsuService(JsonHelper.setIrisInpar("09010088", Temp).ToString(), "获取未对照目录");
+                JObject joResult = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010088", Temp).ToString(), "获取未对照目录");
 
                 return joResult;
 
             }
-            catch (Exception error3)
+            catch (Exception error)
             {
-                return JsonHelper.setExceptionJson(-1, "获取未对照目录异常：", error3.Message);
+                return JsonHelper.setExceptionJson(-1, "获取未对照目录异常：", error.Message);
             }
 
         }
@@ -51,20 +51,20 @@ namespace DordaVik.Business
             try
             {
                 JArray temparr = JArray.Parse(joHisRtnDir["result"]["Data"].ToString());
-                JArray arr1 = new JArray();
+                JArray jaItemCode = new JArray();
                 for (int i = 0; i < temparr.Count; i++)
                 {
-                    JObject temp = new JObject();
-                    temp.Add("itemCode", (temparr[i]["itemCode"]).ToString());
-                    arr1.Add(temp);
+                    JObject joItemCode = new JObject();
+                    joItemCode.Add("itemCode", (temparr[i]["itemCode"]).ToString());
+                    jaItemCode.Add(joItemCode);
                 }
 
                 dynamic Temp = new JObject();
                 Temp.TotalCount = joHisRtnDir["result"]["TotalCount"];
                 Temp.HospitalDr = Global.inf.hospitalDr;
                 Temp.InterfaceDr = Global.inf.interfaceDr;
-                Temp.Data = arr1;
-                JObject joResult = (JObject)invoker.invokeInsuService(JsonHelper.setIrisInpar("09010088", Temp).ToString(), "获取未对照目录");
+                Temp.Data = jaItemCode;
+                JObject joResult = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010088", Temp).ToString(), "获取未对照目录");
 
                 JArray NewData = JArray.Parse(joHisRtnDir["result"]["Data"].ToString()); //HIS
                 JArray OldData = JArray.Parse(joResult["result"]["Data"].ToString()); //医保
@@ -77,9 +77,8 @@ namespace DordaVik.Business
                         string OldItemCode = (OldData[j]["itemCode"]).ToString();
                         if (NewItemCode == OldItemCode)
                         {
-                            JObject obj = new JObject();
-                            obj = JObject.Parse((NewData[i]).ToString());
-                            arr.Add(obj);
+                            JObject joItem = JObject.Parse((NewData[i]).ToString());
+                            arr.Add(joItem);
                         }
                     }
                 }
@@ -95,9 +94,9 @@ namespace DordaVik.Business
                 strJson = JsonHelper.Compress(json); //压缩
                 return json;
             }
-            catch (Exception error3)
+            catch (Exception error)
             {
-                return JsonHelper.setExceptionJson(-1, "获取未对照目录异常：", error3.Message);
+                return JsonHelper.setExceptionJson(-1, "获取未对照目录异常：", error.Message);
             }
             finally
             {
@@ -133,7 +132,7 @@ namespace DordaVik.Business
                     paraDeepClone.Add("InterfaceDr", Global.inf.interfaceDr); //接口ID
                 }
                 InvokeHelper invoker = new InvokeHelper();
-                JObject joResult = (JObject)invoker.invokeInsuService(JsonHelper.setIrisInpar("09010035", (JObject)paraDeepClone).ToString(),
+                JObject joResult = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010035", paraDeepClone).ToString(),
                     "手动修改医保目录表");
                 return joResult;
             }
@@ -153,7 +152,7 @@ namespace DordaVik.Business
             try
             {
                 InvokeHelper invoker = new InvokeHelper();
-                JObject joResult = (JObject)invoker.invokeInsuService(JsonHelper.setIrisInpar("09010060", joSqlStr).ToString(),
+                JObject joResult = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010060", joSqlStr).ToString(),
                     "查询交易日志（冲正）");
                 return joResult;
             }
@@ -168,7 +167,7 @@ namespace DordaVik.Business
             try
             {
                 InvokeHelper invoker = new InvokeHelper();
-                JObject joResult = (JObject)invoker.invokeInsuService(JsonHelper.setIrisInpar("09010059", joSqlStr).ToString(),
+                JObject joResult = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010059", joSqlStr).ToString(),
                     "查询结算信息");
                 return joResult;
             }

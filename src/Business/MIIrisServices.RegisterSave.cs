@@ -78,8 +78,8 @@ namespace DordaVik.Business
                 mipar.Add("ConerName", JsonHelper.getDestValue(joRegIn, "input.mdtrtinfo.coner_name"));    //联系人姓名
                 mipar.Add("Tel", JsonHelper.getDestValue(joRegIn, "input.mdtrtinfo.tel"));          //联系人手机号
 
-                string mm = "09010044";
-                string spar = JsonHelper.setIrisInpar(mm, mipar).ToString();
+                string code = "09010044";
+                string spar = JsonHelper.setIrisInpar(code, mipar).ToString();
 
                 JObject jo = invoker.invokeInsuService(spar, "新增住院登记信息");
 
@@ -152,8 +152,8 @@ namespace DordaVik.Business
                 mipar.Add("MSGID", Global.curEvt.msgid);
                 mipar.Add("OccurTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
-                string mm = "09010044";
-                string spar = JsonHelper.setIrisInpar(mm, mipar).ToString();
+                string code = "09010044";
+                string spar = JsonHelper.setIrisInpar(code, mipar).ToString();
                 JObject jo = invoker.invokeInsuService(spar, "新增门诊登记信息");
 
                 if (JsonHelper.parseIrisRtnValue(jo, out sMsg) != 0)
@@ -222,8 +222,8 @@ namespace DordaVik.Business
                 mipar.Add("MSGID", Global.curEvt.msgid);
                 mipar.Add("OccurTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
 
-                string mm = "09010044";
-                string spar = JsonHelper.setIrisInpar(mm, mipar).ToString();
+                string code = "09010044";
+                string spar = JsonHelper.setIrisInpar(code, mipar).ToString();
                 JObject jo = invoker.invokeInsuService(spar, "新增门诊登记信息");
 
                 if (JsonHelper.parseIrisRtnValue(jo, out sMsg) != 0)//判断保存是否成功

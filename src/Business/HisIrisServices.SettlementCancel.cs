@@ -26,11 +26,11 @@ namespace DordaVik.Business
                 // Cloning keeps the fields set below off the caller's joParam.
                 input_param = joParam.DeepClone();
 
-                string str = "05110008";
+                string requestCode = "05110008";
 
                 input_param.updateUserID = Global.user.ID;
                 input_param.middleSettleFlag = "";
-                Newtonsoft.Json.Linq.JObject jo_rtn = invoker.invokeHISService(JsonHelper.setIrisInpar(str, input_param).ToString(), "取消HIS医保结算信息");
+                Newtonsoft.Json.Linq.JObject jo_rtn = invoker.invokeHISService(JsonHelper.setIrisInpar(requestCode, input_param).ToString(), "取消HIS医保结算信息");
 
                 // Any nonzero result counts as failure, and szErrInfo is appended to the message.
                 if (Helper.JsonHelper.parseIrisRtnValue(jo_rtn, out szErrInfo)!=0)
