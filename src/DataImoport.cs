@@ -25,8 +25,8 @@ namespace DordaVik
             {
                 string[] aryLine = File.ReadAllLines(filePath);
                 dynamic jarray = new JArray();
-                int num = aryLine.Length;
-                ProcessBar.Maximum = num;
+                int lineCount = aryLine.Length;
+                ProcessBar.Maximum = lineCount;
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Encoding resultEncoding = Encoding.UTF8;    
@@ -79,7 +79,7 @@ namespace DordaVik
                             }
                             jarray = new JArray();
                         }
-                        if ((k+1) == num && (k+1) % 50 !=0)
+                        if ((k+1) == lineCount && (k+1) % 50 !=0)
                         {
                             JObject resultJo = mis.insertDictionaryDataDetail(jarray);
                             if (resultJo["errorCode"].ToString() != "0")
@@ -114,8 +114,8 @@ namespace DordaVik
             {
                 string[] aryLine = File.ReadAllLines(filePath);
                 dynamic jarray = new JArray();
-                int num = aryLine.Length;
-                ProcessBar.Maximum = num;
+                int lineCount = aryLine.Length;
+                ProcessBar.Maximum = lineCount;
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Encoding resultEncoding = Encoding.UTF8;
@@ -153,7 +153,7 @@ namespace DordaVik
                             }
                             jarray = new JArray();
                         }
-                        if ((k+1) == num && (k+1) % size != 0)
+                        if ((k+1) == lineCount && (k+1) % size != 0)
                         {
                             JObject resultJo = applyDataToIris(hospitalDr, jarray);
                             if (resultJo["errorCode"].ToString() != "0")

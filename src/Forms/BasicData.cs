@@ -305,8 +305,8 @@ namespace DordaVik.Forms
                 String pages = "";
                 String recordCounts = "";
 
-                dynamic data = GetInput(rbgDirecType.SelectedIndex, out string description);
-                JObject jo = cBus.InvokeMedicalInsuranceInquiry(description, data);
+                dynamic data = GetInput(rbgDirecType.SelectedIndex, out string funNo);
+                JObject jo = cBus.InvokeMedicalInsuranceInquiry(funNo, data);
 
                 if (jo["infcode"].ToString() == "0")
                 {
@@ -349,7 +349,7 @@ namespace DordaVik.Forms
                 }
                 else
                 {
-                    message = "调用交易" + description + "出现错误，请查看日志！";
+                    message = "调用交易" + funNo + "出现错误，请查看日志！";
                     MessageBox.Show(message);
                 }
             }

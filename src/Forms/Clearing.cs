@@ -80,17 +80,17 @@ namespace DordaVik.Forms
             outtmp.Add("OthPlcFlag", 0);
             outtmp.Add("ValidFlag", 1);
             outtmp.Add("Operator", "0");
-            JArray jt = new JArray();
-            jt.Add(outtmp);
-            var jsonb = new JObject();
-            jsonb.Add("params", jt);
-            jsonb.Add("updateUserID", "0");
-            jsonb.Add("HospitalDr", Global.inf.hospitalDr);
-            jsonb.Add("InterfaceDr", Global.inf.interfaceDr);
-            jsonb.Add("code", "09010067");
+            JArray dtClearings = new JArray();
+            dtClearings.Add(outtmp);
+            var param = new JObject();
+            param.Add("params", dtClearings);
+            param.Add("updateUserID", "0");
+            param.Add("HospitalDr", Global.inf.hospitalDr);
+            param.Add("InterfaceDr", Global.inf.interfaceDr);
+            param.Add("code", "09010067");
 
             ih = new InvokeHelper();
-            jsonR = ih.invokeInsuService(jsonb.ToString(), "插入清算记录");
+            jsonR = ih.invokeInsuService(param.ToString(), "插入清算记录");
             if (JsonHelper.parseIrisRtnValue(jsonR, out error) != 0)
                 return -1;
 

@@ -187,12 +187,11 @@ namespace DordaVik.Forms
 
             JObject inPutObj = new JObject();
             inPutObj.Add("sqlStr", sql);
-            JArray p = new JArray();
-            p.Add(inPutObj);
+            JArray parArr = new JArray();
+            parArr.Add(inPutObj);
             JObject jo = new JObject();
-            jo.Add("params", p);
+            jo.Add("params", parArr);
             jo.Add("code", "09010059");
-            InvokeHelper invoker = new InvokeHelper();
             JObject rs = invoker.invokeInsuService(jo.ToString(), "查询结算信息");
             if (rs["result"]["data"].ToString() == "[]")
             {

@@ -56,14 +56,13 @@ namespace DordaVik.Forms
             
             string strSql = "SELECT * FROM  BS_MedInsuSettlement WHERE Hospital_Dr=" + Global.inf.hospitalDr.ToString();//医院代码
             strSql = strSql + " and SettlementID='" + EscapeSql(setl_id) + "'";
-            JObject joInPar1 = new JObject();
-            joInPar1.Add("sqlStr", strSql);
-            JArray jArry1 = new JArray();
-            jArry1.Add(joInPar1);
+            JObject joSqlPar = new JObject();
+            joSqlPar.Add("sqlStr", strSql);
+            JArray jArry = new JArray();
+            jArry.Add(joSqlPar);
             JObject joInPar = new JObject();
-            joInPar.Add("params", jArry1);
+            joInPar.Add("params", jArry);
             joInPar.Add("code", "09010059");
-            InvokeHelper invoker = new InvokeHelper();
             JObject joOutPar = invoker.invokeInsuService(joInPar.ToString(), "查询结算信息");
             DataTable dt = (DataTable)joOutPar["result"]["data"].ToObject(typeof(DataTable)); ;
             dgvSettlRecord.DataSource = dt;
@@ -144,12 +143,12 @@ namespace DordaVik.Forms
                 strSql += " and BillType=-1 and ValidFlag=0 ";
             }
             strSql += " Order By ID DESC " ;
-            JObject joInPar1 = new JObject();
-            joInPar1.Add("sqlStr", strSql);
-            JArray jArry1 = new JArray();
-            jArry1.Add(joInPar1);
+            JObject joSqlPar = new JObject();
+            joSqlPar.Add("sqlStr", strSql);
+            JArray jArry = new JArray();
+            jArry.Add(joSqlPar);
             JObject joInPar = new JObject();
-            joInPar.Add("params", jArry1);
+            joInPar.Add("params", jArry);
             joInPar.Add("code", "09010059");
             JObject joOutPar = invoker.invokeInsuService(joInPar.ToString(), "查询结算信息");
             DataTable dt = (DataTable)joOutPar["result"]["data"].ToObject(typeof(DataTable)); ;

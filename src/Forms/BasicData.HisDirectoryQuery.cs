@@ -91,7 +91,7 @@ namespace DordaVik.Forms
             }
             if (rbMaped.Checked)
             {
-                JArray dtFind1 = new JArray();
+                JArray dtFind = new JArray();
                 JArray bizArgs = new JArray();
                 flag = "Maped";
                 JObject bizBody = new JObject
@@ -110,18 +110,18 @@ namespace DordaVik.Forms
                     ["sortColumn"] = "HisCode",       //排序字段
                     ["sortOrder"] = "asc"        //排序方向
                 };
-                dtFind1.Add(pageBody);
+                dtFind.Add(pageBody);
                 // The mapped records for this alias, hospital, interface and type come first,
                 // because their result.Data and result.TotalCount are forwarded in the second
                 // request.
-                JObject arrList = mIS.GetMappedHISDir(dtFind1, bizArgs);
+                JObject arrList = mIS.GetMappedHISDir(dtFind, bizArgs);
                 if (parseIrisRtnValue(arrList, out errMsg) != 0)
                 {
                     return -1;
                 }
                 // This body sends hisHospitalDr as hospID, while the first request sent
                 // hospitalDr.
-                JObject bizBody1 = new JObject
+                JObject compareBody = new JObject
                 {
                     ["TotalCount"] = arrList["result"]["TotalCount"],
                     ["type"] = dirType,
@@ -133,14 +133,14 @@ namespace DordaVik.Forms
                     ["groupID"] = "324",
                     ["compareArr"] = arrList["result"]["Data"]
                 };
-                // A fresh array makes sure only the new body is sent, while dtFind1 is reused, so
+                // A fresh array makes sure only the new body is sent, while dtFind is reused, so
                 // the page and the HisCode sort stay the same.
                 bizArgs = new JArray();
-                bizArgs.Add(bizBody1);
+                bizArgs.Add(compareBody);
 
                 // The reply goes straight into bizRtn without passing through parseIrisRtnValue as
                 // the other branches do.
-                int ppResult = hIS.getHISDir(dtFind1, bizArgs,out bizRtn, out errMsg);
+                int ppResult = hIS.getHISDir(dtFind, bizArgs,out bizRtn, out errMsg);
                 if (ppResult != 0)
                 {
                     return -1;
@@ -148,7 +148,7 @@ namespace DordaVik.Forms
             }
             if (rbNoMaped.Checked)
             {
-                JArray dtFind2 = new JArray();
+                JArray dtFind = new JArray();
                 JArray bizArgs = new JArray();
                 // The body matches the All branch, with flag "All"; the only difference is that
                 // GetNoMappHISDirTooLarge processes the reply.
@@ -176,8 +176,8 @@ namespace DordaVik.Forms
                     ["sortColumn"] = "Code",       //排序字段
                     ["sortOrder"] = "asc"        //排序方向
                 };
-                dtFind2.Add(pageBody);
-                int ppResult = hIS.getHISDir(dtFind2, bizArgs, out rtnObj, out errMsg);
+                dtFind.Add(pageBody);
+                int ppResult = hIS.getHISDir(dtFind, bizArgs, out rtnObj, out errMsg);
                 if (ppResult != 0)
                 {
                     return -1;

@@ -67,8 +67,8 @@ namespace DordaVik.Forms
             JObject pdata = new JObject();
             pdata.Add("data", joParam);
 
-            InvokeHelper obj = new InvokeHelper();
-            JObject jsonObject = obj.invokeCenterService("3301", JsonHelper.setCenterInpar("3301", pdata));
+            InvokeHelper invokeHelper = new InvokeHelper();
+            JObject jsonObject = invokeHelper.invokeCenterService("3301", JsonHelper.setCenterInpar("3301", pdata));
             int rtn = JsonHelper.parseCenterRtnValue(jsonObject, out outparam);
             if (rtn != 0)
             {
@@ -110,8 +110,8 @@ namespace DordaVik.Forms
             JObject pdata = new JObject();
             pdata.Add("data", joParam);
 
-            InvokeHelper obj = new InvokeHelper();
-            JObject jsonObject = obj.invokeCenterService("3302", JsonHelper.setCenterInpar("3302", pdata));
+            InvokeHelper invokeHelper = new InvokeHelper();
+            JObject jsonObject = invokeHelper.invokeCenterService("3302", JsonHelper.setCenterInpar("3302", pdata));
             int rtn = JsonHelper.parseCenterRtnValue(jsonObject, out outparam);
             if (rtn != 0)
             {
@@ -135,7 +135,7 @@ namespace DordaVik.Forms
             string outparam = "";
             string type = "";
             string msg = "";
-            bool b = true;
+            bool allSucceeded = true;
             JObject joParam = new JObject();
             string enddate = DateTime.Now.ToString("yyyy-MM-dd");
 
@@ -175,16 +175,16 @@ namespace DordaVik.Forms
                 pdata.Add("data", joItemParam);
 
 
-                InvokeHelper obj = new InvokeHelper();
-                JObject jsonObject = obj.invokeCenterService("3301", JsonHelper.setCenterInpar("3301", pdata));
+                InvokeHelper invokeHelper = new InvokeHelper();
+                JObject jsonObject = invokeHelper.invokeCenterService("3301", JsonHelper.setCenterInpar("3301", pdata));
                 int rtn = JsonHelper.parseCenterRtnValue(jsonObject, out outparam);
                 if (rtn != 0)
                 {
-                    b = false;
+                    allSucceeded = false;
                     msg = msg + "<" + pdata.ToString() + "：" + outparam+">";
                 }
             }
-            if (b==false)
+            if (allSucceeded==false)
             {
 
                 MessageBox.Show("全部目录对照关系上传成功，部分上传异常：" + msg);
@@ -207,7 +207,7 @@ namespace DordaVik.Forms
             string outparam = "";
             string type = "";
             string msg = "";
-            bool b = true;
+            bool allSucceeded = true;
             string enddate = DateTime.Now.ToString("yyyy-MM-dd");
             int typeindex = rbgDirecType_C.SelectedIndex + 1;
             if (typeindex == 1) { type = "101"; }
@@ -229,16 +229,16 @@ namespace DordaVik.Forms
                 pdata.Add("data", joParam);
 
 
-                InvokeHelper obj = new InvokeHelper();
-                JObject jsonObject = obj.invokeCenterService("3302", JsonHelper.setCenterInpar("3302", pdata));
+                InvokeHelper invokeHelper = new InvokeHelper();
+                JObject jsonObject = invokeHelper.invokeCenterService("3302", JsonHelper.setCenterInpar("3302", pdata));
                 int rtn = JsonHelper.parseCenterRtnValue(jsonObject, out outparam);
                 if (rtn != 0)
                 {
-                    b = false;
+                    allSucceeded = false;
                     msg = msg + "<" + pdata.ToString() + "：" + outparam + ">";
                 }
             }
-            if (b == false)
+            if (allSucceeded == false)
             {
 
                 MessageBox.Show("全部撤销目录对照关系上传成功，部分撤销异常：" + msg);
@@ -487,11 +487,10 @@ namespace DordaVik.Forms
                     return;
                 }
                 
-                DataTable dt2 = dtImport;
-                if (dt2.Rows.Count <= 0)
+                if (dtImport.Rows.Count <= 0)
                     return;
                 //导入医保目录对照表
-                JObject Mapping_joParam = bus.ImportToMapRelationFromTxt(path, rbgDirecType_C.SelectedIndex, dt2, ProcessBar);
+                JObject Mapping_joParam = bus.ImportToMapRelationFromTxt(path, rbgDirecType_C.SelectedIndex, dtImport, ProcessBar);
                 
                 int mappingRtn = JsonHelper.parseIrisRtnValue(Mapping_joParam, out outparam);
                 if (mappingRtn != 0)
@@ -667,10 +666,10 @@ namespace DordaVik.Forms
                 outparam = "查询HIS字典数据失败"+outparam;
                 return -1;
             }
-            JObject somehis = new JObject(JObject.Parse(outparam));
-            DataTable somehisDr = (DataTable)somehis["result"][type].ToObject(typeof(DataTable));
+            JObject joHisDr = new JObject(JObject.Parse(outparam));
+            DataTable dtHisDr = (DataTable)joHisDr["result"][type].ToObject(typeof(DataTable));
             
-            JObject Mapping_joParam = bus.ImportToMapRelationFromDT(HisType, somehisDr, dgv_RelationShipDr, ProcessBar);
+            JObject Mapping_joParam = bus.ImportToMapRelationFromDT(HisType, dtHisDr, dgv_RelationShipDr, ProcessBar);
 
             int mappingRtn = JsonHelper.parseIrisRtnValue(Mapping_joParam, out outparam);
             if (mappingRtn != 0)

@@ -41,18 +41,18 @@ namespace DordaVik.Forms
             jObject.session = new JArray();
 
             JArray arr = new JArray();
-            dynamic code = new JObject();
-            code.code = "";
-            code.descripts = "";
-            code.FindType = new JArray();
-            code.TypeID = "";
-            code.alias = "";
-            code.include = "Hosp";
-            code.groupID = "324";
-            code.hospID = "25";
-            code.type = drugType;
-            code.specInput = "";
-            arr.Add(code);
+            dynamic query = new JObject();
+            query.code = "";
+            query.descripts = "";
+            query.FindType = new JArray();
+            query.TypeID = "";
+            query.alias = "";
+            query.include = "Hosp";
+            query.groupID = "324";
+            query.hospID = "25";
+            query.type = drugType;
+            query.specInput = "";
+            arr.Add(query);
             // params is an array holding the single query object.
             jObject.Add("params", JArray.FromObject(arr));
 
@@ -79,24 +79,22 @@ namespace DordaVik.Forms
             jObject.pagination.Add(page);
 
             jObject.code = "09010012";
-            string args = jObject.ToString();
 
             string strRes = invoker.invokeInsuService(jObject, "");
-            JObject o = JObject.Parse(strRes);
+            JObject reply = JObject.Parse(strRes);
             // Only a missing or null Data node is reported, and the method then returns before
             // touching the grid or pager, so both keep their previous contents.
-            if (o["result"]["Data"] == null)
+            if (reply["result"]["Data"] == null)
             {
                 MessageBox.Show("该节点不存在");
                 return -1;
             }
-            JObject dataRow = JObject.Parse(strRes);
             // Data is read as an array of row objects, and Newtonsoft builds the columns from the
             // row properties.
-            DataTable dt = (DataTable)dataRow["result"]["Data"].ToObject(typeof(DataTable));
+            DataTable dt = (DataTable)reply["result"]["Data"].ToObject(typeof(DataTable));
 
             // int.Parse throws if TotalCount is not a whole number.
-            int total = int.Parse(dataRow["result"]["TotalCount"].ToString());
+            int total = int.Parse(reply["result"]["TotalCount"].ToString());
 
             pgCenterDirect.TotalCount = total;
             pgCenterDirect.PageSize = pageSize;

@@ -270,9 +270,8 @@ namespace DordaVik.Forms
 
                 JObject jObject = invokeHelper.invokeInsuService(param.ToString(), "查询结算信息");
                 JArray rows = JArray.Parse(JsonHelper.getDestValue(jObject, "result.data"));
-                DataTable dt1 = (DataTable)JsonConvert.DeserializeObject(JsonHelper.getDestValue(jObject, "result.data"), (typeof(DataTable)));
+                dgvHisSettlRec.DataSource = (DataTable)JsonConvert.DeserializeObject(JsonHelper.getDestValue(jObject, "result.data"), typeof(DataTable));
 
-                dgvHisSettlRec.DataSource = dt1;
                 
 
 

@@ -13,22 +13,21 @@ namespace DordaVik
         public JObject ImportToMapRelationFromDT(int HisType, DataTable dtHis, DataGridView dgv, Sunny.UI.UIProcessBar ProcessBar)
         {
             int faildNumber = 0;
-            int b = 0;
+            int processed = 0;
             string result_msg = "";
-            string val = "";
+            string hisTypeName = "";
             try
             {
-                int num = dtHis.Rows.Count;
-                ProcessBar.Maximum = num;
+                ProcessBar.Maximum = dtHis.Rows.Count;
 
-                if (HisType == 63) val = "收费类别";
-                else if (HisType == 70) val = "剂型";
-                else if (HisType == 229) val = "用法";
+                if (HisType == 63) hisTypeName = "收费类别";
+                else if (HisType == 70) hisTypeName = "剂型";
+                else if (HisType == 229) hisTypeName = "用法";
 
                 for (int r = 0; r < dtHis.Rows.Count; r++)
                 {
                     bool isExists = false;
-                    ProcessBar.Value = b + 1;
+                    ProcessBar.Value = processed + 1;
                     Application.DoEvents();
                     string HisCode = dtHis.Rows[r]["code"].ToString();
                     string HisName = dtHis.Rows[r]["desc"].ToString();
@@ -52,7 +51,7 @@ namespace DordaVik
                         item.DiretoryDr = "";
                         item.State = 0;
                         item.HisType = HisType;
-                        item.HisTypeName = val;
+                        item.HisTypeName = hisTypeName;
                         item.InsuCode = "";
                         item.InsuName = "";
                         item.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -70,7 +69,7 @@ namespace DordaVik
                         }
 
                     }
-                    b++;
+                    processed++;
                 }
 
                 return JsonHelper.setExceptionJson(0 - faildNumber, result_msg, null);

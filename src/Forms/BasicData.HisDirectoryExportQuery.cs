@@ -29,14 +29,14 @@ namespace DordaVik.Forms
                     specFlag = "consumables";
                     break;
             }
-            JObject JObjectInput = new JObject();
-            JObject JObjectOutput = new JObject();
+            JObject rtnObj = new JObject();
+            JObject bizRtn = new JObject();
             InvokeHelper invokeHelper = new InvokeHelper();
             string flag = "";
             if (this.rbAll.Checked)
             {
-                JArray JArrayInput = new JArray();
-                JArray JArrayOutput = new JArray();
+                JArray dtFind = new JArray();
+                JArray bizArgs = new JArray();
                 flag = "All";
                 dynamic in_ = new JObject();
                 in_.code = "";
@@ -51,45 +51,45 @@ namespace DordaVik.Forms
                 in_.type = specFlag;
                 in_.flag = flag;
                 in_.specInput = "";
-                JArrayOutput.Add(in_);
+                bizArgs.Add(in_);
                 dynamic page = new JObject();
                 page.pageSize = 5000;
                 page.currentPage = 1;
                 page.sortColumn = "Code";
                 page.sortOrder = "asc";
-                JArrayInput.Add(page);
-                if (hIS.getHISDir(JArrayInput, JArrayOutput, out JObjectInput, out errMsg) != 0)
+                dtFind.Add(page);
+                if (hIS.getHISDir(dtFind, bizArgs, out rtnObj, out errMsg) != 0)
                 {
                     return -1;
                 }
                 else
                 {
-                    JObjectOutput = mIS.ConvertHISDir(JObjectInput);
-                    if (JsonHelper.parseIrisRtnValue(JObjectOutput, out errMsg) != 0)
+                    bizRtn = mIS.ConvertHISDir(rtnObj);
+                    if (JsonHelper.parseIrisRtnValue(bizRtn, out errMsg) != 0)
                     {
                         return -1;
                     }
-                    dtExport = (DataTable)JObjectOutput["result"]["Data"].ToObject(typeof(DataTable));
+                    dtExport = (DataTable)bizRtn["result"]["Data"].ToObject(typeof(DataTable));
                 }
             }
             if (this.rbMaped.Checked)
             {
-                JArray JArrayInput = new JArray();
-                JArray JArrayOutput = new JArray();
+                JArray dtFind = new JArray();
+                JArray bizArgs = new JArray();
                 flag = "Maped";
                 dynamic in_ = new JObject();
                 in_.alias = tbHISDirectoryFilter.Text;
                 in_.HospitalDr = Global.inf.hospitalDr;
                 in_.InterfaceDr = Global.inf.interfaceDr;
                 in_.hisType = specFlag;
-                JArrayOutput.Add(in_);
+                bizArgs.Add(in_);
                 dynamic page = new JObject();
                 page.pageSize = 5000;
                 page.currentPage = 1;
                 page.sortColumn = "HisCode";
                 page.sortOrder = "asc";
-                JArrayInput.Add(page);
-                JObject output = mIS.GetMappedHISDir(JArrayInput, JArrayOutput);
+                dtFind.Add(page);
+                JObject output = mIS.GetMappedHISDir(dtFind, bizArgs);
                 if (JsonHelper.parseIrisRtnValue(output, out errMsg) != 0)
                 {
                     return -1;
@@ -106,19 +106,19 @@ namespace DordaVik.Forms
                 in_.compareArr = output["result"]["Data"];
                 JArray compareArr = new JArray();
                 compareArr.Add(in_);
-                if (hIS.getHISDir(JArrayInput, compareArr, out JObjectOutput, out errMsg) != 0)
+                if (hIS.getHISDir(dtFind, compareArr, out bizRtn, out errMsg) != 0)
                 {
                     return -1;
                 }
                 else
                 {
-                    dtExport = (DataTable)JObjectOutput["result"]["Data"].ToObject(typeof(DataTable));
+                    dtExport = (DataTable)bizRtn["result"]["Data"].ToObject(typeof(DataTable));
                 }
             }
             if (this.rbNoMaped.Checked)
             {
-                JArray JArrayInput = new JArray();
-                JArray JArrayOutput = new JArray();
+                JArray dtFind = new JArray();
+                JArray bizArgs = new JArray();
                 flag = "All";
                 dynamic in_ = new JObject();
                 in_.code = "";
@@ -133,27 +133,27 @@ namespace DordaVik.Forms
                 in_.type = specFlag;
                 in_.flag = flag;
                 in_.specInput = "";
-                JArrayOutput.Add(in_);
+                bizArgs.Add(in_);
                 dynamic page = new JObject();
                 page.pageSize = 10000;
                 page.currentPage = 1;
                 page.sortColumn = "Code";
                 page.sortOrder = "asc";
-                JArrayInput.Add(page);
-                if (hIS.getHISDir(JArrayInput, JArrayOutput, out JObjectInput, out errMsg) != 0)
+                dtFind.Add(page);
+                if (hIS.getHISDir(dtFind, bizArgs, out rtnObj, out errMsg) != 0)
                 {
                     return -1;
                 }
                 else
                 {
-                    JObjectOutput = mIS.GetNoMappHISDir(JObjectInput);
-                    if (JsonHelper.parseIrisRtnValue(JObjectOutput, out errMsg) != 0)
+                    bizRtn = mIS.GetNoMappHISDir(rtnObj);
+                    if (JsonHelper.parseIrisRtnValue(bizRtn, out errMsg) != 0)
                     {
                         return -1;
                     }
                     else
                     {
-                        dtExport = (DataTable)JObjectOutput["result"]["Data"].ToObject(typeof(DataTable));
+                        dtExport = (DataTable)bizRtn["result"]["Data"].ToObject(typeof(DataTable));
                     }
                 }
 

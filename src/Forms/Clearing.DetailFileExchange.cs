@@ -132,9 +132,9 @@ namespace DordaVik.Forms
 
         private void tsmZIPToSDec_Click(object sender, EventArgs e) //ZIP转有符号整型数组
         {
-            byte[] b = ReadFileToByte(finalAchPath);
-            string jo = byteArrayToDecString(b);
-            Global.writeLog(jo);
+            byte[] zipBytes = ReadFileToByte(finalAchPath);
+            string decString = byteArrayToDecString(zipBytes);
+            Global.writeLog(decString);
             MessageBox.Show("ZIP转为有符号整数成功！");
 
         }
@@ -143,17 +143,17 @@ namespace DordaVik.Forms
         {
             string errMsg = "";
 
-            byte[] b = ReadFileToByte(finalAchPath);
-            string OutString = "[" + byteArrayToDecString(b) + "]";
+            byte[] zipBytes = ReadFileToByte(finalAchPath);
+            string OutString = "[" + byteArrayToDecString(zipBytes) + "]";
 
-            JObject json1 = new JObject();
-            json1.Add("in", JArray.Parse(OutString));
-            json1.Add("filename", txtName + ".zip");
+            JObject fsUploadIn = new JObject();
+            fsUploadIn.Add("in", JArray.Parse(OutString));
+            fsUploadIn.Add("filename", txtName + ".zip");
             Global.inf.fileName = txtName + ".zip";
-            json1.Add("fixmedins_code", Global.inf.hospitalNO);
+            fsUploadIn.Add("fixmedins_code", Global.inf.hospitalNO);
 
             JObject middle = new JObject();
-            middle.Add("fsUploadIn", json1);
+            middle.Add("fsUploadIn", fsUploadIn);
 
             InvokeHelper invokeHelper = new InvokeHelper();
             JObject jo9101Rtn = invokeHelper.invokeCenterService("9101", JsonHelper.setCenterInpar("9101", middle.ToString()));
@@ -214,13 +214,13 @@ namespace DordaVik.Forms
         {
             string errMsg = "";
 
-            JObject json1 = new JObject();
-            json1.Add("file_qury_no", JObject.Parse(tbTmp.Text.Replace("\\\\", @"\")));
-            json1.Add("filename", txtName + ".zip");
-            json1.Add("fixmedins_code", Global.inf.hospitalNO);
+            JObject fsDownloadIn = new JObject();
+            fsDownloadIn.Add("file_qury_no", JObject.Parse(tbTmp.Text.Replace("\\\\", @"\")));
+            fsDownloadIn.Add("filename", txtName + ".zip");
+            fsDownloadIn.Add("fixmedins_code", Global.inf.hospitalNO);
 
             JObject middle = new JObject();
-            middle.Add("fsDownloadIn", json1);
+            middle.Add("fsDownloadIn", fsDownloadIn);
 
             InvokeHelper invokeHelper = new InvokeHelper();
             jo9102Rtn = invokeHelper.DownloadCenterFile(JsonHelper.setCenterInpar("9102", middle).ToString()); //中心返回文件本身，存入Download，返回filePath
@@ -313,16 +313,16 @@ namespace DordaVik.Forms
             string errMsg = "";
             try
             {
-                byte[] b = ReadFileToByte(zipPath);
-                string OutString = "[" + byteArrayToDecString(b) + "]";
+                byte[] zipBytes = ReadFileToByte(zipPath);
+                string OutString = "[" + byteArrayToDecString(zipBytes) + "]";
 
-                JObject json1 = new JObject();
-                json1.Add("in", JArray.Parse(OutString));
-                json1.Add("filename", txtName + ".zip");
-                json1.Add("fixmedins_code", Global.inf.hospitalNO);
+                JObject fsUploadIn = new JObject();
+                fsUploadIn.Add("in", JArray.Parse(OutString));
+                fsUploadIn.Add("filename", txtName + ".zip");
+                fsUploadIn.Add("fixmedins_code", Global.inf.hospitalNO);
 
                 JObject middle = new JObject();
-                middle.Add("fsUploadIn", json1);
+                middle.Add("fsUploadIn", fsUploadIn);
 
                 InvokeHelper invokeHelper = new InvokeHelper();
                 JObject jo9101Rtn = invokeHelper.invokeCenterService("9101", JsonHelper.setCenterInpar("9101", middle.ToString()));

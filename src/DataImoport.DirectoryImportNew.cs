@@ -29,46 +29,45 @@ namespace DordaVik
                 {
                     ProcessBar.Value = t + 1;
                     System.Windows.Forms.Application.DoEvents();
-                    string nextTask = lines[t];
-                    string[] nextList = nextTask.Split('|');
-                    string transformBeforeData = string.Empty;
+                    string[] fields = lines[t].Split('|');
+                    string serviceCode = string.Empty;
                     if (directoryType == 0)
                     {
-                        list.Add(GetDrugsJsonByTxt(nextList));
-                        transformBeforeData = "09010035";
+                        list.Add(GetDrugsJsonByTxt(fields));
+                        serviceCode = "09010035";
                     }
                     else if (directoryType == 1)
                     {
-                        list.Add(GetMedicalServiceJsonByTxt(nextList));
-                        transformBeforeData = "09010035";
+                        list.Add(GetMedicalServiceJsonByTxt(fields));
+                        serviceCode = "09010035";
                     }
                     else if (directoryType == 2)
                     {
-                        list.Add(GetMaterialJsonByTxt(nextList));
-                        transformBeforeData = "09010035";
+                        list.Add(GetMaterialJsonByTxt(fields));
+                        serviceCode = "09010035";
                     }
                     else
                     {
-                        transformBeforeData = "09010035";
+                        serviceCode = "09010035";
                     }
                     int n = t + 1;
                     if (n % size == 0 && t != 0)
                     {
-                        JObject returnDataWhile = applyDataToIris(transformBeforeData, list);
-                        if (returnDataWhile["errorCode"].ToString() != "0")
+                        JObject result = applyDataToIris(serviceCode, list);
+                        if (result["errorCode"].ToString() != "0")
                         {
                             number++;
-                            message = "\r\n" + message + returnDataWhile["errorMessage"].ToString();
+                            message = "\r\n" + message + result["errorMessage"].ToString();
                         }
                         list = new JArray() { };
                     }
                     if (n == i && n % size != 0)
                     {
-                        JObject returnDataWhile = applyDataToIris(transformBeforeData, list);
-                        if (returnDataWhile["errorCode"].ToString() != "0")
+                        JObject result = applyDataToIris(serviceCode, list);
+                        if (result["errorCode"].ToString() != "0")
                         {
                             number++;
-                            message = "\r\n" + message + returnDataWhile["errorMessage"].ToString();
+                            message = "\r\n" + message + result["errorMessage"].ToString();
                         }
                         list = new JArray() { };
                     }

@@ -40,29 +40,29 @@ namespace DordaVik.Forms
             else if (!string.IsNullOrEmpty(nat)) nationCode = nat;
 
             JArray arr = new JArray();
-            dynamic obj = new JObject();
-            obj.ID = hisDr["MapID"];                                                           //对照表ID
-            obj.HospitalDr = Global.inf.hospitalDr;                                            //医院ID
-            obj.updateUserID = Global.user.ID;                                                 //操作人ID
-            obj.InterfaceDr = Global.inf.interfaceDr;                                          //险种ID
-            obj.HISCode = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemCode"].Value;    //HIS编码
-            obj.HISName = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemDesc"].Value;    //HIS名称
-            obj.ChargeItemDr = hisDr["ID"];             //HIS目录字段ID
-            obj.DiretoryDr = centerDr["medInsuDirectoryID"];                                   //中心库目录ID
-            obj.State = 1;                                                                     //目录状态，0-失效，1-有效
-            obj.HisType = State; //目录类型，域-1：药品 2：诊疗项目 3：服务设施 4：医用材料 5：疾病与诊断
-            obj.HisTypeName = HisTypeName;
-            obj.InsuCode = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Code"].Value;//医保编码
-            obj.InsuName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;//医保名称
-            obj.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");  //更新时间
-            obj.NationCode = nationCode;    //国家本位码
-            obj.NationName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;//目录名称NationName
-            arr.Add(obj);//添加一个对象到集合
+            dynamic mapRecord = new JObject();
+            mapRecord.ID = hisDr["MapID"];                                                           //对照表ID
+            mapRecord.HospitalDr = Global.inf.hospitalDr;                                            //医院ID
+            mapRecord.updateUserID = Global.user.ID;                                                 //操作人ID
+            mapRecord.InterfaceDr = Global.inf.interfaceDr;                                          //险种ID
+            mapRecord.HISCode = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemCode"].Value;    //HIS编码
+            mapRecord.HISName = dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["itemDesc"].Value;    //HIS名称
+            mapRecord.ChargeItemDr = hisDr["ID"];             //HIS目录字段ID
+            mapRecord.DiretoryDr = centerDr["medInsuDirectoryID"];                                   //中心库目录ID
+            mapRecord.State = 1;                                                                     //目录状态，0-失效，1-有效
+            mapRecord.HisType = State; //目录类型，域-1：药品 2：诊疗项目 3：服务设施 4：医用材料 5：疾病与诊断
+            mapRecord.HisTypeName = HisTypeName;
+            mapRecord.InsuCode = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Code"].Value;//医保编码
+            mapRecord.InsuName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;//医保名称
+            mapRecord.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");  //更新时间
+            mapRecord.NationCode = nationCode;    //国家本位码
+            mapRecord.NationName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;//目录名称NationName
+            arr.Add(mapRecord);//添加一个对象到集合
             JObject query = new JObject();
             query.Add(new JProperty("params", arr));//添加一个参数params 
             query.Add("code", "09010040");
-            InvokeHelper dd = new InvokeHelper();
-            JObject resBody = dd.invokeInsuService(query.ToString(), "插入对照信息");
+            InvokeHelper invokeHelper = new InvokeHelper();
+            JObject resBody = invokeHelper.invokeInsuService(query.ToString(), "插入对照信息");
             if ((int)resBody["errorCode"] == 0)
             {
                 dgvHISDirectory.Rows[dgvHISDirectoryRow].Cells["flag"].Value = "已对照";

@@ -128,16 +128,16 @@ namespace DordaVik.Forms
             int row = dgvHISDirectory.CurrentRow.Index;
             DataRow hisDr = ((DataRowView)dgvHISDirectory.Rows[row].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
             JArray arr = new JArray();
-            dynamic obj = new JObject();
-            obj.ID = hisDr["MapID"];                                           //对照表ID
-            obj.HospitalDr = Global.inf.hospitalDr;
-            obj.updateUserID = Global.user.ID;
-            obj.InterfaceDr = Global.inf.interfaceDr;
-            obj.State = 0;                                                     //目录状态，0-失效
-            obj.HisType = rbgDirecType_C.SelectedIndex + 1;
-            obj.HISCode = dgvHISDirectory.Rows[row].Cells["itemCode"].Value;
-            obj.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            arr.Add(obj);
+            dynamic mapRecord = new JObject();
+            mapRecord.ID = hisDr["MapID"];                                           //对照表ID
+            mapRecord.HospitalDr = Global.inf.hospitalDr;
+            mapRecord.updateUserID = Global.user.ID;
+            mapRecord.InterfaceDr = Global.inf.interfaceDr;
+            mapRecord.State = 0;                                                     //目录状态，0-失效
+            mapRecord.HisType = rbgDirecType_C.SelectedIndex + 1;
+            mapRecord.HISCode = dgvHISDirectory.Rows[row].Cells["itemCode"].Value;
+            mapRecord.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            arr.Add(mapRecord);
             JObject query = new JObject();
             query.Add(new JProperty("params", arr));
             query.Add("code", "09010041");
@@ -176,23 +176,23 @@ namespace DordaVik.Forms
             string nationCode = dgvHISDirectory.Rows[row].Cells["NationCode"].Value?.ToString();
             if (string.IsNullOrEmpty(nationCode)) nationCode = dgvHISDirectory.Rows[row].Cells["standardCode"].Value?.ToString() ?? "";
             JArray arr = new JArray();
-            dynamic obj = new JObject();
-            obj.ID = mapID;
-            obj.HospitalDr = Global.inf.hospitalDr;
-            obj.updateUserID = Global.user.ID;
-            obj.InterfaceDr = Global.inf.interfaceDr;
-            obj.HISCode = dgvHISDirectory.Rows[row].Cells["itemCode"].Value;
-            obj.HISName = dgvHISDirectory.Rows[row].Cells["itemDesc"].Value;
-            obj.ChargeItemDr = hisDr["ID"];
-            obj.State = 1;
-            obj.HisType = rbgDirecType_C.SelectedIndex + 1;
-            obj.HisTypeName = rbgDirecType_C.Items[rbgDirecType_C.SelectedIndex].ToString();
-            obj.InsuCode = dgvHISDirectory.Rows[row].Cells["insuCode"].Value;
-            obj.InsuName = dgvHISDirectory.Rows[row].Cells["insuName"].Value;
-            obj.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            obj.NationCode = nationCode;
-            obj.NationName = dgvHISDirectory.Rows[row].Cells["insuName"].Value;
-            arr.Add(obj);
+            dynamic mapRecord = new JObject();
+            mapRecord.ID = mapID;
+            mapRecord.HospitalDr = Global.inf.hospitalDr;
+            mapRecord.updateUserID = Global.user.ID;
+            mapRecord.InterfaceDr = Global.inf.interfaceDr;
+            mapRecord.HISCode = dgvHISDirectory.Rows[row].Cells["itemCode"].Value;
+            mapRecord.HISName = dgvHISDirectory.Rows[row].Cells["itemDesc"].Value;
+            mapRecord.ChargeItemDr = hisDr["ID"];
+            mapRecord.State = 1;
+            mapRecord.HisType = rbgDirecType_C.SelectedIndex + 1;
+            mapRecord.HisTypeName = rbgDirecType_C.Items[rbgDirecType_C.SelectedIndex].ToString();
+            mapRecord.InsuCode = dgvHISDirectory.Rows[row].Cells["insuCode"].Value;
+            mapRecord.InsuName = dgvHISDirectory.Rows[row].Cells["insuName"].Value;
+            mapRecord.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            mapRecord.NationCode = nationCode;
+            mapRecord.NationName = dgvHISDirectory.Rows[row].Cells["insuName"].Value;
+            arr.Add(mapRecord);
             JObject query = new JObject();
             query.Add(new JProperty("params", arr));
             query.Add("code", "09010040");

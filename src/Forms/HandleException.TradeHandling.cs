@@ -67,10 +67,10 @@ namespace DordaVik.Forms
 
         private void btnDo_Click(object sender, EventArgs e)
         {
-            string inpar = "", outpar = "", businessType = "", handel = "", tradetype = "", openoutpar = "", closeoutpar = "", outxml = "", errMsg = "";
+            string inpar = "", businessType = "", handel = "", openoutpar = "", closeoutpar = "", outxml = "", errMsg = "";
 
             Type wrapperType = null;
-            dynamic obj = null;
+            dynamic businessObj = null;
 
             if ((rbgType.SelectedIndex == 3 || rbgType.SelectedIndex == 4 || rbgType.SelectedIndex == 5))
             {
@@ -121,20 +121,17 @@ namespace DordaVik.Forms
             }
 
 
-            if (rcl.CreateBusinessObj(out wrapperType, out obj) != 0)//创建实例
+            if (rcl.CreateBusinessObj(out wrapperType, out businessObj) != 0)//创建实例
             {
                 MessageBox.Show("实例创建失败"); return;
             }
 
-            outpar = inpar;
-            rcl.Open(wrapperType, obj, out openoutpar);
-            rcl.ReadCardObj(businessType, outpar, wrapperType, obj, out outxml);
-            rcl.Close(wrapperType, obj, out closeoutpar);
+            rcl.Open(wrapperType, businessObj, out openoutpar);
+            rcl.ReadCardObj(businessType, inpar, wrapperType, businessObj, out outxml);
+            rcl.Close(wrapperType, businessObj, out closeoutpar);
 
-            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc = AnXML.GetXmlDoc(outxml);
+            System.Xml.XmlDocument doc = AnXML.GetXmlDoc(outxml);
             if (!AnXML.CheckState(doc, out errMsg)) { MessageBox.Show("调用【" + businessType + "】"+handel+"失败,中心返回错误信息：" + errMsg + "\r\n调用【Open】打开读卡设备输出：" + openoutpar + "\r\n调用【Close】关闭读卡设备输出：" + closeoutpar); return; }
-            doc = null;
             MessageBox.Show("调用【" + businessType + "】" + handel + "成功：中心返回" + outxml);
         }
 

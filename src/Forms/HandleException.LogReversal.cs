@@ -36,9 +36,8 @@ namespace DordaVik.Forms
             }
 
             JObject inPar = new JObject();
-            JToken jToken = tsql;
 
-            inPar.Add("sqlStr", jToken);
+            inPar.Add("sqlStr", tsql);
             JObject result = mIS.QueryTransactionLog(inPar);
 
             try
@@ -82,10 +81,10 @@ namespace DordaVik.Forms
             JInput.Add("data", JData);
             JObject JReturn = invokeHelper.invokeCenterService("2601",JsonHelper.setCenterInpar("2601", JInput.ToString()));
 
-            string s = "";
-            if (JsonHelper.parseCenterRtnValue(JReturn, out s) != 0)
+            string errMsg = "";
+            if (JsonHelper.parseCenterRtnValue(JReturn, out errMsg) != 0)
             {
-                MessageBox.Show("冲正失败" + s);
+                MessageBox.Show("冲正失败" + errMsg);
             }
             else
             {

@@ -134,17 +134,17 @@ namespace DordaVik.Forms
                     xml = rtbInparam.Text;
                     rcl.BussniessObj("RefundmentTradeAllNation", xml, type, businessObj, out outParam);
                     XmlDocument docH = AnXML.GetXmlDoc(outParam);
-                    bool b = AnXML.CheckState(docH, out message);
-                    XmlNode de = AnXML.GetNodeFromPath(docH.DocumentElement, "output/tradeinfo");
-                    if (!b)
+                    bool success = AnXML.CheckState(docH, out message);
+                    XmlNode tradeInfoNode = AnXML.GetNodeFromPath(docH.DocumentElement, "output/tradeinfo");
+                    if (!success)
                     {
                         errMsg = "调用RefundmentTradeAllNation门诊退费结算失败,中心返回错误信息：" + message;
                         xml = "<histradeno>" + hisTradeNo + "</histradeno>";
                         xml = JsonHelper.GetinPar(xml, 0);
                         rcl.BussniessObj("CommitTradeStateNation", xml, type, businessObj, out outParam);
                         docH = AnXML.GetXmlDoc(outParam);
-                        b = AnXML.CheckState(docH, out message);
-                        if (!b)
+                        success = AnXML.CheckState(docH, out message);
+                        if (!success)
                         {
                             rtbOutparam.Text = errMsg + "！调用挂起回退交易CommitTradeStateNation失败！中心返回错误信息：" + message + ",本次异地门诊退费失败！";
                         }
@@ -156,23 +156,23 @@ namespace DordaVik.Forms
                     }
                     else
                     {
-                        string nationTradeNo = de.SelectNodes("tradeno")[0].InnerText;
+                        string nationTradeNo = tradeInfoNode.SelectNodes("tradeno")[0].InnerText;
                         xml = "<histradeno>" + hisTradeNo + "</histradeno>";
                         xml = JsonHelper.GetinPar(xml, 2);
                         rcl.BussniessObj("TradeCheckNation", xml, type, businessObj, out outParam);
                         docH = AnXML.GetXmlDoc(outParam);
-                        b = AnXML.CheckState(docH, out message);
+                        success = AnXML.CheckState(docH, out message);
                         XmlNode unode = AnXML.GetNodeFromPath(docH.DocumentElement, "output");
                         string checkFlag = AnXML.FormatXMLElement(docH, unode, "checkflag", 0);
-                        if (!b || (checkFlag != "1"))
+                        if (!success || (checkFlag != "1"))
                         {
                             errMsg = " 调用RefundmentTradeAllNation异地门诊退费结算成功,调用TradeCheckNation异地门诊退费结算实时对账失败,中心返回失败原因：" + message;
                             xml = "<histradeno>" + hisTradeNo + "</histradeno>";
                             xml = JsonHelper.GetinPar(xml, 0);
                             rcl.BussniessObj("CommitTradeStateNation", xml, type, businessObj, out outParam);
                             docH = AnXML.GetXmlDoc(outParam);
-                            b = AnXML.CheckState(docH, out message);
-                            if (!b)
+                            success = AnXML.CheckState(docH, out message);
+                            if (!success)
                             {
                                 rtbOutparam.Text = errMsg + "调用CommitTradeStateNation门诊挂起回退失败！中心返回错误信息：" + message + ",本次异地门诊退费失败！";
                             }

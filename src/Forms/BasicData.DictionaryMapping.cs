@@ -20,9 +20,9 @@ namespace DordaVik.Forms
             int insuRow = dgv_InsuDr.CurrentRow.Index;
 
             DataRow dr = ((DataRowView)dgv_RelationShipDr.Rows[hisRow].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
-            DataRow dr2 = ((DataRowView)dgv_InsuDr.Rows[insuRow].DataBoundItem).Row;
+            DataRow insuDr = ((DataRowView)dgv_InsuDr.Rows[insuRow].DataBoundItem).Row;
 
-            JArray array = new JArray();
+            JArray records = new JArray();
 
             //构建插入入参
             dynamic param_object = new JObject();
@@ -34,16 +34,16 @@ namespace DordaVik.Forms
             param_object.HISName = dr["HISName"];
             param_object.State = 1;
             param_object.HisType = type;
-            param_object.InsuCode = dr2["Code"];
-            param_object.InsuName = dr2["Name"];
+            param_object.InsuCode = insuDr["Code"];
+            param_object.InsuName = insuDr["Name"];
             param_object.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 
 
-            array.Add(param_object);
+            records.Add(param_object);
 
             JObject input = new JObject();
-            input.Add(new JProperty("params", array));
+            input.Add(new JProperty("params", records));
             input.Add("code", "09010040");
 
             InvokeHelper invokeHel = new InvokeHelper();
@@ -80,7 +80,7 @@ namespace DordaVik.Forms
 
             DataRow dr = ((DataRowView)dgv_RelationShipDr.Rows[hisRow].DataBoundItem).Row;   //选中行(表格排序后下标与表的下标不同)
 
-            JArray array = new JArray();
+            JArray records = new JArray();
 
             //构建取消入参
             dynamic param_object = new JObject();
@@ -94,10 +94,10 @@ namespace DordaVik.Forms
             param_object.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 
-            array.Add(param_object);
+            records.Add(param_object);
 
             JObject input = new JObject();
-            input.Add(new JProperty("params", array));
+            input.Add(new JProperty("params", records));
             input.Add("code", "09010041");
 
             InvokeHelper invokeHel = new InvokeHelper();

@@ -148,20 +148,20 @@ namespace DordaVik.Forms
                 return;
             }
             JObject interface_TY = this.mIS.getInterface_TY(Global.inf.interfaceDr.ToString(), "");
-            string destValueNew = JsonHelper.getDestValue(interface_TY, "InsuCurrencyCataLogue");
-            string destValueNew2 = JsonHelper.getDestValue(interface_TY, "InterfaceName_TY");
-            string destValueNew3 = JsonHelper.getDestValue(interface_TY, "HospitalName");
-            if (destValueNew != "")
+            string commonInterfaceDr = JsonHelper.getDestValue(interface_TY, "InsuCurrencyCataLogue");
+            string commonInterfaceName = JsonHelper.getDestValue(interface_TY, "InterfaceName_TY");
+            string hospitalName = JsonHelper.getDestValue(interface_TY, "HospitalName");
+            if (commonInterfaceDr != "")
             {
-                queryHISInsuDirectory(this.rbgDirecType_C.SelectedIndex, 1, 50, this.dgvCenterDirectory, int.Parse(destValueNew));
+                queryHISInsuDirectory(this.rbgDirecType_C.SelectedIndex, 1, 50, this.dgvCenterDirectory, int.Parse(commonInterfaceDr));
                 LabExplain.Visible = true;
-                LabExplain.Text = "当前接口已设置区域通用目录,数据源：" + destValueNew2 + " ,如果确认没有所查目录请联系数据源医院新增维护！";
+                LabExplain.Text = "当前接口已设置区域通用目录,数据源：" + commonInterfaceName + " ,如果确认没有所查目录请联系数据源医院新增维护！";
             }
             else
             {
                 queryHISInsuDirectory(this.rbgDirecType_C.SelectedIndex, 1, 50, this.dgvCenterDirectory, Global.inf.interfaceDr);
                 LabExplain.Visible = true;
-                LabExplain.Text = "当前接口未设置区域通用目录,数据源：" + destValueNew3;
+                LabExplain.Text = "当前接口未设置区域通用目录,数据源：" + hospitalName;
             }
         }
         #endregion

@@ -46,14 +46,13 @@ namespace DordaVik.Forms
             JArray parArr = new JArray();
             parArr.Add(par);
 
-            JObject obj = new JObject();
-            obj.Add("params", parArr);
-            obj.Add("code", "09010059");
+            JObject request = new JObject();
+            request.Add("params", parArr);
+            request.Add("code", "09010059");
 
             InvokeHelper callHelper = new InvokeHelper();
-            JObject ret = callHelper.invokeInsuService(obj.ToString(), "查询结算信息");
-            DataTable dt1 = (DataTable)JsonConvert.DeserializeObject(ret["result"]["data"].ToString(), typeof(DataTable));
-            dgvOthCheck.DataSource = dt1;
+            JObject ret = callHelper.invokeInsuService(request.ToString(), "查询结算信息");
+            dgvOthCheck.DataSource = (DataTable)JsonConvert.DeserializeObject(ret["result"]["data"].ToString(), typeof(DataTable));
         }
 
         private void uiButton2_Click(object sender, EventArgs e) //批量对账  
@@ -233,12 +232,12 @@ namespace DordaVik.Forms
             JArray parArr = new JArray();
             parArr.Add(par);
 
-            JObject obj = new JObject();
-            obj.Add("params", parArr);
-            obj.Add("code", "09010061");
+            JObject request = new JObject();
+            request.Add("params", parArr);
+            request.Add("code", "09010061");
 
             InvokeHelper callHelper = new InvokeHelper();
-            JObject ret = callHelper.invokeInsuService(obj.ToString(), "查询汇总结算信息");
+            JObject ret = callHelper.invokeInsuService(request.ToString(), "查询汇总结算信息");
             DataTable dt = (DataTable)ret["result"]["data"].ToObject(typeof(DataTable));
             dgvSettlSummary.DataSource = dt;
             dgvHisSettlRec.DataSource = null;
@@ -291,16 +290,16 @@ namespace DordaVik.Forms
 
             JArray parArr = new JArray();
             parArr.Add(new JObject { { "sqlStr", sql } });
-            JObject obj = new JObject { { "params", parArr }, { "code", "09010061" } };
+            JObject request = new JObject { { "params", parArr }, { "code", "09010061" } };
             InvokeHelper callHelper = new InvokeHelper();
-            JObject ret = callHelper.invokeInsuService(obj.ToString(), "查询清算汇总信息");
+            JObject ret = callHelper.invokeInsuService(request.ToString(), "查询清算汇总信息");
             dgvClearingSum.DataSource = (DataTable)ret["result"]["data"].ToObject(typeof(DataTable));
 
             sql = "SELECT * FROM BS_MedInsuClearing WHERE HospitalDr=" + Global.inf.hospitalDr + " and InterfaceDr=" + Global.inf.interfaceDr;
             sql += " and ClearYearMonth='" + dpST_2.Value.ToString("yyyyMM") + "' ORDER BY ID";
             parArr[0]["sqlStr"] = sql;
-            obj["code"] = "09010059";
-            ret = callHelper.invokeInsuService(obj.ToString(), "查询清算记录");
+            request["code"] = "09010059";
+            ret = callHelper.invokeInsuService(request.ToString(), "查询清算记录");
             dgvClearingData.DataSource = (DataTable)ret["result"]["data"].ToObject(typeof(DataTable));
         }
 

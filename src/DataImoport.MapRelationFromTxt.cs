@@ -57,7 +57,7 @@ namespace DordaVik
 
                             string hishospidalcode2 = drH["itemCode"].ToString();//项目编码
                             string hishospidaldesc2 = drH["itemDesc"].ToString();//项目名称
-                            string hosprsrangeVerID = drH["MapID"].ToString();//对照ID  
+                            string mapID = drH["MapID"].ToString();//对照ID  
                             string DicID = drH["ID"].ToString();//字典ID
 
                             if (hishospidalcode == hishospidalcode2)
@@ -76,14 +76,14 @@ namespace DordaVik
                                 dynamic RSRobj = new JObject();
 
                                 //新增
-                                if (hosprsrangeVerID == "0")
+                                if (mapID == "0")
                                 {
                                     RSRobj.ID = "";
                                 }
                                 //修改
                                 else
                                 {
-                                    RSRobj.ID = hosprsrangeVerID;
+                                    RSRobj.ID = mapID;
                                 }
 
                                 RSRobj.HospitalDr = Global.inf.hospitalDr;
@@ -102,11 +102,11 @@ namespace DordaVik
 
                                 jarr.Add(RSRobj);
 
-                                JObject benguestParam = new JObject();
-                                benguestParam.Add("params", jarr);
-                                benguestParam.Add("code", "09010040");
+                                JObject request = new JObject();
+                                request.Add("params", jarr);
+                                request.Add("code", "09010040");
 
-                                JObject resultJson = invoker.invokeInsuService(benguestParam.ToString(), "插入对照信息");
+                                JObject resultJson = invoker.invokeInsuService(request.ToString(), "插入对照信息");
                                 
                                 if (resultJson["errorCode"].ToString()!="0")
                                 {
